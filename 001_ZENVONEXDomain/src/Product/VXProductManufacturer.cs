@@ -1,0 +1,20 @@
+/*
+ * Numeric manufacturer codes from 1 to 12; zero has no member.
+ */
+namespace ZENVONEX.Domain.Product;
+
+public enum VXProductManufacturer
+{
+    SYTEMEX = 1,
+    Somfy = 2,
+    HoneyWell = 3,
+    Hormann = 4,
+    ASSA_ABLOY = 5,
+    Niko = 6,
+    WINDOW_MASTER = 7,
+    Renson = 8,
+    CIAT = 9,
+    Secuyou = 10,
+    OVERKIZ = 11,
+    AtlanticGroup = 12
+}

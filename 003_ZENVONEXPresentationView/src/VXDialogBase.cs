@@ -1,0 +1,29 @@
+/*
+ * A base for controls hosted in VXDialog. OpenDialog docks the content at the top, calls
+ * LocalizeDialog once on the new dialog before it is shown, and passes the content back to the
+ * close handler.
+ */
+namespace ZENVONEX.Presentation.View
+{
+    /// <summary>
+    /// Base class for dialog content user controls. Works with VXDialog.
+    /// On Cancel → result = closed (X). Caller compares result to Ok to detect confirm.
+    /// </summary>
+    public partial class VXDialogBase : UserControl
+    {
+        /// <summary>
+        /// Initializes the dialogue.
+        /// </summary>
+        public VXDialogBase()
+        {
+            InitializeComponent();
+        }
+
+        /// <summary>
+        /// Called once before showing the dialog. Override to set the caption and button texts.
+        /// </summary>
+        public virtual void LocalizeDialog(VXDialog dialog)
+        {
+        }
+    }
+}
