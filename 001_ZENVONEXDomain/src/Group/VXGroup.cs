@@ -20,7 +20,7 @@ public class VXGroup
   public ushort                           SortOrder          = 0;   // [0x02] rw
   public byte                             PlacementIndex     = 0;   // [0x01] rw
   public string                           Name;                     // [0x1f] rw
-  public VXVelocity                       Velocity           = VXVelocity.Normal; // [0x01] rw
+  public VXVelocity                       Velocity           = VXVelocity.Default; // [0x01] rw
   public VXProductVariation               Variation;
 
   public VXGroupType                      GroupType          = VXGroupType.Room;

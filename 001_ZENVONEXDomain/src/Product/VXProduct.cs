@@ -22,11 +22,11 @@ public class VXProduct
     set { SetName(value);  }
   }
   public VXProductVelocity                Velocity           = VXProductVelocity.Default; // [0x01] rw
-  public VXProductType                    Type               = VXProductType.Undefined; // [0x01] r-
+  public VXProductType                    Type               = VXProductType.AllTypes; // [0x01] r-
   public byte                             SubType            = 0; // [0x01] r-
   public byte                             Group              = 0; // [0x01] r- // ProductGroup
   public byte                             ProductType        = 0; // [0x01] r-
-  public VXProductVariation               Variation          = VXProductVariation.Undefined; // [0x1] r-
+  public VXProductVariation               Variation          = VXProductVariation.NotSet; // [0x1] r-
   public VXProductPowerMode               PowerMode          = VXProductPowerMode.Undefined; // [0x01] r-
   public bool                             IOMembership       = false; // [0x01] r-
   public bool                             RFSupport          = false; // [0x01] r-

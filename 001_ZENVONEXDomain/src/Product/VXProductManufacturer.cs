@@ -1,10 +1,11 @@
 /*
- * Numeric manufacturer codes from 1 to 12; zero has no member.
+ * Numeric manufacturer codes from 1 to 12; zero marks a manufacturer not yet known.
  */
 namespace ZENVONEX.Domain.Product;
 
 public enum VXProductManufacturer
 {
+    Undefined = 0,
     SYTEMEX = 1,
     Somfy = 2,
     HoneyWell = 3,

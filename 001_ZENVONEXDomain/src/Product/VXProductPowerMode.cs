@@ -7,4 +7,5 @@ public enum VXProductPowerMode
 {
     AlwaysAlive = 0x00,
     LowPowerMode = 0x01,
+    Undefined = 0xff,
 }

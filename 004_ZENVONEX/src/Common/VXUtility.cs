@@ -48,7 +48,7 @@ namespace ZENVONEX.Common
         public static Color LighterColor(Color color, float blendFactor)
         {
             // Ensure blendFactor is between 0.0 and 1.0
-            blendFactor = Math.Clamp(blendFactor, 0.0f, 1.0f);
+            blendFactor = Math.Min(Math.Max(blendFactor, 0.0f), 1.0f);
 
             // Blend the RGB components towards white (255)
             int r = (int)(color.R + (255 - color.R) * blendFactor);
