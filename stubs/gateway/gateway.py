@@ -80,6 +80,17 @@ def u16(v):
     return bytes([(v >> 8) & 0xFF, v & 0xFF])
 
 
+def crc16(data):
+    """CRC-16/XMODEM: poly 0x1021, init 0."""
+    crc = 0
+    for b in data:
+        crc ^= b << 8
+        for _ in range(8):
+            crc = ((crc << 1) ^ 0x1021) if crc & 0x8000 else crc << 1
+        crc &= 0xFFFF
+    return crc
+
+
 def percent_raw(pct):
     """Absolute position as VXCommand's table encodes it: raw = pct * -512 + 51200."""
     return int(pct) * -512 + 51200
@@ -190,7 +201,206 @@ class Gateway:
         if code == VERSION_REQ:
             v = self.version
             return [(VERSION_CFM, bytes(v[0:4]) + u16(v[4]) + bytes(v[5:8]))]
-        return [(ERROR_NTF, bytes([UNKNOWN_COMMAND]))]
+        if code in (SCENEINFO_REQ, RENSCENE_REQ, DELSCENE_REQ, DELLINK_REQ, DELGROUP_REQ, NAME_REQ) and p[0] >= 200:
+            return [(ERROR_NTF, bytes([BAD_INDEX]))]
+        return getattr(self, "on_%04x" % code)(p)
+
+    # products
+    def on_010a(self, p):     # controller copy: 0 receive from the remote, 1 transmit to a remote
+        if p[0] == 1:
+            ok = self.data.get("receiver_available", True)
+            return [(COPY_CFM, b"\0"), (COPY_NTF, bytes([0, 0 if ok else 1]))]
+        if not self.data.get("remote_available", True):
+            return [(COPY_CFM, b"\0"), (COPY_NTF, bytes([0, 1]))]
+        added = [i for i in (self.add_product(q, q.get("index")) for q in self.data.get("remote", [])) if i is not None]
+        answers = [(COPY_CFM, b"\0"), (COPY_NTF, bytes([0, 0]))]
+        return answers + ([self.table_update(added)] if added else [])
+
+    def on_0103(self, p):     # discover nodes of a type (0 = all types)
+        found = [q for q in self.data.get("search", []) if p[0] == 0 or q.get("type", 2) == p[0]]
+        known = [i for i, q in self.products.items() if any(f["address"] == q["address"] for f in found)]
+        added = [i for i in (self.add_product(q) for q in found) if i is not None]
+        ntf = bitmap(added) + bytes(52) + bitmap(known) + b"\0"
+        return [(DISCOVER_CFM, b"\0"), (DISCOVER_NTF, ntf)] + ([self.table_update(added)] if added else [])
+
+    def on_0100(self, p):     # system table, at most 20 entries a frame
+        order = sorted(self.products)
+        answers = [(TABLE_CFM, b"\0")]
+        if not order:
+            return answers + [(TABLE_NTF, b"\0\0")]
+        for at in range(0, len(order), 20):
+            part = order[at:at + 20]
+            entries = b"".join(self.table_entry(i) for i in part)
+            answers.append((TABLE_NTF, bytes([len(part)]) + entries + bytes([len(order) - at - len(part)])))
+        return answers
+
+    def on_0202(self, p):     # all nodes information, one NTF per product
+        answers = [(ALLNODES_CFM, bytes([0, len(self.products)]))]
+        answers += [(ALLNODES_NTF, self.information(i)) for i in sorted(self.products)]
+        return answers + [(ALLNODES_FIN, b"")]
+
+    def on_0208(self, p):     # rename a product
+        i = p[0]
+        if i not in self.products:
+            return [(NAME_CFM, bytes([2, i]))]
+        self.products[i]["name"] = read_name(p, 1)
+        return [(NAME_CFM, bytes([0, i])), (NODE_CHANGED_NTF, self.node_changed(i))]
+
+    def on_0308(self, p):     # wink: session @0, product index @7
+        ok = p[7] in self.products
+        answers = [(WINK_CFM, bytes(p[0:2]) + bytes([1 if ok else 0]))]
+        return answers + ([(WINK_NTF, bytes(p[0:2]))] if ok else [])
+
+    def on_0119(self, p):     # one-way (configuration mode); an empty bitmap cancels it
+        wanted = bits(p)
+        if any(i not in self.products for i in wanted):
+            return [(CONFIG_CFM, bytes(78) + b"\1")]
+        lost = [i for i in wanted if i in self.data.get("one_way_no_contact", [])]
+        reached = [i for i in wanted if i not in lost]
+        return [(CONFIG_CFM, bitmap(reached) + bitmap(lost) + bytes(26) + b"\0")]
+
+    def on_0106(self, p):     # remove nodes
+        gone = [i for i in bits(p) if i in self.products]
+        if not gone:
+            return [(REMOVE_CFM, b"\1")]
+        for i in gone:
+            del self.products[i]
+            for g in self.groups.values():
+                g["products"] = [j for j in g["products"] if j != i]
+            for s in self.scenes.values():
+                s["nodes"] = [n for n in s["nodes"] if n[0] != i]
+        return [(REMOVE_CFM, b"\0"), self.table_update((), gone)]
+
+    # scenes
+    def on_040c(self, p):     # scene list, at most 3 a frame
+        order = sorted(self.scenes)
+        answers = [(SCENES_CFM, bytes([len(order)]))]
+        for at in range(0, len(order), 3):
+            part = order[at:at + 3]
+            entries = b"".join(bytes([i]) + name_field(self.scenes[i]["name"]) for i in part)
+            answers.append((SCENES_NTF, bytes([len(part)]) + entries + bytes([len(order) - at - len(part)])))
+        return answers
+
+    def on_040f(self, p):     # scene information, at most 40 nodes a frame
+        i = p[0]
+        if i not in self.scenes:
+            return [(SCENEINFO_CFM, bytes([2, i]))]
+        s = self.scenes[i]
+        answers = [(SCENEINFO_CFM, bytes([0, i]))]
+        nodes = s["nodes"]
+        for at in range(0, max(len(nodes), 1), 40):
+            part = nodes[at:at + 40]
+            body = b"".join(bytes([n[0], n[1]]) + u16(n[2]) for n in part)
+            answers.append((SCENEINFO_NTF, bytes([i]) + name_field(s["name"]) + bytes([len(part)]) + body
+                            + bytes([max(len(nodes) - at - len(part), 0)])))
+        return answers
+
+    def on_040a(self, p):     # rename a scene
+        i = p[0]
+        if i not in self.scenes:
+            return [(RENSCENE_CFM, bytes([2, i]))]
+        self.scenes[i]["name"] = read_name(p, 1)
+        return [(RENSCENE_CFM, bytes([0, i]))]
+
+    def on_0412(self, p):     # run a scene: session @0, scene index @4, velocity @5
+        session, i = bytes(p[0:2]), p[4]
+        if i not in self.scenes:
+            return [(RUNSCENE_CFM, b"\2" + session)]
+        answers = [(RUNSCENE_CFM, b"\0" + session)]
+        for product, parameter, raw in self.scenes[i]["nodes"]:
+            if product in self.products:
+                self.products[product]["position"] = self.products[product]["target"] = raw
+                status, reason = 0, 0
+            else:
+                status, reason = 2, 2   # no contact
+            answers.append((RUN_STATUS_NTF, session + bytes([1, product, parameter]) + u16(raw)
+                            + bytes([status, reason]) + bytes(4)))
+        return answers + [(SESSION_FINISHED_NTF, session)]
+
+    def on_0408(self, p):     # delete a scene
+        return [(DELSCENE_CFM, b"\0" if self.scenes.pop(p[0], None) else b"\2")]
+
+    def on_0400(self, p):     # initialise scene recording
+        return [(INIT_CFM, b"\0"), (INIT_NTF, b"\0")]
+
+    def on_0403(self, p):     # cancel scene recording
+        return [(CANCEL_CFM, b"\0")]
+
+    def on_0405(self, p):     # record the current positions of all products under the name
+        free = [i for i in range(32) if i not in self.scenes]
+        if not free:
+            return [(RECORD_CFM, b"\1")]
+        nodes = [(i, 0, q["position"]) for i, q in sorted(self.products.items())]
+        self.scenes[free[0]] = {"name": read_name(p, 0), "nodes": nodes}
+        return [(RECORD_CFM, b"\0"), (RECORD_NTF, bytes([0, free[0]]))]
+
+    # contact-input links
+    def on_0460(self, p):
+        return [(LINKS_CFM, b"\0" + b"".join(self.links))]
+
+    def on_0462(self, p):
+        if p[0] >= 10:
+            return [(SETLINK_CFM, bytes([2, p[0]]))]
+        self.links[p[0]] = bytes(p)
+        return [(SETLINK_CFM, bytes([0, p[0]]))]
+
+    def on_0464(self, p):
+        if p[0] >= 10:
+            return [(DELLINK_CFM, bytes([2, p[0]]))]
+        self.links[p[0]] = self.empty_link(p[0])
+        return [(DELLINK_CFM, bytes([0, p[0]]))]
+
+    # groups
+    def on_0229(self, p):
+        answers = [(ALLGROUPS_CFM, bytes([0, len(self.groups)]))]
+        answers += [(ALLGROUPS_NTF, self.group_entry(i)) for i in sorted(self.groups)]
+        return answers + [(ALLGROUPS_FIN, b"")]
+
+    def on_0227(self, p):
+        free = [i for i in range(100) if i not in self.groups]
+        if not free:
+            return [(NEWGROUP_CFM, bytes([1, 255]))]
+        self.groups[free[0]] = dict(self.parse_group(p, 0), revision=1)
+        return [(NEWGROUP_CFM, bytes([0, free[0]]))]
+
+    def on_0222(self, p):
+        i = p[0]
+        if i not in self.groups:
+            return [(SETGROUP_CFM, bytes([2, i]))]
+        self.groups[i] = dict(self.parse_group(p, 1), revision=self.groups[i]["revision"] + 1)
+        return [(SETGROUP_CFM, bytes([0, i]))]
+
+    def on_0225(self, p):
+        i = p[0]
+        return [(DELGROUP_CFM, bytes([0 if self.groups.pop(i, None) else 2, i]))]
+
+    # system
+    def clear(self):
+        self.products, self.scenes, self.groups = {}, {}, {}
+        self.links = [self.empty_link(i) for i in range(10)]
+
+    def on_0108(self, p):     # virgin state: deletes all system data
+        self.clear()
+        return [(VIRGIN_CFM, b"")]
+
+    def on_0003(self, p):     # factory default: empties everything, new key
+        self.clear()
+        self.key = os.urandom(16)
+        return [(FACTORY_CFM, b"")]
+
+    def on_0113(self, p):     # generate a new system key
+        self.key = os.urandom(16)
+        return [(GENKEY_CFM, b"\0"), (GENKEY_NTF, b"\0")]
+
+    def on_0116(self, p):     # repair the key: the products keep the current one
+        return [(REPAIR_CFM, b"\0"), (REPAIR_NTF, b"\0")]
+
+    def on_0040(self, p):     # prepare for update: the next reboot enters the boot loader
+        self.prepared = True
+        return [(PREPARE_CFM, b"\0"), (PREPARE_NTF, b"\0")]
+
+    def on_0001(self, p):
+        return [(REBOOT_CFM, b""), ("reboot",)]
 
 
 class Device:
@@ -295,7 +505,99 @@ class Device:
         self.xm_last_c = 0.0
 
     def xmodem(self, now):
-        pass
+        if not self.xm_active and now - self.xm_last_c >= 1.0:
+            self.xm_last_c = now
+            self.write(bytes([CRC_C]))
+        if self.xm_active and now - self.last_rx > 10:
+            log("XMODEM: transfer timed out")
+            self.xm_reset()
+        while self.buf:
+            head = self.buf[0]
+            if head == SOH:
+                if not self.xm_take_block(now):
+                    return
+            elif head == EOT:
+                del self.buf[:1]
+                self.write(bytes([ACK]))
+                if self.xm_active:
+                    log("XMODEM: EOT, %d bytes received" % self.xm_bytes)
+                    self.uploaded = True
+                self.xm_reset()
+            elif head == CAN:
+                del self.buf[:1]
+                log("XMODEM: cancelled by the sender")
+                self.xm_reset()
+            elif len(self.buf) >= 3 and 9 <= (self.buf[1] | self.buf[2] << 8) <= 259 and \
+                    (len(self.buf) < 4 or self.buf[3] == 0x10):
+                got = self.take_frame()
+                if got is None:
+                    return
+                if got != "bad" and got[0] == REBOOT_REQ:
+                    log("boot loader: reboot frame, back to gateway mode")
+                    self.bootloader = False
+                    if self.uploaded:
+                        self.gw.version[4] += 1
+                        self.uploaded = False
+                    self.ignore_until = time.time() + 1.0
+                    return
+                log("boot loader: ignored frame %s" % (got if got == "bad" else "0x%04X" % got[0]))
+            elif len(self.buf) < 3 and now - self.last_rx < 0.5:
+                return
+            else:
+                del self.buf[:1]
+
+    def xm_take_block(self, now):
+        """Checks one block at the head of buf and answers it; False while it is incomplete."""
+        b = self.buf
+        if self.xm_mode is None:
+            if len(b) >= 133 and crc16(b[3:131]) == (b[131] << 8 | b[132]):
+                self.xm_mode = "crc"
+            elif len(b) >= 133 or (len(b) == 132 and now - self.last_rx > 0.2):
+                self.xm_mode = "sum"
+        size = {"crc": 133, "sum": 132}.get(self.xm_mode, 133)
+        if len(b) < size:
+            if now - self.last_rx > 1.0:
+                log("XMODEM: incomplete block, NAK")
+                b.clear()
+                self.xm_nak()
+            return False
+        blk = bytes(b[:size])
+        del b[:size]
+        self.xm_active = True
+        data = blk[3:131]
+        good = blk[1] ^ blk[2] == 0xFF and (crc16(data) == (blk[131] << 8 | blk[132]) if size == 133
+                                           else sum(data) & 0xFF == blk[131])
+        if not good:
+            log("XMODEM: block %d bad, NAK" % blk[1])
+            if self.xm_bytes == 0:
+                self.xm_mode = None     # the mode is fixed by the first good block
+            self.xm_nak()
+        elif blk[1] == (self.xm_block - 1) & 0xFF:
+            self.write(bytes([ACK]))       # repeated block: its ACK was lost
+        elif blk[1] != self.xm_block & 0xFF:
+            log("XMODEM: block %d out of sequence, CAN" % blk[1])
+            self.write(bytes([CAN]))
+            self.xm_reset()
+        elif self.gw.data.get("reject_firmware"):
+            log("XMODEM: image rejected (reject_firmware), CAN")
+            self.write(bytes([CAN]))
+            self.xm_reset()
+        else:
+            self.xm_block += 1
+            self.xm_bytes += 128
+            self.xm_tries = 0
+            log("XMODEM: block %d ok (%s), %d bytes" % (blk[1], self.xm_mode, self.xm_bytes))
+            self.write(bytes([ACK]))
+        return True
+
+    def xm_nak(self):
+        self.xm_tries += 1
+        if self.xm_tries >= 10:
+            log("XMODEM: too many errors, CAN")
+            self.write(bytes([CAN]))
+            self.xm_reset()
+        else:
+            self.write(bytes([NAK]))
 
 
 def main():
