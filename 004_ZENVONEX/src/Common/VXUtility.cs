@@ -71,9 +71,9 @@ namespace ZENVONEX.Common
                 // piece becomes default.
                 if (method != null)
                 {
-                    // The out slot starts as a boxed int 0; Invoke writes the parsed value back
-                    // into args[1], which is then unboxed to T.
-                    object[] args = new object[] { s, 0 };
+                    // The out slot starts as a boxed default(T); Invoke writes the parsed value
+                    // back into args[1], which is then unboxed to T.
+                    object[] args = new object[] { s, default(T) };
                     object? invokeResult = method.Invoke(null, args);
                     bool success = false;
                     if ((invokeResult is bool) == true)
