@@ -408,21 +408,24 @@ class Device:
 
     def __init__(self, gateway, master, bootloader):
         self.gw, self.fd = gateway, master
+        self.connected = False
         self.buf = bytearray()
         self.last_rx = time.time()
         self.ignore_until = 0.0
         self.bootloader = bootloader
         self.xm_reset()
-        self.uploaded = False
+        self.uploaded = self.xm_done = False
 
     def write(self, data):
+        if not self.connected:
+            return        # like a real line: what is sent while the port is closed is lost
         try:
             os.write(self.fd, data)
         except OSError as e:
             log("write failed: %s" % e)
 
     def send(self, code, payload):
-        log("TX 0x%04X %s" % (code, bytes(payload).hex()))
+        log("TX 0x%04X %s%s" % (code, bytes(payload).hex(), "" if self.connected else " (port closed, lost)"))
         self.write(pack_frame(code, payload))
 
     def poll(self):
@@ -430,8 +433,10 @@ class Device:
         try:
             ready = select.select([self.fd], [], [], 0.05)[0]
             chunk = os.read(self.fd, 4096) if ready else b""
+            self.connected = True
         except OSError:   # EIO: nobody holds the slave right now (the program closed the port)
             chunk = b""
+            self.connected = False
             time.sleep(0.1)
         if chunk:
             if now < self.ignore_until:
@@ -505,9 +510,12 @@ class Device:
         self.xm_last_c = 0.0
 
     def xmodem(self, now):
-        if not self.xm_active and now - self.xm_last_c >= 1.0:
+        self.xm_input(now)
+        if self.bootloader and not self.xm_active and not self.xm_done and not self.buf and now - self.xm_last_c >= 1.0:
             self.xm_last_c = now
-            self.write(bytes([CRC_C]))
+            self.write(bytes([CRC_C]))     # idle: ready to receive (silent once an image is in)
+
+    def xm_input(self, now):
         if self.xm_active and now - self.last_rx > 10:
             log("XMODEM: transfer timed out")
             self.xm_reset()
@@ -523,6 +531,7 @@ class Device:
                     log("XMODEM: EOT, %d bytes received" % self.xm_bytes)
                     self.uploaded = True
                 self.xm_reset()
+                self.xm_done = self.uploaded
             elif head == CAN:
                 del self.buf[:1]
                 log("XMODEM: cancelled by the sender")
@@ -534,7 +543,7 @@ class Device:
                     return
                 if got != "bad" and got[0] == REBOOT_REQ:
                     log("boot loader: reboot frame, back to gateway mode")
-                    self.bootloader = False
+                    self.bootloader = self.xm_done = False
                     if self.uploaded:
                         self.gw.version[4] += 1
                         self.uploaded = False
