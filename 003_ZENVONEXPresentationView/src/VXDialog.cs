@@ -229,7 +229,7 @@ namespace ZENVONEX.Presentation.View
                     overlay.BusyBar.Style = ProgressBarStyle.Continuous;
                     // Switches from marquee to a filling bar. Out-of-range values are clamped, so
                     // 120 shows 100.
-                    overlay.BusyBar.Value = Math.Clamp(value, 0, 100);
+                    overlay.BusyBar.Value = Math.Min(Math.Max(value, 0), 100);
                 }));
             }
         }

@@ -41,7 +41,7 @@ namespace ZENVONEX.Presentation.View
         /// </summary>
         private VXGroup _group;
         /// <summary>
-        /// Product type chosen in step 2. While it is INVALID, the product list is disabled and
+        /// Product type chosen in step 2. While it is AllTypes (none chosen), the product list is disabled and
         /// Save stays off in group and product mode.
         /// </summary>
         private VXProductType _productType;
@@ -153,18 +153,18 @@ namespace ZENVONEX.Presentation.View
             ComboBoxOK.KeyDown += (s, e) => e.SuppressKeyPress = true;
 
             // init screen elements if position input
-            if (connection.Position.Type == PositionType.percent)
+            if (connection.Position.Type == PositionType.Absolute)
                 RadioButtonPosition1_Click(RadioButtonPosition1, new EventArgs());
             // The click handlers are called directly so that each slider gets its range and a
             // clamped value before it is assigned below. A TrackBar throws when Value falls
             // outside Minimum and Maximum.
-            if (connection.Position.Type == PositionType.step)
+            if (connection.Position.Type == PositionType.Relative)
                 RadioButtonStep1_Click(RadioButtonStep1, new EventArgs());
             if (connection.LinkedConnection != null)
             {
-                if (connection.LinkedConnection.Position.Type == PositionType.percent)
+                if (connection.LinkedConnection.Position.Type == PositionType.Absolute)
                     RadioButtonPosition2_Click(RadioButtonPosition2, new EventArgs());
-                if (connection.LinkedConnection.Position.Type == PositionType.step)
+                if (connection.LinkedConnection.Position.Type == PositionType.Relative)
                     RadioButtonStep2_Click(RadioButtonStep2, new EventArgs());
             }
 
@@ -217,17 +217,17 @@ namespace ZENVONEX.Presentation.View
             RadioButtonGroup.Enabled = !_editMode;
             // In edit mode the assignment is fixed, so all three choices are disabled and only the
             // stored one is checked.
-            RadioButtonGroup.Checked = _connection.Assignment == VXConnectionAssignment.group;
+            RadioButtonGroup.Checked = _connection.Assignment == VXConnectionAssignment.Group;
             RadioButtonProduct.Enabled = !_editMode;
-            RadioButtonProduct.Checked = _connection.Assignment == VXConnectionAssignment.product;
+            RadioButtonProduct.Checked = _connection.Assignment == VXConnectionAssignment.Product;
             RadioButtonScene.Enabled = !_editMode;
-            RadioButtonScene.Checked = _connection.Assignment == VXConnectionAssignment.scene;
+            RadioButtonScene.Checked = _connection.Assignment == VXConnectionAssignment.Scene;
 
             // Set product type and scene variables
             switch (_connection.Assignment)
             {
                 // take product type from last product of the group
-                case VXConnectionAssignment.group:
+                case VXConnectionAssignment.Group:
                     // The group's type is taken from its last product, e.g. ProductList [3, 7]
                     // gives product 7's type. An empty or unknown group leaves _productType
                     // unchanged.
@@ -243,13 +243,13 @@ namespace ZENVONEX.Presentation.View
                     }
                     break;
                 // take product type from product
-                case VXConnectionAssignment.product:
+                case VXConnectionAssignment.Product:
                     var product2 = _domain.ProductWithIndex((int)_connection.ActionID);
                     if (product2 != null)
                         _productType = product2.Type;
                     break;
                 // set scene
-                case VXConnectionAssignment.scene:
+                case VXConnectionAssignment.Scene:
                     _scene = _domain.SceneWithIndex((int)_connection.ActionID);
                     break;
             }
@@ -286,18 +286,18 @@ namespace ZENVONEX.Presentation.View
 
             switch (_connection.Assignment)
             {
-                case VXConnectionAssignment.group:
+                case VXConnectionAssignment.Group:
                     ComboBoxAssign.Width = _comboAssignWidth;
                     // Uses FilterList's types, translated and without the group type itself.
                     ComboBoxAssign.Items.AddRange(GroupNameList(_domain.FilterList.ToList()));
-                    ComboBoxAssign.Text = _productType != VXProductType.INVALID ? VXLanguage.Translate("product_type_" + _productType.ToString().ToLower()) : VXLanguage.Translate("dialog_input_combo_select_type");
+                    ComboBoxAssign.Text = _productType != VXProductType.AllTypes ? VXLanguage.Translate("product_type_" + _productType.ToString().ToLower()) : VXLanguage.Translate("dialog_input_combo_select_type");
                     break;
-                case VXConnectionAssignment.product:
+                case VXConnectionAssignment.Product:
                     ComboBoxAssign.Width = _comboAssignWidth;
                     ComboBoxAssign.Items.AddRange(GroupNameList(_domain.FilterList.ToList()));
-                    ComboBoxAssign.Text = _productType != VXProductType.INVALID ? VXLanguage.Translate("product_type_" + _productType.ToString().ToLower()) : VXLanguage.Translate("dialog_input_combo_select_type");
+                    ComboBoxAssign.Text = _productType != VXProductType.AllTypes ? VXLanguage.Translate("product_type_" + _productType.ToString().ToLower()) : VXLanguage.Translate("dialog_input_combo_select_type");
                     break;
-                case VXConnectionAssignment.scene:
+                case VXConnectionAssignment.Scene:
                     // Scene names need more room, e.g. a 160 px combo becomes 400 px. The other
                     // cases restore the saved width.
                     ComboBoxAssign.Width = (int)(_comboAssignWidth * 2.5);
@@ -319,10 +319,10 @@ namespace ZENVONEX.Presentation.View
 
             switch (_connection.Assignment)
             {
-                case VXConnectionAssignment.group:
+                case VXConnectionAssignment.Group:
                     var groupList = _domain.ProductListWithType(_productType);
                     ComboBoxAssignList.Visible = true;
-                    ComboBoxAssignList.Enabled = _productType != VXProductType.INVALID;
+                    ComboBoxAssignList.Enabled = _productType != VXProductType.AllTypes;
                     ComboBoxAssignList.AllowMultiple = true;
                     ComboBoxAssignList.Items.AddRange(ProductNameList(groupList.ToList()));
                     // Item i of the combo and element i of groupList come from the same list, so
@@ -336,16 +336,16 @@ namespace ZENVONEX.Presentation.View
                     countMessage = countMessage.Replace("{{count}}", _group.ProductList.Count.ToString());
                     ComboBoxAssignList.Text = countMessage;
                     break;
-                case VXConnectionAssignment.product:
+                case VXConnectionAssignment.Product:
                     ComboBoxAssignList.Visible = true;
-                    ComboBoxAssignList.Enabled = _productType != VXProductType.INVALID;
+                    ComboBoxAssignList.Enabled = _productType != VXProductType.AllTypes;
                     ComboBoxAssignList.AllowMultiple = false;
                     ComboBoxAssignList.Items.AddRange(ProductNameList(_domain.ProductListWithType(_productType).ToList()));
                     VXProduct product = _domain.ProductWithIndex((int)_connection.ActionID);
                     // Shows the product stored in ActionID, or a prompt when no product matches.
                     ComboBoxAssignList.Text = product != null ? product.ProductName : VXLanguage.Translate("dialog_input_combo_select_" + _connection.Assignment.ToString().ToLower());
                     break;
-                case VXConnectionAssignment.scene:
+                case VXConnectionAssignment.Scene:
                     ComboBoxAssignList.Visible = false;
                     break;
             }
@@ -362,7 +362,7 @@ namespace ZENVONEX.Presentation.View
 
             switch (_connection.Assignment)
             {
-                case VXConnectionAssignment.group:
+                case VXConnectionAssignment.Group:
                     LabelHeader3.Text = VXLanguage.Translate("dialog_input_text_3_double");
                     // Clearing bit 0 gives the even first port of a pair, e.g. Index 5 gives 4 and
                     // the text "…5, 6", since port numbers are shown counted from 1.
@@ -371,8 +371,8 @@ namespace ZENVONEX.Presentation.View
                     ComboBoxAvailableInputs.Text = _connection.Index >= 10 ? VXLanguage.Translate("dialog_input_combo_select_input") : ComboBoxAvailableInputs.Text = c = VXLanguage.Translate("dialog_input_combo_input") + (portIndex + 1).ToString() + ", " + (portIndex + 2).ToString();
                     EnableAvailableInputs(portIndex);
                     break;
-                case VXConnectionAssignment.product:
-                case VXConnectionAssignment.scene:
+                case VXConnectionAssignment.Product:
+                case VXConnectionAssignment.Scene:
                     LabelHeader3.Text = VXLanguage.Translate("dialog_input_text_3_single");
                     // Single inputs are also shown counted from 1, e.g. Index 3 shows as "…4".
                     ComboBoxAvailableInputs.Text = _connection.Index >= 10 ? VXLanguage.Translate("dialog_input_combo_select_input") : ComboBoxAvailableInputs.Text = c = VXLanguage.Translate("dialog_input_combo_input") + (_connection.Index + 1).ToString();
@@ -389,12 +389,12 @@ namespace ZENVONEX.Presentation.View
         {
             ComboBoxOK.Items.Clear();
             ComboBoxOK.Items.AddRange(_channelOutput);
-            _connection.OuputOK = (byte)Math.Clamp(_connection.OuputOK, 0, _channelOutput.Length - 1);
+            _connection.OuputOK = (byte)Math.Min(_connection.OuputOK, _channelOutput.Length - 1);
             ComboBoxOK.Text = _channelOutput[_connection.OuputOK];
 
             ComboBoxError.Items.Clear();
             ComboBoxError.Items.AddRange(_channelOutput);
-            _connection.OuputError = (byte)Math.Clamp(_connection.OuputError, 0, _channelOutput.Length - 1);
+            _connection.OuputError = (byte)Math.Min(_connection.OuputError, _channelOutput.Length - 1);
             ComboBoxError.Text = _channelOutput[_connection.OuputError];
         }
 
@@ -427,17 +427,17 @@ namespace ZENVONEX.Presentation.View
 
             switch (_connection.Assignment)
             {
-                case VXConnectionAssignment.group:
-                    if (_productType == VXProductType.INVALID) enable = false;
+                case VXConnectionAssignment.Group:
+                    if (_productType == VXProductType.AllTypes) enable = false;
                     if (_group.ProductList.Count == 0) enable = false;
                     if (_connection.Index >= 10) enable = false;
                     break;
-                case VXConnectionAssignment.product:
-                    if (_productType == VXProductType.INVALID) enable = false;
+                case VXConnectionAssignment.Product:
+                    if (_productType == VXProductType.AllTypes) enable = false;
                     if (_domain.ProductWithIndex((int)_connection.ActionID) == null) enable = false;
                     if (_connection.Index >= 10) enable = false;
                     break;
-                case VXConnectionAssignment.scene:
+                case VXConnectionAssignment.Scene:
                     if (_scene == null) enable = false;
                     if (_connection.Index >= 10) enable = false;
                     break;
@@ -458,7 +458,7 @@ namespace ZENVONEX.Presentation.View
         /// </summary>
         private void EnableSliderPanel()
         {
-            if (_connection.Assignment == VXConnectionAssignment.group && _connection.Index < 10)
+            if (_connection.Assignment == VXConnectionAssignment.Group && _connection.Index < 10)
             {
                 PanelStep5.Visible = true;
                 LabelInput1.Text = VXLanguage.Translate("dialog_input_input_1").Replace("{{input}}", (_connection.Index + 1).ToString());
@@ -481,7 +481,7 @@ namespace ZENVONEX.Presentation.View
             List<string> groupNames = new List<string>();
             foreach (var item in filterList)
             {
-                if (item != VXProductType.group)
+                if (item != VXProductType.AllTypes)
                     groupNames.Add(VXLanguage.Translate("product_type_" + item.ToString().ToLower()));
             }
             return groupNames.ToArray();
@@ -523,7 +523,7 @@ namespace ZENVONEX.Presentation.View
             List<string> names = new List<string>();
             _portList.Clear();
 
-            if (_connection.Assignment == VXConnectionAssignment.group)
+            if (_connection.Assignment == VXConnectionAssignment.Group)
             {
                 // Example: free ports [0, 1, 2, 4, 5] give pairs 0 and 4, shown as "…1, 2" and
                 // "…5, 6". Port 2 is dropped because 3 is taken, and odd ports never start a pair.
@@ -564,17 +564,17 @@ namespace ZENVONEX.Presentation.View
             {
                 if (sender == RadioButtonGroup)
                 {
-                    _connection.Assignment = VXConnectionAssignment.group;
+                    _connection.Assignment = VXConnectionAssignment.Group;
                     LoadConnectionMode();
                 }
                 else if (sender == RadioButtonProduct)
                 {
-                    _connection.Assignment = VXConnectionAssignment.product;
+                    _connection.Assignment = VXConnectionAssignment.Product;
                     LoadConnectionMode();
                 }
                 else if (sender == RadioButtonScene)
                 {
-                    _connection.Assignment = VXConnectionAssignment.scene;
+                    _connection.Assignment = VXConnectionAssignment.Scene;
                     LoadConnectionMode();
                 }
             }));
@@ -589,12 +589,12 @@ namespace ZENVONEX.Presentation.View
             {
                 switch (_connection.Assignment)
                 {
-                    case VXConnectionAssignment.group:
-                    case VXConnectionAssignment.product:
+                    case VXConnectionAssignment.Group:
+                    case VXConnectionAssignment.Product:
                         int index = ComboBoxAssign.SelectedIndex;
                         if (index < 0 || index >= _domain.FilterList.Count)
                         {
-                            _productType = VXProductType.INVALID;
+                            _productType = VXProductType.AllTypes;
                         }
                         else
                         {
@@ -606,7 +606,7 @@ namespace ZENVONEX.Presentation.View
                         _group.ProductList.Clear();
                         LoadConnectionMode();
                         break;
-                    case VXConnectionAssignment.scene:
+                    case VXConnectionAssignment.Scene:
                         int scene = ComboBoxAssign.SelectedIndex;
                         if (scene < 0 || scene >= _domain.SceneList.Count)
                         {
@@ -647,7 +647,7 @@ namespace ZENVONEX.Presentation.View
             {
                 switch (_connection.Assignment)
                 {
-                    case VXConnectionAssignment.group:
+                    case VXConnectionAssignment.Group:
                         _group.ProductList.Clear();
                         foreach (var item in ComboBoxAssignList.CheckedIndices)
                         {
@@ -656,7 +656,7 @@ namespace ZENVONEX.Presentation.View
                         }
                         LoadConnectionMode();
                         break;
-                    case VXConnectionAssignment.product:
+                    case VXConnectionAssignment.Product:
                         int index = ComboBoxAssignList.SelectedIndex;
                         if (index >= 0 && index < _domain.ProductList.Count)
                         {
@@ -744,9 +744,9 @@ namespace ZENVONEX.Presentation.View
         private void RadioButtonPosition1_Click(object sender, EventArgs e)
         {
             RadioButtonPosition1.Checked = true;
-            _connection.Position.Type = PositionType.percent;
+            _connection.Position.Type = PositionType.Absolute;
             SliderPosition1.SetRange(0, 100);
-            _connection.Position.Value = Math.Clamp(_connection.Position.Value, 0, 100);
+            _connection.Position.Value = Math.Min(Math.Max(_connection.Position.Value, 0), 100);
             SliderPosition1.Value = _connection.Position.Value;
             SliderPosition1_ValueChanged(SliderPosition1, new EventArgs());
         }
@@ -756,9 +756,9 @@ namespace ZENVONEX.Presentation.View
         private void RadioButtonStep1_Click(object sender, EventArgs e)
         {
             RadioButtonStep1.Checked = true;
-            _connection.Position.Type = PositionType.step;
+            _connection.Position.Type = PositionType.Relative;
             SliderPosition1.SetRange(-100, 100);
-            _connection.Position.Value = Math.Clamp(_connection.Position.Value, -100, 100);
+            _connection.Position.Value = Math.Min(Math.Max(_connection.Position.Value, -100), 100);
             SliderPosition1.Value = _connection.Position.Value;
             SliderPosition1_ValueChanged(SliderPosition1, new EventArgs());
         }
@@ -771,9 +771,9 @@ namespace ZENVONEX.Presentation.View
             RadioButtonPosition2.Checked = true;
             if (_connection.LinkedConnection != null)
             {
-                _connection.LinkedPosition.Type = PositionType.percent;
+                _connection.LinkedPosition.Type = PositionType.Absolute;
                 SliderPosition2.SetRange(0, 100);
-                _connection.LinkedPosition.Value = Math.Clamp(_connection.LinkedPosition.Value, 0, 100);
+                _connection.LinkedPosition.Value = Math.Min(Math.Max(_connection.LinkedPosition.Value, 0), 100);
                 SliderPosition2.Value = _connection.LinkedPosition.Value;
                 SliderPosition2_ValueChanged(SliderPosition2, new EventArgs());
 
@@ -784,9 +784,9 @@ namespace ZENVONEX.Presentation.View
             RadioButtonStep2.Checked = true;
             if (_connection.LinkedConnection != null)
             {
-                _connection.LinkedPosition.Type = PositionType.step;
+                _connection.LinkedPosition.Type = PositionType.Relative;
                 SliderPosition2.SetRange(-100, 100);
-                _connection.LinkedPosition.Value = Math.Clamp(_connection.LinkedPosition.Value, -100, 100);
+                _connection.LinkedPosition.Value = Math.Min(Math.Max(_connection.LinkedPosition.Value, -100), 100);
                 SliderPosition2.Value = _connection.LinkedPosition.Value;
                 SliderPosition2_ValueChanged(SliderPosition2, new EventArgs());
             }

@@ -116,7 +116,7 @@ namespace ZENVONEX.Presentation.View
 
       // Only the first connection's assignment decides: linked gets the combined linked row,
       // anything else the normal two-connection row.
-      if (connection1.Assignment != VXConnectionAssignment.AssignmentLinked)
+      if (connection1.Assignment != VXConnectionAssignment.Group)
       {
         VXPageInputLine inputLine = new VXPageInputLine(index, connection1, connection2, this.InputLine_Click)
         {

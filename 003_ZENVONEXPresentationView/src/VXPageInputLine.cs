@@ -14,7 +14,6 @@ using ZENVONEX.Common;
 using ZENVONEX.Domain.Connection;
 using ZENVONEX.Domain.Product;
 using ZENVONEX.Domain.State;
-using ZENVONEX.Presentation.Helper;
 using ZENVONEX.Presentation.Properties;
 using ZENVONEX.Presentation.View.Common;
 using ZENVONEX.Presentation.View.Page;
@@ -96,17 +95,17 @@ public class VXPageInputLine : UserControl
 
         LabelInput1.Text = _channelInput[_baseIndex];
         // A filled blue circle marks an assigned channel; a plain circle marks an unassigned one.
-        ConnectionState1.Image = connection1.Assignment != VXConnectionAssignment.None
+        ConnectionState1.Image = connection1.Assignment != VXConnectionAssignment.NotAssigned
                                      ? Resources.circle_fill_blue
                                      : Resources.circle;
-        // The translation key is built from the lowercased enum name, so None gives
-        // "input_action_none".
+        // The translation key is built from the lowercased enum name, so NotAssigned gives
+        // "input_action_notassigned".
         LabelAction1.Text = VXLanguage.Translate("input_action_" + connection1.Assignment.ToString().ToLower());
-        LabelName1.Text = connection1.Assignment != VXConnectionAssignment.None ? connection1.Name() : "";
+        LabelName1.Text = connection1.Assignment != VXConnectionAssignment.NotAssigned ? connection1.Name() : "";
         LabelType1.Text = VXLanguage.Translate("input_type_" + connection1.Assignment.ToString().ToLower());
         // labelOutput may clamp and write back the connection's output fields as a side effect.
         LabelOutput1.Text = labelOutput(connection1);
-        ComboBoxChannel1.Visible = connection1.Assignment != VXConnectionAssignment.None;
+        ComboBoxChannel1.Visible = connection1.Assignment != VXConnectionAssignment.NotAssigned;
         LoadChannels(ComboBoxChannel1);
         // Marking wheel events as handled stops the mouse wheel from changing the priority while
         // the page scrolls.
@@ -117,30 +116,30 @@ public class VXPageInputLine : UserControl
         // The list must already be loaded for this text to match an item. For example,
         // PriorityLevel 3 looks up "safety_3" and selects the fourth entry.
         ComboBoxChannel1.Text = VXLanguage.Translate("safety_" + ((int) connection1.PriorityLevel));
-        SilentMode1.Visible = connection1.Assignment != VXConnectionAssignment.None;
+        SilentMode1.Visible = connection1.Assignment != VXConnectionAssignment.NotAssigned;
         SilentMode1.Checked = connection1.Velocity == VXProductVelocity.Silent;
-        ButtonSetup1.Visible = connection1.Assignment != VXConnectionAssignment.None;
-        ButtonDelete1.Visible = connection1.Assignment != VXConnectionAssignment.None;
+        ButtonSetup1.Visible = connection1.Assignment != VXConnectionAssignment.NotAssigned;
+        ButtonDelete1.Visible = connection1.Assignment != VXConnectionAssignment.NotAssigned;
 
         LabelInput2.Text = _channelInput[_baseIndex + 1];
-        ConnectionState2.Image = connection2.Assignment != VXConnectionAssignment.None
+        ConnectionState2.Image = connection2.Assignment != VXConnectionAssignment.NotAssigned
                                      ? Resources.circle_fill_blue
                                      : Resources.circle;
         LabelAction2.Text = VXLanguage.Translate("input_action_" + connection2.Assignment.ToString().ToLower());
-        LabelName2.Text = connection2.Assignment != VXConnectionAssignment.None ? connection2.Name() : "";
+        LabelName2.Text = connection2.Assignment != VXConnectionAssignment.NotAssigned ? connection2.Name() : "";
         LabelType2.Text = VXLanguage.Translate("input_type_" + connection2.Assignment.ToString().ToLower());
         LabelOutput2.Text = labelOutput(connection2);
-        ComboBoxChannel2.Visible = connection2.Assignment != VXConnectionAssignment.None;
+        ComboBoxChannel2.Visible = connection2.Assignment != VXConnectionAssignment.NotAssigned;
         LoadChannels(ComboBoxChannel2);
         ComboBoxChannel2.MouseWheel += (s, e) =>
                                        {
                                                ((HandledMouseEventArgs) e).Handled = true;
                                        };
         ComboBoxChannel2.Text = VXLanguage.Translate("safety_" + ((int) connection2.PriorityLevel));
-        SilentMode2.Visible = connection2.Assignment != VXConnectionAssignment.None;
+        SilentMode2.Visible = connection2.Assignment != VXConnectionAssignment.NotAssigned;
         SilentMode2.Checked = connection2.Velocity == VXProductVelocity.Silent;
-        ButtonSetup2.Visible = connection2.Assignment != VXConnectionAssignment.None;
-        ButtonDelete2.Visible = connection2.Assignment != VXConnectionAssignment.None;
+        ButtonSetup2.Visible = connection2.Assignment != VXConnectionAssignment.NotAssigned;
+        ButtonDelete2.Visible = connection2.Assignment != VXConnectionAssignment.NotAssigned;
     }
 
     /// <summary>
@@ -168,8 +167,8 @@ public class VXPageInputLine : UserControl
     /// </summary>
     private string labelOutput(VXConnection connection)
     {
-        connection.OuputOK = (byte) Math.Clamp(connection.OuputOK, 0, _channelOutput.Length - 1);
-        connection.OuputError = (byte) Math.Clamp(connection.OuputError, 0, _channelOutput.Length - 1);
+        connection.OuputOK = (byte) Math.Min(connection.OuputOK, _channelOutput.Length - 1);
+        connection.OuputError = (byte) Math.Min(connection.OuputError, _channelOutput.Length - 1);
 
         if (connection.OuputOK > 0 && connection.OuputError > 0)
         {
@@ -225,7 +224,7 @@ public class VXPageInputLine : UserControl
         var connection = _connection1;
         if (connection != null && sender is VXCheckBox checkBox)
         {
-            connection.Velocity = checkBox.Checked ? VXProductVelocity.Silent : VXProductVelocity.Normal;
+            connection.Velocity = checkBox.Checked ? VXProductVelocity.Silent : VXProductVelocity.Default;
             _handler?.Invoke(VXPageEvent.ButtonSilentMode, connection.Index);
         }
     }
@@ -235,7 +234,7 @@ public class VXPageInputLine : UserControl
         var connection = _connection2;
         if (connection != null && sender is VXCheckBox checkBox)
         {
-            connection.Velocity = checkBox.Checked ? VXProductVelocity.Silent : VXProductVelocity.Normal;
+            connection.Velocity = checkBox.Checked ? VXProductVelocity.Silent : VXProductVelocity.Default;
             _handler?.Invoke(VXPageEvent.ButtonSilentMode, connection.Index);
         }
     }

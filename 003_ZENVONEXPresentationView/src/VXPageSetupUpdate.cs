@@ -52,7 +52,7 @@ public partial class VXPageSetupUpdate : VXPage {
     }
 
     public override void Activate() {
-        Header.Text = _application?.Mode == VXApplicationMode.Service
+        Header.Text = _application?.Mode == VXApplicationMode.Connected
             ? VXLanguage.Translate("management_software_header")
             : VXLanguage.Translate("management_software_header_forced");
         
@@ -64,7 +64,7 @@ public partial class VXPageSetupUpdate : VXPage {
         string version = VXLanguage.Translate("management_software_text_update");
         LabelNewVersion.Text = version.Replace("{{version_firmware_new}}", "");
         // Device management stays clickable only in Service mode.
-        Subnavigation.ButtonDeviceManagement.Enabled = _application?.Mode == VXApplicationMode.Service;
+        Subnavigation.ButtonDeviceManagement.Enabled = _application?.Mode == VXApplicationMode.Connected;
         Subnavigation.Activate();
     }
 

@@ -82,7 +82,7 @@ namespace ZENVONEX.Presentation.View.Page
             // The translation key is input_action_, plus step_ for step positions, plus the
             // lowercased assignment; the position value and a percent sign follow.
             string _action = "input_action_";
-            if (connection1.Position.Type == PositionType.Step)
+            if (connection1.Position.Type == PositionType.Relative)
             {
                 _action += "step_";
             }
@@ -93,7 +93,7 @@ namespace ZENVONEX.Presentation.View.Page
             LabelAction1.Text = VXLanguage.Translate(_action + connection1.Assignment.ToString().ToLower()) + " " + connection1.Position.Value.ToString() + " %";
 
             _action = "input_action_";
-            if (connection2.Position.Type == PositionType.Step)
+            if (connection2.Position.Type == PositionType.Relative)
             {
                 _action += "step_";
             }
@@ -104,11 +104,11 @@ namespace ZENVONEX.Presentation.View.Page
             LabelOutput1.Text = labelOutput(_connection1);
             LabelOutput2.Text = labelOutput(_connection2);
 
-            // A Multi assignment with only one product is shown as the Single type.
+            // A group assignment with only one product is shown as the product type.
             VXConnectionAssignment _assignment = connection1.Assignment;
-            if (_assignment == VXConnectionAssignment.Multi && connection1.ProductCount == 1)
+            if (_assignment == VXConnectionAssignment.Group && connection1.ProductCount == 1)
             {
-                _assignment = VXConnectionAssignment.Single;
+                _assignment = VXConnectionAssignment.Product;
             }
             LabelType.Text = VXLanguage.Translate("input_type_" + _assignment.ToString().ToLower());
             LabelName.Text = connection1.Name();
@@ -120,7 +120,7 @@ namespace ZENVONEX.Presentation.View.Page
             // Item n of the combo is "safety_n", so this text picks the item whose position equals
             // the level value.
             ComboBoxChannel.Text = VXLanguage.Translate("safety_" + ((int)connection1.PriorityLevel).ToString());
-            SilentMode.Checked = connection1.Velocity == Domain.Product.VXProductVelocity.Silence;
+            SilentMode.Checked = connection1.Velocity == Domain.Product.VXProductVelocity.Silent;
         }
 
         /// <summary>
@@ -153,8 +153,8 @@ namespace ZENVONEX.Presentation.View.Page
                 return "";
             }
 
-            connection.OuputOK = (byte)Math.Clamp(connection.OuputOK, 0, _channelOutput.Length - 1);
-            connection.OuputError = (byte)Math.Clamp(connection.OuputError, 0, _channelOutput.Length - 1);
+            connection.OuputOK = (byte)Math.Min(connection.OuputOK, _channelOutput.Length - 1);
+            connection.OuputError = (byte)Math.Min(connection.OuputError, _channelOutput.Length - 1);
 
             if ((connection.Index % 2) == 0)
             {
@@ -199,7 +199,7 @@ namespace ZENVONEX.Presentation.View.Page
 
     
         /// <summary>
-        /// Checked means Silence and unchecked means Normal, applied to both connections before the
+        /// Checked means Silent and unchecked means Default, applied to both connections before the
         /// owner is notified.
         /// </summary>
         private void SilentMode_Click(object sender, EventArgs e)
@@ -208,10 +208,10 @@ namespace ZENVONEX.Presentation.View.Page
             {
                 if (sender is Common.VXCheckBox CheckBox)
                 {
-                    _connection1.Velocity = CheckBox.Checked ? Domain.Product.VXProductVelocity.Silence : Domain.Product.VXProductVelocity.Normal;
+                    _connection1.Velocity = CheckBox.Checked ? Domain.Product.VXProductVelocity.Silent : Domain.Product.VXProductVelocity.Default;
                     if (_connection2 != null)
                     {
-                        _connection2.Velocity = CheckBox.Checked ? Domain.Product.VXProductVelocity.Silence : Domain.Product.VXProductVelocity.Normal;
+                        _connection2.Velocity = CheckBox.Checked ? Domain.Product.VXProductVelocity.Silent : Domain.Product.VXProductVelocity.Default;
                     }
 
                     _handler?.Invoke(VXPageEvent.ButtonSilentMode, _baseIndex);

@@ -151,9 +151,9 @@ namespace ZENVONEX.Presentation
             // stays on screen while reconnecting.
             PresentPage(null);
             VXDialog.OpenBusyDialog(_mainForm, VXLanguage.Translate("dialog_busy_connection"));
-            // With the domain marked uninitialized, the next PresentPage hides the products,
-            // scenes and connections buttons until the device reports InitializeReady again.
-            _domain.State.State = VXDomainState.Uninitialized;
+            // With the domain marked TestMode, the next PresentPage hides the products,
+            // scenes and connections buttons until the device reports Gateway again.
+            _domain.State.State = VXDomainState.TestMode;
             // System.Timers.Timer raises Elapsed on a thread-pool thread. The first attempt
             // therefore starts after 100 ms and runs off the UI thread.
             Timer timer = new Timer() { Interval = 100 };
@@ -189,9 +189,9 @@ namespace ZENVONEX.Presentation
                 }
                 _application?.InitializeSerial(port, () =>
                 {
-                    // Normal mode is treated as a failed attempt: the timer is restarted to try
+                    // NotConnected mode is treated as a failed attempt: the timer is restarted to try
                     // the next port, and the serial status is only logged.
-                    if (_application?.Mode == VXApplicationMode.Normal)
+                    if (_application?.Mode == VXApplicationMode.NotConnected)
                     {
                         timer.Start();
                         if (_application != null)
@@ -202,8 +202,8 @@ namespace ZENVONEX.Presentation
                             switch (_application.SerialStatus)
                             {
                                 case VXSerialStatus.OK: status = "OK"; break;
-                                case VXSerialStatus.InternalError: status = "Internal error"; break;
-                                case VXSerialStatus.NoPortAvailable: status = "No ports available"; break;
+                                case VXSerialStatus.NoInfrastructure: status = "Internal error"; break;
+                                case VXSerialStatus.NoPorts: status = "No ports available"; break;
                                 case VXSerialStatus.NoAccess: status = "No access"; break;
                                 case VXSerialStatus.NoAnswer: status = "No answer"; break;
                                 default: status = "Unknown"; break;
@@ -219,7 +219,7 @@ namespace ZENVONEX.Presentation
 
                         // In boot-loader mode only the firmware update page is shown; neither
                         // protocol nor state is read.
-                        if (_application?.Mode == VXApplicationMode.BootLoader)
+                        if (_application?.Mode == VXApplicationMode.Bootloader)
                         {
                             PresentPage(_pageSoftwareUpdate);
                         }
@@ -236,7 +236,7 @@ namespace ZENVONEX.Presentation
                                     // triggers a full Reset. A table change reloads everything.
                                     // Node information updates the overlay text. Node status
                                     // becomes a user message.
-                                    if (_application?.Mode == VXApplicationMode.Application)
+                                    if (_application?.Mode == VXApplicationMode.Connected)
                                     {
                                         _application?.WaitForSystemReboot(() =>
                                         {
@@ -271,7 +271,7 @@ namespace ZENVONEX.Presentation
                                         });
                                         _application?.WaitForNodeStatus(x =>
                                         {
-                                            // Only three results produce a message. A Timeout is
+                                            // Only three results produce a message. A ProgramComplete is
                                             // posted as a normal completion notice rather than an
                                             // error, and any other result is ignored.
                                             switch (x)
@@ -282,16 +282,16 @@ namespace ZENVONEX.Presentation
                                                 case VXCommandResult.NoContact:
                                                     VXMessage.Add(VXMessage.VXMessageType.Error, VXLanguage.Translate("message_error_no_contact"));
                                                     break;
-                                                case VXCommandResult.Timeout:
+                                                case VXCommandResult.ProgramComplete:
                                                     VXMessage.Add(VXMessage.VXMessageType.Normal, VXLanguage.Translate("message_notice_program_complete"));
                                                     break;
                                             }
                                         });
 
-                                        // Only InitializeReady loads the device data and shows the
+                                        // Only Gateway loads the device data and shows the
                                         // product page. Every other state leads to the start page
                                         // in beacon or gateway layout.
-                                        if ((_domain.State.State == VXDomainState.InitializeReady))
+                                        if ((_domain.State.State == VXDomainState.Gateway))
                                         {
                                             // Continue where we left
                                             Reload(VXReloadMode.Normal, () =>
@@ -307,7 +307,7 @@ namespace ZENVONEX.Presentation
                                             // entries from an earlier connection. The start page
                                             // layout then follows the state that was just read.
                                             PresentPage(_pageStart);
-                                            if (_domain.State.State == VXDomainState.BeaconRemote)
+                                            if (_domain.State.State == VXDomainState.Beacon)
                                             {
                                                 _pageStart.Enablebeacon(_mainForm);
                                             }
@@ -317,7 +317,7 @@ namespace ZENVONEX.Presentation
                                             }
                                         }
                                     }
-                                    else if (_application?.Mode == VXApplicationMode.Locked)
+                                    else if (_application?.Mode == VXApplicationMode.Unsupported)
                                     {
                                         // A locked device only gets the firmware update page.
                                         PresentPage(_pageSoftwareUpdate);
@@ -364,7 +364,7 @@ namespace ZENVONEX.Presentation
             {
                 if (_application.Domain.State.State != previousState)
                 {
-                    if (_domain.State.State == VXDomainState.BeaconRemote)
+                    if (_domain.State.State == VXDomainState.Beacon)
                     {
                         _pageStart.Enablebeacon(_mainForm);
                     }
@@ -421,8 +421,8 @@ namespace ZENVONEX.Presentation
         }
 
         /// <summary>
-        /// Reads the state and continues only when it is InitializeReady. Begin and Running send
-        /// the user back to the gateway start page, and BeaconRemote to the beacon start page, with
+        /// Reads the state and continues only when it is Gateway. GatewayNoActuators and BeaconNotConfigured send
+        /// the user back to the gateway start page, and Beacon to the beacon start page, with
         /// the domain cleared in both cases. Any other state triggers a full Reset. In none of
         /// these cases does handler run.
         /// </summary>
@@ -432,16 +432,16 @@ namespace ZENVONEX.Presentation
             {
                 switch (_application.Domain.State.State)
                 {
-                    case VXDomainState.InitializeReady:
+                    case VXDomainState.Gateway:
                         handler?.Invoke();
                         break;
-                    case VXDomainState.InitializeBegin:
-                    case VXDomainState.InitializeRunning:
+                    case VXDomainState.GatewayNoActuators:
+                    case VXDomainState.BeaconNotConfigured:
                         _domain.Clear();
                         PresentPage(_pageStart);
                         _pageStart.EnableGateway(_mainForm);
                         break;
-                    case VXDomainState.BeaconRemote:
+                    case VXDomainState.Beacon:
                         _domain.Clear();
                         PresentPage(_pageStart);
                         _pageStart.Enablebeacon(_mainForm);
@@ -514,14 +514,14 @@ namespace ZENVONEX.Presentation
                 WaitForIdle();
                 _application.ProductReadAll(result =>
                 {
-                    if (result == VXCommandResult.None)
+                    if (result == VXCommandResult.OK)
                     {
                         // Information is read only after the product list read succeeded. A
                         // failure in either read posts the same load error and closes the dialog
                         // without calling handler.
                         _application.ProductReadInformationAll(result =>
                         {
-                            if (result == VXCommandResult.None)
+                            if (result == VXCommandResult.OK)
                             {
                                 _mainForm?.Invoke(() =>
                                 {
@@ -583,7 +583,7 @@ namespace ZENVONEX.Presentation
                 WaitForIdle();
                 _application.SceneReadAll(result =>
                 {
-                    if (result == VXCommandResult.None)
+                    if (result == VXCommandResult.OK)
                     {
                         _mainForm?.Invoke(() =>
                         {
@@ -622,7 +622,7 @@ namespace ZENVONEX.Presentation
                 WaitForIdle();
                 _application.GroupReadAll(result =>
                 {
-                    if (result == VXCommandResult.None)
+                    if (result == VXCommandResult.OK)
                     {
                         _mainForm?.Invoke(() =>
                         {
@@ -648,7 +648,7 @@ namespace ZENVONEX.Presentation
                 WaitForIdle();
                 _application.ConnectionReadAll(result =>
                 {
-                    if (result == VXCommandResult.None)
+                    if (result == VXCommandResult.OK)
                     {
                         _mainForm?.Invoke(() =>
                         {
@@ -712,13 +712,13 @@ namespace ZENVONEX.Presentation
 
                         // Back is offered only while the device is not ready, the page is not the
                         // start page and the version is valid; it returns to the start page.
-                        // Example: state InitializeRunning on the update page shows Back. Once
-                        // InitializeReady is reached, Back is hidden and the three data buttons
+                        // Example: state GatewayNoActuators on the update page shows Back. Once
+                        // Gateway is reached, Back is hidden and the three data buttons
                         // appear instead.
-                        _navigation.ButtonBack.Visible = ((_domain.State.State != VXDomainState.InitializeReady) && (_pageCurrent != _pageStart) && (_domain.State.InvalidVersion() == false));
-                        _navigation.ButtonProducts.Visible = ((_domain.State.State == VXDomainState.InitializeReady) && _domain.State.InvalidVersion() == false);
-                        _navigation.ButtonScenes.Visible = ((_domain.State.State == VXDomainState.InitializeReady) && _domain.State.InvalidVersion() == false);
-                        _navigation.ButtonConnections.Visible = ((_domain.State.State == VXDomainState.InitializeReady) && _domain.State.InvalidVersion() == false);
+                        _navigation.ButtonBack.Visible = ((_domain.State.State != VXDomainState.Gateway) && (_pageCurrent != _pageStart) && (_domain.State.InvalidVersion() == false));
+                        _navigation.ButtonProducts.Visible = ((_domain.State.State == VXDomainState.Gateway) && _domain.State.InvalidVersion() == false);
+                        _navigation.ButtonScenes.Visible = ((_domain.State.State == VXDomainState.Gateway) && _domain.State.InvalidVersion() == false);
+                        _navigation.ButtonConnections.Visible = ((_domain.State.State == VXDomainState.Gateway) && _domain.State.InvalidVersion() == false);
                         // Setup is always visible, but NavigationClicked acts on it only in
                         // application mode.
                         _navigation.ButtonSetup.Visible = true;
@@ -790,7 +790,7 @@ namespace ZENVONEX.Presentation
             {
                 // Outside application mode, for example in boot-loader mode, the setup click is
                 // ignored.
-                if (_application?.Mode == VXApplicationMode.Application)
+                if (_application?.Mode == VXApplicationMode.Connected)
                 {
                     PresentPage(_pageDeviceManagement);
                 }
@@ -923,7 +923,7 @@ namespace ZENVONEX.Presentation
                         // Only a two-byte assignment touches the partner and a group. The partner
                         // takes the linked position, the group is created or updated, and the
                         // partner is written before the main connection.
-                        if (inputChannel.Assignment == VXConnectionAssignment.TwoByte)
+                        if (inputChannel.Assignment == VXConnectionAssignment.Group)
                         {
                             linkedConnection!.Position = inputChannel.LinkedPosition;
                             // If the domain has no group with this index, the group is added on
@@ -954,7 +954,7 @@ namespace ZENVONEX.Presentation
                                 WaitForIdle();
                                 _application?.GroupUpdate(group, delegate (VXCommandResult result)
                                 {
-                                    if (result != VXCommandResult.None)
+                                    if (result != VXCommandResult.OK)
                                     {
                                         VXMessage.Add(VXMessage.VXMessageType.Error, VXLanguage.Translate("message_error_group_update"));
                                         _pageInput.RestorePage(_mainForm);
@@ -967,7 +967,7 @@ namespace ZENVONEX.Presentation
                             WaitForIdle();
                             _application?.ConnectionUpdate(linkedConnection, delegate (VXCommandResult result)
                             {
-                                if (result != VXCommandResult.None)
+                                if (result != VXCommandResult.OK)
                                 {
                                     VXMessage.Add(VXMessage.VXMessageType.Error, VXLanguage.Translate("message_error_connection_create"));
                                     _pageInput.RestorePage(_mainForm);
@@ -980,7 +980,7 @@ namespace ZENVONEX.Presentation
                         WaitForIdle();
                         _application?.ConnectionUpdate(inputChannel, delegate (VXCommandResult result)
                         {
-                            if (result != VXCommandResult.None)
+                            if (result != VXCommandResult.OK)
                             {
                                 VXMessage.Add(VXMessage.VXMessageType.Error, VXLanguage.Translate("message_error_connection_create"));
                             }
@@ -1036,15 +1036,15 @@ namespace ZENVONEX.Presentation
                     _application.ConnectionUpdate(connection, delegate (VXCommandResult result)
                     {
                         VXConnection? other = null;
-                        if (result == VXCommandResult.None)
+                        if (result == VXCommandResult.OK)
                         {
-                            if (connection.Assignment == VXConnectionAssignment.TwoByte)
+                            if (connection.Assignment == VXConnectionAssignment.Group)
                             {
                                 // Update second halve
                                 other = _domain.ConnectionWithIndex(connection.Index + 1);
                                 _application.ConnectionUpdate(other, delegate (VXCommandResult result)
                                 {
-                                    if (result != VXCommandResult.None)
+                                    if (result != VXCommandResult.OK)
                                     {
                                         VXMessage.Add(VXMessage.VXMessageType.Error, VXLanguage.Translate("message_error_connection_update"));
                                     }
@@ -1079,7 +1079,7 @@ namespace ZENVONEX.Presentation
                     // The delete dialog shows 1-based numbers. Index 3 becomes "4", and a two-byte
                     // pair becomes "4+5".
                     string name = (index + 1).ToString();
-                    if (connection.Assignment == VXConnectionAssignment.TwoByte)
+                    if (connection.Assignment == VXConnectionAssignment.Group)
                     {
                         name = name + "+" + (index + 2).ToString();
                     }
@@ -1093,9 +1093,9 @@ namespace ZENVONEX.Presentation
                             // result is checked.
                             _application?.ConnectionDelete(connection.Index, delegate (VXCommandResult result)
                             {
-                                if (result == VXCommandResult.None)
+                                if (result == VXCommandResult.OK)
                                 {
-                                    if (connection.Assignment == VXConnectionAssignment.TwoByte)
+                                    if (connection.Assignment == VXConnectionAssignment.Group)
                                     {
                                         // The partner index comes from flipping the lowest bit,
                                         // which treats a pair as an even index followed by the odd
@@ -1191,7 +1191,7 @@ namespace ZENVONEX.Presentation
                         _pageProduct.DisablePage(_mainForm);
                         _application?.ProductUpdateName(index, text, delegate (VXCommandResult result, VXProduct product)
                         {
-                            if ((result == VXCommandResult.None) && (product != null))
+                            if ((result == VXCommandResult.OK) && (product != null))
                             {
                                 _mainForm?.Invoke(() =>
                                 {
@@ -1239,7 +1239,7 @@ namespace ZENVONEX.Presentation
                         {
                             _mainForm?.Invoke(() =>
                             {
-                                if (result == VXCommandResult.None)
+                                if (result == VXCommandResult.OK)
                                 {
                                     Reload(VXReloadMode.Normal, () =>
                                     {
@@ -1283,7 +1283,7 @@ namespace ZENVONEX.Presentation
                         {
                             VXDialog.OpenBusyDialog(_mainForm, VXLanguage.Translate("dialog_busy_product_search"));
                         }
-                        _application.ProductSearchAll(VXProductType.Unused, delegate (VXCommandResult result, bool productsFound)
+                        _application.ProductSearchAll(VXProductType.AllTypes, delegate (VXCommandResult result, bool productsFound)
                         {
                             _mainForm?.Invoke(() =>
                             {
@@ -1294,7 +1294,7 @@ namespace ZENVONEX.Presentation
                                 {
                                     VXMessage.Add(VXMessage.VXMessageType.Normal, VXLanguage.Translate("message_warning_no_products"));
                                 }
-                                if (result == VXCommandResult.None)
+                                if (result == VXCommandResult.OK)
                                 {
                                     Reload(VXReloadMode.Normal, () =>
                                     {
@@ -1337,7 +1337,7 @@ namespace ZENVONEX.Presentation
                     _pageProduct.DisablePage(_mainForm);
                     _application.ProductWink(index, delegate (VXCommandResult result)
                     {
-                        if (result == VXCommandResult.None)
+                        if (result == VXCommandResult.OK)
                         {
                             VXMessage.Add(VXMessage.VXMessageType.Normal, VXLanguage.Translate("message_notice_wink"));
                         }
@@ -1368,7 +1368,7 @@ namespace ZENVONEX.Presentation
                             _pageProduct.DisablePage(_mainForm);
                             _application?.ProductOneWay(index, delegate (VXCommandResult result)
                             {
-                                if (result == VXCommandResult.None)
+                                if (result == VXCommandResult.OK)
                                 {
                                     VXDialog.OpenDialog(_mainForm, new VXDialogRemote(VXProductCardMode.OneWay, _application.Setup), (VXDialogBase dialog, DialogResult result) =>
                                     {
@@ -1410,7 +1410,7 @@ namespace ZENVONEX.Presentation
                             _pageProduct.DisablePage(_mainForm);
                             _application?.ProductDelete(index, delegate (VXCommandResult result)
                             {
-                                if (result == VXCommandResult.None)
+                                if (result == VXCommandResult.OK)
                                 {
                                     Reload(VXReloadMode.AfterDelete, () =>
                                     {
@@ -1479,7 +1479,7 @@ namespace ZENVONEX.Presentation
                         _application?.SceneUpdateName(sceneLine.Index, text, delegate (VXCommandResult result, int index)
                         {
                             bool updated = false;
-                            if (result == VXCommandResult.None)
+                            if (result == VXCommandResult.OK)
                             {
                                 VXScene? scene = _application.Domain.SceneWithIndex(index);
                                 if (scene != null)
@@ -1518,7 +1518,7 @@ namespace ZENVONEX.Presentation
                         // then holds.
                         _application?.SceneReadInformation((int)scene.Index, delegate (VXCommandResult result)
                         {
-                            if (result != VXCommandResult.None)
+                            if (result != VXCommandResult.OK)
                             {
                                 VXMessage.Add(VXMessage.VXMessageType.Error, VXLanguage.Translate("message_error_scene_expand"));
                             }
@@ -1562,13 +1562,13 @@ namespace ZENVONEX.Presentation
             _pageScene.DisablePage(_mainForm);
             _application?.SceneRecordCancel(delegate (VXCommandResult result)
             {
-                if (result == VXCommandResult.None)
+                if (result == VXCommandResult.OK)
                 {
                     _application.SceneInitialize(delegate (VXCommandResult result)
                     {
                         _mainForm?.Invoke(() =>
                         {
-                            if (result == VXCommandResult.None)
+                            if (result == VXCommandResult.OK)
                             {
                                 _sceneRecord = new VXDialogSceneRecord();
                                 _sceneRecord.SceneAccepted();
@@ -1578,7 +1578,7 @@ namespace ZENVONEX.Presentation
                                     {
                                         _application.SceneRecord(_sceneRecord.SceneName, delegate (VXCommandResult result)
                                         {
-                                            if (result == VXCommandResult.None)
+                                            if (result == VXCommandResult.OK)
                                             {
                                                 // A successful recording reloads all data so the new
                                                 // scene appears; the empty handler leaves the page
@@ -1651,7 +1651,7 @@ namespace ZENVONEX.Presentation
                     // The start notice is posted whenever the device answers, followed by an error
                     // if the run failed.
                     VXMessage.Add(VXMessage.VXMessageType.Normal, VXLanguage.Translate("message_notice_program_start"));
-                    if (result != VXCommandResult.None)
+                    if (result != VXCommandResult.OK)
                     {
                         VXMessage.Add(VXMessage.VXMessageType.Error, VXLanguage.Translate("message_error_scene_run"));
                     }
@@ -1678,7 +1678,7 @@ namespace ZENVONEX.Presentation
                             _pageScene.DisablePage(_mainForm);
                             _application.SceneDelete(sceneLine.Index, delegate (VXCommandResult result)
                             {
-                                if (result != VXCommandResult.None)
+                                if (result != VXCommandResult.OK)
                                 {
                                     VXMessage.Add(VXMessage.VXMessageType.Warning, VXLanguage.Translate("message_error_scene_delete"));
                                 }
@@ -1758,7 +1758,7 @@ namespace ZENVONEX.Presentation
                     VXDialog.OpenBusyDialog(_mainForm, VXLanguage.Translate("dialog_busy_delete_data"));
                     _application?.SystemDeleteAllData(delegate (VXCommandResult result)
                     {
-                        if (result != VXCommandResult.None)
+                        if (result != VXCommandResult.OK)
                         {
                             VXMessage.Add(VXMessage.VXMessageType.Error, VXLanguage.Translate("message_error_factory_reset"));
                         }
@@ -1781,7 +1781,7 @@ namespace ZENVONEX.Presentation
                     VXDialog.OpenBusyDialog(_mainForm, VXLanguage.Translate("dialog_busy_copy_products"));
                     _application?.ProductCopyAll(delegate (VXCommandResult result)
                     {
-                        if (result != VXCommandResult.None)
+                        if (result != VXCommandResult.OK)
                         {
                             VXMessage.Add(VXMessage.VXMessageType.Error, VXLanguage.Translate("message_error_copy_products"));
                         }
@@ -1804,7 +1804,7 @@ namespace ZENVONEX.Presentation
                     VXDialog.OpenBusyDialog(_mainForm, VXLanguage.Translate("dialog_busy_reset_factory"));
                     _application?.SystemResetToFactory(delegate (VXCommandResult result)
                     {
-                        if (result != VXCommandResult.None)
+                        if (result != VXCommandResult.OK)
                         {
                             VXMessage.Add(VXMessage.VXMessageType.Error, VXLanguage.Translate("message_error_factory_reset"));
                         }
@@ -1826,7 +1826,7 @@ namespace ZENVONEX.Presentation
                     VXDialog.OpenBusyDialog(_mainForm, VXLanguage.Translate("dialog_busy_generate_key"));
                     _application?.SystemGenerateKey(delegate (VXCommandResult result)
                     {
-                        if (result != VXCommandResult.None)
+                        if (result != VXCommandResult.OK)
                         {
                             VXMessage.Add(VXMessage.VXMessageType.Error, VXLanguage.Translate("message_error_generate_key"));
                         }
@@ -1848,7 +1848,7 @@ namespace ZENVONEX.Presentation
                     VXDialog.OpenBusyDialog(_mainForm, VXLanguage.Translate("dialog_busy_repair_key"));
                     _application?.SystemRepairKey(delegate (VXCommandResult result)
                     {
-                        if (result != VXCommandResult.None)
+                        if (result != VXCommandResult.OK)
                         {
                             VXMessage.Add(VXMessage.VXMessageType.Error, VXLanguage.Translate("message_error_repair_key"));
                         }
@@ -1871,7 +1871,7 @@ namespace ZENVONEX.Presentation
                     VXDialog.OpenBusyDialog(_mainForm, VXLanguage.Translate("dialog_busy_connection"));
                     _application?.SystemFirmwareReboot(delegate (VXCommandResult result)
                     {
-                        if (result != VXCommandResult.None)
+                        if (result != VXCommandResult.OK)
                         {
                             VXMessage.Add(VXMessage.VXMessageType.Error, VXLanguage.Translate("message_error_reboot"));
                         }
@@ -1937,7 +1937,7 @@ namespace ZENVONEX.Presentation
         {
             byte[] firmware = File.ReadAllBytes(filePath);
 
-            if (mode == VXApplicationMode.BootLoader)
+            if (mode == VXApplicationMode.Bootloader)
             {
                 VXDialog.OpenBusyDialog(_mainForm, VXLanguage.Translate("dialog_busy_firmware"));
                 Task.Run(() =>
@@ -1947,7 +1947,7 @@ namespace ZENVONEX.Presentation
                     // after the reboot into the boot loader.
                     _application?.SystemUpdateFirmware(firmware, false, delegate (VXCommandResult result)
                     {
-                        if (result == VXCommandResult.None)
+                        if (result == VXCommandResult.OK)
                         {
                             ResetFirmwareFile();
                             // On success the confirm dialog appears first. The serial restart,
@@ -1986,7 +1986,7 @@ namespace ZENVONEX.Presentation
                 {
                     _application?.SystemUpdatePrepare(delegate (VXCommandResult result)
                     {
-                        if (result == VXCommandResult.None)
+                        if (result == VXCommandResult.OK)
                         {
                             VXDialog.ClearProgressTimeout();
                             VXDialog.OpenBusyDialog(_mainForm, VXLanguage.Translate("dialog_busy_reboot"));
@@ -1999,7 +1999,7 @@ namespace ZENVONEX.Presentation
                                 _application?.RestartSerial();
                                 _application?.SystemCheckForBootLoader(delegate (VXCommandResult result)
                                 {
-                                    if (result == VXCommandResult.None)
+                                    if (result == VXCommandResult.OK)
                                     {
                                         VXDialog.Overlay?.ShowText(VXLanguage.Translate("dialog_busy_firmware"));
                                         VXDebug.WriteLine("Updating firmware");
@@ -2008,7 +2008,7 @@ namespace ZENVONEX.Presentation
                                         // being opened.
                                         _application?.SystemUpdateFirmware(firmware, true, delegate (VXCommandResult result)
                                         {
-                                            if (result == VXCommandResult.None)
+                                            if (result == VXCommandResult.OK)
                                             {
                                                 ResetFirmwareFile();
                                                 VXDialog.OpenDialog(_mainForm, new VXDialogConfirm(VXConfirmType.FirmwareSuccess), (dialog, result) =>
