@@ -220,7 +220,7 @@ class Gateway:
         found = [q for q in self.data.get("search", []) if p[0] == 0 or q.get("type", 2) == p[0]]
         known = [i for i, q in self.products.items() if any(f["address"] == q["address"] for f in found)]
         added = [i for i in (self.add_product(q) for q in found) if i is not None]
-        ntf = bitmap(added) + bytes(52) + bitmap(known) + b"\0"
+        ntf = bitmap(added) + bytes(52) + bitmap(known) + bytes(26) + b"\0"     # 131 bytes
         return [(DISCOVER_CFM, b"\0"), (DISCOVER_NTF, ntf)] + ([self.table_update(added)] if added else [])
 
     def on_0100(self, p):     # system table, at most 20 entries a frame
