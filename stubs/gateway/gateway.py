@@ -108,7 +108,6 @@ class Gateway:
         self.groups = {}   # index -> dict of the 99-byte layout fields
         self.links = [self.empty_link(i) for i in range(10)]
         self.prepared = False
-        self.session = 0
         for p in data.get("products", []):
             self.add_product(p, p.get("index"))
         for s in data.get("scenes", []):
