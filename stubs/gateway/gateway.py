@@ -2,7 +2,7 @@
 """Stand-in for the ZENVONEX gateway device (not the device itself).
 
 Opens a pseudo-terminal, links its slave as /dev/ttyUSB0 (or --port) and answers the frames the
-program sends, as /work/notes/PROTOCOL.md lays them out, from state it keeps: gateway state and
+program sends, as PROTOCOL.md beside it lays them out, from state it keeps: gateway state and
 versions, system key, product table, scenes, groups and the ten contact-input links. What a remote
 holds and what a search finds come from the JSON file given with --data. After prepare-for-update
 and reboot (or with --bootloader) it is an XMODEM receiver until the reboot frame arrives.
