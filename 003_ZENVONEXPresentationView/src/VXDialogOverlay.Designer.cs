@@ -95,9 +95,7 @@ namespace ZENVONEX.Presentation.View {
             _owner.LocationChanged += (_, __) => SyncPosition();
             _owner.SizeChanged += (_, __) => SyncPosition();
             _owner.ClientSizeChanged += (_, __) => SyncPosition();
-            _owner.DpiChanged += (_, __) => SyncPosition();
-            // Sync for this overlay form
-            this.DpiChanged += (_, __) => SyncPosition();
+            SyncOnDpiChanged();
             this.Shown += (_, __) => SyncPosition();
             // Configuring BusyBar just to have steady animation
             BusyBar.Style = ProgressBarStyle.Marquee;
@@ -120,6 +118,19 @@ namespace ZENVONEX.Presentation.View {
                 _action = text;
                 LabelAction.Text = _action;
             }));
+        }
+
+        // Mono's Windows Forms has no DpiChanged event; there the call fails to load its type
+        // and the overlay goes without the two DPI handlers.
+        private void SyncOnDpiChanged() {
+            try { SubscribeDpiChanged(); } catch (TypeLoadException) { }
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void SubscribeDpiChanged() {
+            _owner.DpiChanged += (_, __) => SyncPosition();
+            // Sync for this overlay form
+            this.DpiChanged += (_, __) => SyncPosition();
         }
 
         public void SyncPosition() {
