@@ -1,8 +1,9 @@
 /*
  * A drop-down list that picks one item or, with AllowMultiple, ticks several. The box shows Text;
- * a click opens the items in a drop-down. In single mode a click on an item selects it, raises
- * SelectionChangeCommitted and closes the drop-down. In multiple mode a click ticks or unticks the
- * item, raises CheckedItemsChanged and keeps the drop-down open. Closing the drop-down raises
+ * a click opens the items in a list laid over the form under the box. In single mode a click on
+ * an item selects it, raises SelectionChangeCommitted and closes the list. In multiple mode a
+ * click ticks or unticks the item and raises CheckedItemsChanged; the list stays open until it
+ * loses the focus (a click elsewhere) or gets Enter or Escape. Closing the list raises
  * DropDownClosed. Clearing Items also clears the selection and the ticks.
  */
 using System.Collections.ObjectModel;
@@ -30,10 +31,16 @@ public class VXMultiComboBox : UserControl
 		}
 	}
 
+	private const int MAX_VISIBLE_ITEMS = 10;
+
 	private readonly Label _label = new Label();
-	private readonly ToolStripDropDown _dropDown = new ToolStripDropDown();
+	// A plain list control on the form rather than a ToolStripDropDown, whose item clicks close it
+	// (before the click under Mono) and whose hosted controls Mono lays out wrongly.
+	private readonly CheckedListBox _list = new CheckedListBox();
+	private Form? _form;
 	private readonly List<int> _checkedIndices = new List<int>();
 	private int _selectedIndex = -1;
+	private bool _filling = false;
 
 	public VXItemCollection Items { get; }
 	public bool AllowMultiple { get; set; }
@@ -78,9 +85,16 @@ public class VXMultiComboBox : UserControl
 		_label.Click += (s, e) => OpenDropDown();
 		Controls.Add(_label);
 		Click += (s, e) => OpenDropDown();
-		// A tick keeps the drop-down open in multiple mode.
-		_dropDown.Closing += (s, e) => { if (AllowMultiple && e.CloseReason == ToolStripDropDownCloseReason.ItemClicked) e.Cancel = true; };
-		_dropDown.Closed += (s, e) => DropDownClosed?.Invoke(this, e);
+
+		_list.BorderStyle = BorderStyle.FixedSingle;
+		_list.IntegralHeight = false;
+		_list.ItemCheck += List_ItemCheck;
+		_list.MouseClick += List_MouseClick;
+		_list.LostFocus += (s, e) => CloseDropDown(ToolStripDropDownCloseReason.AppClicked);
+		_list.KeyDown += (s, e) =>
+		{
+			if (e.KeyCode == Keys.Escape || e.KeyCode == Keys.Enter) CloseDropDown(ToolStripDropDownCloseReason.Keyboard);
+		};
 	}
 
 	public void SetItemChecked(int index, bool value)
@@ -99,36 +113,55 @@ public class VXMultiComboBox : UserControl
 
 	private void OpenDropDown()
 	{
-		if (!Enabled || Items.Count == 0) return;
-		_dropDown.Items.Clear();
+		if (!Enabled || Items.Count == 0 || _form != null) return;
+		_form = FindForm();
+		if (_form == null) return;
+		_filling = true;
+		_list.Items.Clear();
 		for (int i = 0; i < Items.Count; i++)
 		{
-			int index = i;
-			var item = new ToolStripMenuItem(Items[i]?.ToString() ?? "")
-			{
-				Checked = AllowMultiple ? _checkedIndices.Contains(i) : i == _selectedIndex,
-				AutoSize = false,
-				Width = Math.Max(DropDownWidth, Width),
-				Height = 22,
-			};
-			item.Click += (s, e) => ItemClicked(item, index);
-			_dropDown.Items.Add(item);
+			_list.Items.Add(Items[i]?.ToString() ?? "", AllowMultiple ? _checkedIndices.Contains(i) : i == _selectedIndex);
 		}
-		_dropDown.Show(this, new Point(0, Height));
+		_filling = false;
+		_list.CheckOnClick = AllowMultiple;
+		// The drawn item height (Mono's check box rows are taller than ItemHeight) plus the border.
+		int itemHeight = Math.Max(_list.ItemHeight, _list.GetItemRectangle(0).Height);
+		_list.Size = new Size(Math.Max(DropDownWidth, Width), Math.Min(Items.Count, MAX_VISIBLE_ITEMS) * itemHeight + _list.Height - _list.ClientSize.Height + 8);
+		_list.Location = _form.PointToClient(PointToScreen(new Point(0, Height)));
+		_form.Controls.Add(_list);
+		_list.BringToFront();
+		_list.Focus();
 	}
 
-	private void ItemClicked(ToolStripMenuItem item, int index)
+	private void CloseDropDown(ToolStripDropDownCloseReason reason)
 	{
-		if (AllowMultiple)
+		if (_form == null) return;
+		Form form = _form;
+		_form = null;
+		form.Controls.Remove(_list);
+		DropDownClosed?.Invoke(this, new ToolStripDropDownClosedEventArgs(reason));
+	}
+
+	private void List_ItemCheck(object? sender, ItemCheckEventArgs e)
+	{
+		if (_filling) return;
+		if (!AllowMultiple)
 		{
-			item.Checked = !item.Checked;
-			SetItemChecked(index, item.Checked);
-			CheckedItemsChanged?.Invoke(this, EventArgs.Empty);
+			// In single mode the tick only marks the selection, which a click sets.
+			e.NewValue = e.CurrentValue;
+			return;
 		}
-		else
-		{
-			SelectedIndex = index;
-			SelectionChangeCommitted?.Invoke(this, EventArgs.Empty);
-		}
+		SetItemChecked(e.Index, e.NewValue == CheckState.Checked);
+		CheckedItemsChanged?.Invoke(this, EventArgs.Empty);
+	}
+
+	private void List_MouseClick(object? sender, MouseEventArgs e)
+	{
+		if (AllowMultiple) return;
+		int index = _list.IndexFromPoint(e.Location);
+		if (index < 0) return;
+		SelectedIndex = index;
+		SelectionChangeCommitted?.Invoke(this, EventArgs.Empty);
+		CloseDropDown(ToolStripDropDownCloseReason.ItemClicked);
 	}
 }
