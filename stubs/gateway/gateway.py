@@ -320,6 +320,8 @@ class Gateway:
         return [(DELSCENE_CFM, b"\0" if self.scenes.pop(p[0], None) else b"\2")]
 
     def on_0400(self, p):     # initialise scene recording
+        if self.data.get("scene_prepare_fails"):
+            return [(INIT_CFM, b"\1")]
         return [(INIT_CFM, b"\0"), (INIT_NTF, b"\0")]
 
     def on_0403(self, p):     # cancel scene recording
@@ -327,7 +329,7 @@ class Gateway:
 
     def on_0405(self, p):     # record the current positions of all products under the name
         free = [i for i in range(32) if i not in self.scenes]
-        if not free:
+        if not free or self.data.get("scene_record_fails"):
             return [(RECORD_CFM, b"\1")]
         nodes = [(i, 0, q["position"]) for i, q in sorted(self.products.items())]
         self.scenes[free[0]] = {"name": read_name(p, 0), "nodes": nodes}
