@@ -113,6 +113,11 @@ class Gateway:
         for s in data.get("scenes", []):
             self.scenes[s["index"]] = {"name": s["name"],
                                        "nodes": [(n[0], n[1], percent_raw(n[2])) for n in s.get("nodes", [])]}
+        for g in data.get("groups", []):
+            self.groups[g["index"]] = {"order": 0, "placement": 0, "name": g["name"], "velocity": 0,
+                                       "variation": 0, "type": 1, "products": g["products"], "revision": 1}
+        for link in data.get("links", []):
+            self.links[link[0]] = bytes(link)
 
     # --- state -------------------------------------------------------------------------------------
     def state(self):
@@ -340,7 +345,7 @@ class Gateway:
         return [(LINKS_CFM, b"\0" + b"".join(self.links))]
 
     def on_0462(self, p):
-        if p[0] >= 10:
+        if p[0] >= 10 or self.data.get("link_write_fails"):
             return [(SETLINK_CFM, bytes([2, p[0]]))]
         self.links[p[0]] = bytes(p)
         return [(SETLINK_CFM, bytes([0, p[0]]))]
@@ -359,7 +364,7 @@ class Gateway:
 
     def on_0227(self, p):
         free = [i for i in range(100) if i not in self.groups]
-        if not free:
+        if not free or self.data.get("groups_full"):
             return [(NEWGROUP_CFM, bytes([1, 255]))]
         self.groups[free[0]] = dict(self.parse_group(p, 0), revision=1)
         return [(NEWGROUP_CFM, bytes([0, free[0]]))]
