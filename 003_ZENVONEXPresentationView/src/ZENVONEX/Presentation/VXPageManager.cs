@@ -906,10 +906,11 @@ namespace ZENVONEX.Presentation
                 // First halve
                 linkedConnection = _domain.ConnectionWithIndex(connection.Index + 1);
                 // Links are set in both directions. Editing index 4 links it to index 5, and links
-                // 5 back to 4.
+                // 5 back to 4. The last input (index 9) has no partner.
                 connection.LinkedConnection = linkedConnection;
                 // Second halve
-                linkedConnection.LinkedConnection = connection;
+                if (linkedConnection != null)
+                    linkedConnection.LinkedConnection = connection;
             }
             VXDialog.OpenDialog(_mainForm, new VXDialogInput(connection, _domain), (dialog, result) =>
             {
