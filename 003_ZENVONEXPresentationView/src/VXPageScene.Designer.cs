@@ -168,6 +168,7 @@ namespace ZENVONEX.Presentation.View
       this.InputSearch.ReadOnly = true;
       this.InputSearch.Size = new System.Drawing.Size(186, 16);
       this.InputSearch.TabIndex = 0;
+      this.InputSearch.Click += new System.EventHandler(this.ButtonSearch_Click);
       // 
       // LabelCaption
       // 
