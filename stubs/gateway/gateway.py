@@ -402,6 +402,8 @@ class Gateway:
         return [(REPAIR_CFM, b"\0"), (REPAIR_NTF, b"\0")]
 
     def on_0040(self, p):     # prepare for update: the next reboot enters the boot loader
+        if self.data.get("prepare_fails"):
+            return [(PREPARE_CFM, b"\0"), (PREPARE_NTF, b"\1")]
         self.prepared = True
         return [(PREPARE_CFM, b"\0"), (PREPARE_NTF, b"\0")]
 
