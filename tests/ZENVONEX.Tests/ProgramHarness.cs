@@ -43,11 +43,12 @@ namespace ZENVONEX.Tests
             _gateway = StartGateway($"--port {PORT} --data {_data} {arguments}");
 
             VXFiles.SetStartupPath(AppDomain.CurrentDomain.BaseDirectory);
-            // One program per process holds these; an earlier harness's form is gone.
+            // One program per process holds these and the notices on screen; an earlier harness's form is gone.
             foreach (string name in new[] { "_owner", "_overlay", "_dialog", "_content" })
             {
                 typeof(VXDialog).GetField(name, BindingFlags.NonPublic | BindingFlags.Static)!.SetValue(null, null);
             }
+            ((System.Collections.IList)typeof(VXMessage).GetField("_messageList", BindingFlags.NonPublic | BindingFlags.Static)!.GetValue(null)!).Clear();
             var shown = new ManualResetEventSlim();
             var ui = new Thread(() =>
             {
