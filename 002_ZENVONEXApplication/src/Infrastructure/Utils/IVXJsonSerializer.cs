@@ -1,11 +1,9 @@
 /*
- * Turns objects into JSON text and back.
+ * The JSON serializer service that VXMainForm is handed; no caller uses a member of it yet.
  */
 namespace ZENVONEX.Infrastructure.Utils
 {
     public interface IVXJsonSerializer
     {
-        string Serialize(object value);
-        T? Deserialize<T>(string json);
     }
 }
