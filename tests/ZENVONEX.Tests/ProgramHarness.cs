@@ -69,11 +69,13 @@ namespace ZENVONEX.Tests
 
         public static Process StartGateway(string arguments)
         {
+            string port = arguments.Split(' ')[Array.IndexOf(arguments.Split(' '), "--port") + 1];
+            // A killed stand-in leaves its link behind, which would pass the wait below at once.
+            File.Delete(port);
             var gateway = Process.Start(new ProcessStartInfo("python3", "stubs/gateway/gateway.py " + arguments)
             { WorkingDirectory = Root, UseShellExecute = false, RedirectStandardError = true, RedirectStandardOutput = true })!;
             gateway.ErrorDataReceived += (_, __) => { };
             gateway.BeginErrorReadLine();
-            string port = arguments.Split(' ')[Array.IndexOf(arguments.Split(' '), "--port") + 1];
             for (int i = 0; i < 100 && !File.Exists(port); i++) Thread.Sleep(100);
             return gateway;
         }
