@@ -930,15 +930,14 @@ namespace ZENVONEX.Presentation
                             // If the domain has no group with this index, the group is added on
                             // the device, and both halves take the returned index as ActionID;
                             // otherwise the existing group is updated.
-                            bool groupFailed = false;
                             if (_domain.GroupWithIndex(group!.Index) == null)
                             {
                                 WaitForIdle();
                                 _application?.GroupAdd(group, delegate (VXCommandResult result, byte index)
                                 {
                                     // A returned index of 255 is handled as a failed create: an
-                                    // error is posted, the page is restored and no link is written
-                                    // (it would point at no group).
+                                    // error is posted, the page is restored and ActionID stays
+                                    // unchanged.
                                     if (index != 255)
                                     {
                                         inputChannel.ActionID = index;
@@ -946,7 +945,6 @@ namespace ZENVONEX.Presentation
                                     }
                                     else
                                     {
-                                        groupFailed = true;
                                         VXMessage.Add(VXMessage.VXMessageType.Error, VXLanguage.Translate("message_error_group_create"));
                                         _pageInput.RestorePage(_mainForm); 
                                     }
@@ -968,8 +966,6 @@ namespace ZENVONEX.Presentation
                             // update is sent only once the group command has left the handler, and
                             // the main connection only after that.
                             WaitForIdle();
-                            if (groupFailed)
-                                return;
                             _application?.ConnectionUpdate(linkedConnection, delegate (VXCommandResult result)
                             {
                                 if (result != VXCommandResult.OK)
