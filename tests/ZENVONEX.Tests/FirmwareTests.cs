@@ -32,7 +32,7 @@ namespace ZENVONEX.Tests
             File.WriteAllBytes(path, Enumerable.Range(0, 250 * 128).Select(i => (byte)(i * 7)).ToArray());
             if (file) program.OnUi(() => typeof(VXPageManager).GetField("_selectedFilePath", Private)!.SetValue(program.Manager, path));
             string versions = program.OnUi(() => page.LabelCurrentVersion.Text + ((Label)ProgramHarness.Field(page, "LabelPCVersion")!).Text);
-            program.Form.BeginInvoke(new Action(() => typeof(Control).GetMethod("OnClick", Private)!.Invoke(page.ButtonUpdate, new object[] { EventArgs.Empty })));
+            program.Click(() => page.ButtonUpdate);
             return versions;
         }
 

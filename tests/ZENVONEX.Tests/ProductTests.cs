@@ -30,14 +30,6 @@ namespace ZENVONEX.Tests
 
         private static List<string> Names(ProgramHarness program) => program.OnUi(() => Rows(program).Select(row => row.LabelName.Text).ToList());
 
-        // Waits until the page is restored, so no answer is still on its way when the form closes.
-        private static void Settle(ProgramHarness program)
-        {
-            for (int i = 0; i < 2; i++, Thread.Sleep(300))
-            {
-                Assert.True(program.WaitUntil(() => program.OnUi(() => program.Form.NavigationBar.Enabled && !VXDialog.IsOpen) && program.Manager.IsIdle()), "the page stayed busy");
-            }
-        }
 
         private static void EndEdit(ProgramHarness program, VXTextInput input, string? text)
         {
@@ -60,7 +52,7 @@ namespace ZENVONEX.Tests
                 program.WaitForPage(program.Manager.PageProduct);
                 Assert.Equal(new[] { "Roller shutter kitchen", "Venetian blind office", "Window bathroom" }, Names(program));
                 Assert.Single(program.Application.Domain.SceneList);
-                Settle(program);
+                program.Settle();
             }
             using (var program = new ProgramHarness(json => json.Replace("\"remote_available\": true", "\"remote_available\": false")))
             {
@@ -82,7 +74,7 @@ namespace ZENVONEX.Tests
                 program.Answer<VXDialogRemote>(DialogResult.OK);
                 Assert.True(program.WaitUntil(() => Names(program).Count == 5), string.Join(", ", Names(program)));
                 Assert.Equal(new[] { "Awning terrace", "Light hall" }, Names(program).Skip(3));
-                Settle(program);
+                program.Settle();
             }
             using (var program = new ProgramHarness(json => Regex.Replace(json, "\"search\": \\[.*?\\n  \\]", "\"search\": []", RegexOptions.Singleline)))
             {
@@ -129,7 +121,7 @@ namespace ZENVONEX.Tests
             EndEdit(program, row.LabelName, "Blind study");
             Assert.True(program.WaitUntil(() => program.Application.Domain.ProductWithIndex(1).ProductName == "Blind study"));
             Assert.Equal("Blind study", program.OnUi(() => row.LabelName.Text));
-            Settle(program);
+            program.Settle();
         }
 
         [Fact]
@@ -138,7 +130,7 @@ namespace ZENVONEX.Tests
             using var program = WithProducts();
             program.Raise("PageProductEvent", VXPageEvent.ProductWink, 0);
             Assert.True(program.WaitForMessage("message_notice_wink"));
-            Settle(program);
+            program.Settle();
         }
 
         [Fact]
@@ -153,7 +145,7 @@ namespace ZENVONEX.Tests
             program.Raise("PageProductEvent", VXPageEvent.ProductOneWay, 2);
             program.Answer<VXDialogConfirm>(DialogResult.OK);
             Assert.True(program.WaitForMessage("message_error_no_contact"));
-            Settle(program);
+            program.Settle();
         }
 
         [Fact]
@@ -163,7 +155,7 @@ namespace ZENVONEX.Tests
             program.Raise("PageProductEvent", VXPageEvent.ProductDelete, 1);
             program.Answer<VXDialogDelete>(DialogResult.OK);
             Assert.True(program.WaitUntil(() => Names(program).Count == 2));
-            Settle(program);
+            program.Settle();
             Assert.Equal(new[] { "Roller shutter kitchen", "Window bathroom" }, Names(program));
             Assert.Null(program.Application.Domain.ProductWithIndex(1));
         }

@@ -114,6 +114,23 @@ namespace ZENVONEX.Tests
             Form.BeginInvoke(new Action(() => method.Invoke(Manager, arguments)));
         }
 
+        /// <summary>
+        /// Clicks the control that control finds on the UI thread, without waiting (a dialog may open).
+        /// </summary>
+        public void Click(Func<object> control) => Form.BeginInvoke(new Action(() =>
+            typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance)!.Invoke(control(), new object[] { EventArgs.Empty })));
+
+        /// <summary>
+        /// Waits until the page is restored, so no answer is still on its way when the form closes.
+        /// </summary>
+        public void Settle()
+        {
+            for (int i = 0; i < 2; i++, Thread.Sleep(300))
+            {
+                Assert.True(WaitUntil(() => OnUi(() => Form.NavigationBar.Enabled && !VXDialog.IsOpen) && Manager.IsIdle()), "the page stayed busy");
+            }
+        }
+
         public void Navigate(Func<VXNavigationBar, object> button) => Raise("NavigationClicked", button(Form.NavigationBar));
 
         /// <summary>

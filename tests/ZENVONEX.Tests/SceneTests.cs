@@ -26,14 +26,6 @@ namespace ZENVONEX.Tests
             return program;
         }
 
-        // Waits until the page is restored, so no answer is still on its way when the form closes.
-        private static void Settle(ProgramHarness program)
-        {
-            for (int i = 0; i < 2; i++, Thread.Sleep(300))
-            {
-                Assert.True(program.WaitUntil(() => program.OnUi(() => program.Form.NavigationBar.Enabled && !VXDialog.IsOpen) && program.Manager.IsIdle()), "the page stayed busy");
-            }
-        }
 
         private static List<Control> Rows(ProgramHarness program) =>
             program.OnUi(() => ((TableLayoutPanel)ProgramHarness.Field(program.Manager.PageScene, "PanelSceneList")!).Controls.Cast<Control>().ToList());
@@ -43,11 +35,6 @@ namespace ZENVONEX.Tests
 
         private static int InformationRows(ProgramHarness program) => Rows(program).OfType<VXPageSceneInformationLine>().Count();
 
-        /// <summary>
-        /// Clicks the control that control finds on the UI thread, without waiting (a dialog may open).
-        /// </summary>
-        private static void Click(ProgramHarness program, Func<object> control) => program.Form.BeginInvoke(new Action(() =>
-            typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance)!.Invoke(control(), new object[] { EventArgs.Empty })));
 
         private static Func<object> Line(ProgramHarness program, int row, Func<VXPageSceneLine, object> part) =>
             () => part(Rows(program).OfType<VXPageSceneLine>().ElementAt(row));
@@ -83,31 +70,31 @@ namespace ZENVONEX.Tests
             using var program = Start();
             Assert.Equal(new[] { "All open", "Evening" }, Names(program));
 
-            Click(program, () => ProgramHarness.Field(program.Manager.PageScene, "InputSearch")!);
+            program.Click(() => ProgramHarness.Field(program.Manager.PageScene, "InputSearch")!);
             Type(program, () => ProgramHarness.Field(program.Manager.PageScene, "InputSearch")!, "Even");
             Assert.Equal(new[] { "Evening" }, Names(program));
-            Click(program, () => program.Manager.PageScene.ButtonClearSearch);
+            program.Click(() => program.Manager.PageScene.ButtonClearSearch);
             Assert.True(program.WaitUntil(() => Names(program).Count == 2));
 
-            Click(program, Line(program, 0, line => line.ButtonExpand));
+            program.Click(Line(program, 0, line => line.ButtonExpand));
             Assert.True(program.WaitUntil(() => InformationRows(program) == 3), "header and two product rows");
             Assert.Equal(2, program.Application.Domain.SceneWithIndex(0)!.InformationList.Count);
-            Click(program, Line(program, 0, line => line.ButtonExpand));
+            program.Click(Line(program, 0, line => line.ButtonExpand));
             Assert.True(program.WaitUntil(() => InformationRows(program) == 0));
-            Settle(program);
+            program.Settle();
         }
 
         [Fact]
         public void RenameIsSentAndKeptByTheDevice()
         {
             using var program = Start();
-            Click(program, Line(program, 0, line => line.ButtonEdit));
+            program.Click(Line(program, 0, line => line.ButtonEdit));
             Type(program, Line(program, 0, line => line.LabelName), "Morning");
             Assert.True(program.WaitUntil(() => program.Application.Domain.SceneWithIndex(0)!.Name == "Morning" && program.Manager.IsIdle()));
 
             program.Manager.Reload(VXPageManager.VXReloadMode.Normal);
             Assert.True(program.WaitUntil(() => Names(program).SequenceEqual(new[] { "Morning", "Evening" })));
-            Settle(program);
+            program.Settle();
         }
 
         [Fact]
@@ -116,9 +103,9 @@ namespace ZENVONEX.Tests
             using var program = Start();
             string sent = Sent(() =>
             {
-                Click(program, Line(program, 0, line => line.SilentMode.Image));
+                program.Click(Line(program, 0, line => line.SilentMode.Image));
                 Assert.True(program.WaitUntil(() => program.Application.Domain.SceneWithIndex(0)!.SilentMode));
-                Click(program, Line(program, 0, line => line.ButtonRun));
+                program.Click(Line(program, 0, line => line.ButtonRun));
                 Assert.True(program.WaitForMessage("message_notice_program_start"));
             });
             // GW_ACTIVATE_SCENE_REQ: scene index @4, velocity @5 (Slow = 1).
@@ -126,19 +113,19 @@ namespace ZENVONEX.Tests
 
             // Evening is gone from the device behind the page's back: its run fails.
             program.Application.SceneDelete(3, result => { }, 1000);
-            Click(program, Line(program, 1, line => line.ButtonRun));
+            program.Click(Line(program, 1, line => line.ButtonRun));
             Assert.True(program.WaitForMessage("message_error_scene_run"));
-            Settle(program);
+            program.Settle();
         }
 
         [Fact]
         public void DeleteAfterConfirmRemovesTheSceneFromDeviceAndList()
         {
             using var program = Start();
-            Click(program, Line(program, 1, line => line.ButtonDelete));
+            program.Click(Line(program, 1, line => line.ButtonDelete));
             program.Answer<VXDialogDelete>(DialogResult.OK);
             Assert.True(program.WaitUntil(() => Names(program).SequenceEqual(new[] { "All open" })));
-            Settle(program);
+            program.Settle();
             Assert.Null(program.Application.Domain.SceneWithIndex(3));
         }
 
@@ -148,7 +135,7 @@ namespace ZENVONEX.Tests
             using var program = Start();
             string sent = Sent(() =>
             {
-                Click(program, () => program.Manager.PageScene.ButtonRecord);
+                program.Click(() => program.Manager.PageScene.ButtonRecord);
                 program.Answer<VXDialogSceneRecord>(DialogResult.OK, dialog =>
                 {
                     Assert.False(ActionEnabled());
@@ -156,14 +143,14 @@ namespace ZENVONEX.Tests
                     Assert.True(ActionEnabled());
                 });
                 Assert.True(program.WaitUntil(() => Names(program).Contains("Night")));
-                Settle(program);
+                program.Settle();
             });
             Assert.InRange(sent.IndexOf("TX  : 0x0403"), 0, sent.IndexOf("TX  : 0x0400"));   // cancel, then prepare
 
-            Click(program, () => program.Manager.PageScene.ButtonRecord);
+            program.Click(() => program.Manager.PageScene.ButtonRecord);
             program.Answer<VXDialogSceneRecord>(DialogResult.Cancel);
             Assert.True(program.WaitForMessage("message_warning_program_cancel"));
-            Settle(program);
+            program.Settle();
             Assert.Equal(3, Names(program).Count);
         }
 
@@ -173,7 +160,7 @@ namespace ZENVONEX.Tests
         public void FailedPrepareOrRecordShowsItsErrorAndDialog(string flag, VXConfirmType type)
         {
             using var program = Start($", \"{flag}\": true");
-            Click(program, () => program.Manager.PageScene.ButtonRecord);
+            program.Click(() => program.Manager.PageScene.ButtonRecord);
             if (type == VXConfirmType.SceneRecordFailed)
             {
                 program.Answer<VXDialogSceneRecord>(DialogResult.OK, dialog => dialog.TextBoxSceneName.Text = "Night");
@@ -181,7 +168,7 @@ namespace ZENVONEX.Tests
             var confirm = program.Answer<VXDialogConfirm>(DialogResult.OK);
             Assert.Equal(type, ProgramHarness.Field(confirm, "_type"));
             Assert.True(program.WaitForMessage("message_error_scene_record"));
-            Settle(program);
+            program.Settle();
             Assert.Equal(2, Names(program).Count);
         }
     }
