@@ -25,6 +25,10 @@ static class Program
         // second copy shows a message and returns.
         using (var mutex = new Mutex(true, "ZENVONEX_application", out bool isNewInstance))
         {
+            // Mono's named mutexes are local to one process, so a lock on a file in the data folder
+            // tells a second copy there too; it is held until Main returns.
+            using var instanceLock = new FileStream(Path.Combine(VXFiles.DataFolder, "instance.lock"), FileMode.OpenOrCreate, FileAccess.ReadWrite, FileShare.ReadWrite);
+            try { instanceLock.Lock(0, 1); } catch (IOException) { isNewInstance = false; }
             if (!isNewInstance)
             {
                 MessageBox.Show("KLF 150 Application is already running.", "KLF 150", MessageBoxButtons.OK, MessageBoxIcon.Information);
