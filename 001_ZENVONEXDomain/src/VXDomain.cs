@@ -5,8 +5,7 @@
  * arrival completes it, and returns the frame for the application layer to send. CommandReceived
  * decodes each incoming frame, updates the model and completes the waiting callback; reads that
  * span several notifications complete on the last one. The WaitFor listeners stay registered (one
- * each) and fire on every later matching event. Frames arrive on the serial thread while pages
- * read the lists, so the model is changed under one lock.
+ * each) and fire on every later matching event.
  */
 namespace ZENVONEX.Domain;
 
@@ -72,8 +71,6 @@ public class VXDomain : IVXDomain
     /// Set from ALL_NODES_INFORMATION_CFM and counted down by each node information notification.
     /// </summary>
     public int RemainingProductCount { get; private set; }
-
-    private readonly object _modelLock = new();
 
     private Action<VXCommandResult, object?>? _systemTableChangedHandler;
     private Action<VXCommandResult, object?>? _systemRebootHandler;
@@ -255,25 +252,22 @@ public class VXDomain : IVXDomain
 
     public void CommandReceived(byte[] data)
     {
-        lock (_modelLock)
+        VXCommand command = new(this, data);
+
+        if (command.Error != VXCommandError.None)
         {
-            VXCommand command = new(this, data);
+            CommandHandler.FailLastHandler();
+            return;
+        }
 
-            if (command.Error != VXCommandError.None)
-            {
-                CommandHandler.FailLastHandler();
-                return;
-            }
-
-            try
-            {
-                Received(command);
-            }
-            catch (IndexOutOfRangeException)
-            {
-                // A payload too short for its message counts as a frame that failed to unpack.
-                CommandHandler.FailLastHandler();
-            }
+        try
+        {
+            Received(command);
+        }
+        catch (IndexOutOfRangeException)
+        {
+            // A payload too short for its message counts as a frame that failed to unpack.
+            CommandHandler.FailLastHandler();
         }
     }
 

@@ -540,10 +540,6 @@ class Device:
                     self.uploaded = True
                 self.xm_reset()
                 self.xm_done = self.uploaded
-            elif head == CAN:
-                del self.buf[:1]
-                log("XMODEM: cancelled by the sender")
-                self.xm_reset()
             elif len(self.buf) >= 3 and 9 <= (self.buf[1] | self.buf[2] << 8) <= 259 and \
                     (len(self.buf) < 4 or self.buf[3] == 0x10):
                 got = self.take_frame()

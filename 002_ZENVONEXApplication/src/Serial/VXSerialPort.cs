@@ -27,8 +27,6 @@ namespace ZENVONEX.Serial
         /// </summary>
         public Action<byte[]>? DataReceived;
 
-        public bool IsOpen => _port?.IsOpen == true;
-
         /// <summary>
         /// The port names the system reports, in ordinal order.
         /// </summary>
