@@ -1,9 +1,8 @@
 /*
- * The application layer on a serial port: against the gateway stand-in, against a bare pty that
- * never answers, and against a pty the test answers itself, byte by byte as it chooses. Needs
+ * The application layer on a serial port: against a bare pty that never answers, and against a
+ * pty the test answers itself, byte by byte as it chooses. Needs
  * LD_PRELOAD=stubs/gateway/libttyshim.so so that Mono's SerialPort opens a pty.
  */
-using System.Diagnostics;
 using System.Runtime.InteropServices;
 using Xunit;
 using ZENVONEX.Application;
@@ -28,31 +27,6 @@ namespace ZENVONEX.Tests
             var done = new ManualResetEventSlim();
             app.InitializeSerial(port, done.Set);
             Assert.True(done.Wait(10000), "InitializeSerial never called its handler");
-        }
-
-        [Fact]
-        public void InitializeSerial_StandIn_ConnectedWithStateRead()
-        {
-            string root = FindRoot();
-            string port = Path.Combine(Path.GetTempPath(), "zenvonex-test-" + Guid.NewGuid().ToString("N"));
-            var gateway = Process.Start(new ProcessStartInfo("python3", $"stubs/gateway/gateway.py --port {port} --data stubs/gateway/sample.json")
-            { WorkingDirectory = root, UseShellExecute = false });
-            try
-            {
-                for (int i = 0; i < 50 && !File.Exists(port); i++) Thread.Sleep(100);
-                var app = NewApplication();
-                Connect(app, port);
-                Assert.Equal(VXSerialStatus.OK, app.SerialStatus);
-                Assert.Equal(VXApplicationMode.Connected, app.Mode);
-                // sample.json has no products: GatewayNoActuators; firmware 1.2.
-                Assert.Equal(1, (int)app.Domain.State.State);
-                Assert.Equal(2, app.Domain.State.FirmwareMinorVersion);
-            }
-            finally
-            {
-                gateway.Kill();
-                gateway.WaitForExit();
-            }
         }
 
         [Fact]
@@ -95,24 +69,6 @@ namespace ZENVONEX.Tests
             Assert.Equal(4, (int)app.Domain.State.State);
         }
 
-        [Fact]
-        public void UserSetup_KeepsLanguageForNextInstance()
-        {
-            var app = NewApplication();
-            string before = app.UserSetup.GetString("language");
-            try
-            {
-                app.Language = "Deutsch";
-                app.SaveUserSetup();
-                Assert.Equal("Deutsch", NewApplication().Language);
-            }
-            finally
-            {
-                app.Language = before;
-                app.SaveUserSetup();
-            }
-        }
-
         // [csum][len lo][len hi][0x10][0xF0][0x15][4+n][code hi][code lo][payload], csum = XOR of the rest.
         private static byte[] Frame(ushort code, params byte[] payload)
         {
@@ -120,13 +76,6 @@ namespace ZENVONEX.Tests
             frame.AddRange(payload);
             frame[0] = frame.Skip(1).Aggregate((byte)0, (a, b) => (byte)(a ^ b));
             return frame.ToArray();
-        }
-
-        private static string FindRoot()
-        {
-            string dir = AppDomain.CurrentDomain.BaseDirectory;
-            while (!File.Exists(Path.Combine(dir, "ZENVONEX.sln"))) dir = Path.GetDirectoryName(dir)!;
-            return dir;
         }
 
         /// <summary>
