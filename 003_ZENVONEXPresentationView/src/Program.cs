@@ -1,7 +1,7 @@
 /*
- * Keeps a single copy of the tool running through a named mutex, then prepares encodings, paths
- * and diagnostics before building a dependency-injection host whose container supplies the main
- * window. The mutex stays owned until that window closes.
+ * Keeps a single copy of the tool running through a named mutex and a lock on a file in the data
+ * folder, then prepares encodings, paths and diagnostics before building a dependency-injection
+ * host whose container supplies the main window. Both stay held until that window closes.
  */
 using ZENVONEX.Application;
 using ZENVONEX.Common;

@@ -63,7 +63,7 @@ public partial class VXPageSetupUpdate : VXPage {
         LabelPCVersion.Text = pc.Replace("{{version_pc}}", _application?.PCVersionString());
         string version = VXLanguage.Translate("management_software_text_update");
         LabelNewVersion.Text = version.Replace("{{version_firmware_new}}", "");
-        // Device management stays clickable only in Service mode.
+        // Device management stays clickable only while a device is connected.
         Subnavigation.ButtonDeviceManagement.Enabled = _application?.Mode == VXApplicationMode.Connected;
         Subnavigation.Activate();
     }
