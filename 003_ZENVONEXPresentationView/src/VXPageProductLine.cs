@@ -10,6 +10,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using ZENVONEX.Common;
 using ZENVONEX.Domain.Product;
+using ZENVONEX.Presentation.View.Common;
 using ZENVONEX.Presentation.View.Page;
 
 namespace ZENVONEX.Presentation.View
@@ -41,7 +42,7 @@ namespace ZENVONEX.Presentation.View
 
       // Replace background by white, for this row and every nested control
       BackColor = Color.White;
-      ApplyBackColor(this);
+      this.ApplyBackColor();
 
       // Init sub control's value
       Update(product);
@@ -52,17 +53,6 @@ namespace ZENVONEX.Presentation.View
     {
       LabelName.Text = product.ProductName ?? "";
       LabelGroup.Text = VXLanguage.Translate("product_type_" + product.Type.ToString().ToLower());
-    }
-
-    // All controls but real buttons take the row's background.
-    private void ApplyBackColor(Control parent)
-    {
-      foreach (Control child in parent.Controls)
-      {
-        if (child is not Button)
-          child.BackColor = BackColor;
-        ApplyBackColor(child);
-      }
     }
 
     // Click on the edit button
