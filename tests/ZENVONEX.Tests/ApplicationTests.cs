@@ -69,6 +69,18 @@ namespace ZENVONEX.Tests
             Assert.Equal(4, (int)app.Domain.State.State);
         }
 
+        [Fact]
+        public void LostPort_ReaderEnds()
+        {
+            var pty = new Pty();
+            var serial = new VXSerialPort();
+            serial.Open(pty.SlaveName);
+            var reader = (Thread)typeof(VXSerialPort).GetField("_thread", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)!.GetValue(serial)!;
+            pty.Dispose();  // the device goes away: the port is hung up
+            Assert.True(reader.Join(3000), "the reader kept reading a lost port");
+            serial.Close();
+        }
+
         // [csum][len lo][len hi][0x10][0xF0][0x15][4+n][code hi][code lo][payload], csum = XOR of the rest.
         private static byte[] Frame(ushort code, params byte[] payload)
         {

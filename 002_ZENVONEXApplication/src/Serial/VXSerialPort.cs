@@ -98,7 +98,12 @@ namespace ZENVONEX.Serial
                     // Closed or lost port.
                     break;
                 }
-                if (count > 0 && port == _port)
+                if (count == 0)
+                {
+                    // A lost port (device gone, line hung up) reads 0 bytes at once instead of throwing.
+                    break;
+                }
+                if (port == _port)
                 {
                     DataReceived?.Invoke(buffer.Take(count).ToArray());
                 }
