@@ -428,7 +428,12 @@ class Device:
         if not self.connected:
             return        # like a real line: what is sent while the port is closed is lost
         try:
-            os.write(self.fd, data)
+            while data:     # the master does not block: wait until the pty takes the rest
+                select.select([], [self.fd], [], 1)
+                try:
+                    data = data[os.write(self.fd, data):]
+                except BlockingIOError:
+                    pass
         except OSError as e:
             log("write failed: %s" % e)
 
@@ -442,6 +447,8 @@ class Device:
             ready = select.select([self.fd], [], [], 0.05)[0]
             chunk = os.read(self.fd, 4096) if ready else b""
             self.connected = True
+        except BlockingIOError:   # readable for a close that the program's reopen took back: nothing to read
+            chunk, self.connected = b"", True
         except OSError:   # EIO: nobody holds the slave right now (the program closed the port)
             chunk = b""
             self.connected = False
@@ -626,6 +633,7 @@ def main():
 
     master, slave = os.openpty()
     tty.setraw(slave)
+    os.set_blocking(master, False)     # a read never waits for the program (see Device.poll)
     slave_name = os.ttyname(slave)
     os.close(slave)     # the program opens it; reads of EIO while nobody holds it are polled through
     if os.path.islink(args.port):
