@@ -28,7 +28,7 @@ namespace ZENVONEX.Tests
             var page = program.Manager.PageSoftwareUpdate;
             program.Raise("PageSetupEvent", VXPageEvent.SetupSoftwareUpdate, null);
             Assert.True(program.WaitUntil(() => program.Current == page));
-            string path = Path.Combine(Path.GetTempPath(), "klf150-test.bin");
+            string path = Path.Combine(Path.GetTempPath(), "firmware-test.bin");
             File.WriteAllBytes(path, Enumerable.Range(0, 250 * 128).Select(i => (byte)(i * 7)).ToArray());
             if (file) program.OnUi(() => typeof(VXPageManager).GetField("_selectedFilePath", Private)!.SetValue(program.Manager, path));
             string versions = program.OnUi(() => page.LabelCurrentVersion.Text + ((Label)ProgramHarness.Field(page, "LabelPCVersion")!).Text);
