@@ -75,7 +75,7 @@ namespace ZENVONEX.Tests
             var pty = new Pty();
             var serial = new VXSerialPort();
             serial.Open(pty.SlaveName);
-            var reader = (Thread)typeof(VXSerialPort).GetField("_thread", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)!.GetValue(serial)!;
+            var reader = (Thread)ProgramHarness.Field(serial, "_thread")!;
             pty.Dispose();  // the device goes away: the port is hung up
             Assert.True(reader.Join(3000), "the reader kept reading a lost port");
             serial.Close();
