@@ -85,6 +85,24 @@ namespace ZENVONEX.Tests
         }
 
         [Fact]
+        public void ListsReadTheirLastCompleteEntry()
+        {
+            var table = new VXCommand(null!, Frame(VXCommand.GW_CS_GET_SYSTEMTABLE_DATA_NTF, 1, 4, 0, 0, 9, 0x00, 0x80, 0, 0, 0, 0, 0));
+            var product = Assert.Single(table.UnpackProductList());
+            Assert.Equal(4, product.Index);
+            // Unnamed and without a domain, the product still gets a generated name.
+            Assert.EndsWith(" 0", product.ProductName);
+
+            byte[] name = new byte[64];
+            name[0] = (byte)'N';
+            var scenes = new VXCommand(null!, Frame(VXCommand.GW_GET_SCENE_LIST_NTF, new byte[] { 1, 7 }.Concat(name).ToArray()));
+            Assert.Equal("N", Assert.Single(scenes.UnpackSceneList()).Name);
+
+            var information = new VXCommand(null!, Frame(VXCommand.GW_GET_SCENE_INFORMATION_NTF, new byte[] { 7 }.Concat(name).Concat(new byte[] { 1, 3, 0, 0x64, 0x00 }).ToArray()));
+            Assert.Equal(3, Assert.Single(information.UnpackSceneInformationList()).Index);
+        }
+
+        [Fact]
         public void HandlerCompletesOnceAndFailsSupersededAndExpiredRequests()
         {
             var handler = new VXCommandHandler(10);

@@ -340,7 +340,7 @@ namespace ZENVONEX.Domain.Command
                 int count = Payload[0];
                 int pointer = 1;
 
-                while (Payload.Length > pointer + PRODUCT_ENTRY_LENGTH)
+                while (Payload.Length >= pointer + PRODUCT_ENTRY_LENGTH)
                 {
                     VXProduct product = new(_domain);
 
@@ -644,7 +644,7 @@ namespace ZENVONEX.Domain.Command
                 int count = Payload[0];
                 int pointer = 1;
 
-                while (Payload.Length > pointer + SCENE_LIST_ENTRY_LENGTH)
+                while (Payload.Length >= pointer + SCENE_LIST_ENTRY_LENGTH)
                 {
                     VXScene scene = new();
 
@@ -675,7 +675,7 @@ namespace ZENVONEX.Domain.Command
                     int count = UnpackOneByte(SCENE_LIST_ENTRY_LENGTH);
                     int pointer = SCENE_INFORMATION_MIN_LENGTH;
 
-                    while(Payload.Length > pointer + SCENE_INFORMATION_LENGTH)
+                    while(Payload.Length >= pointer + SCENE_INFORMATION_LENGTH)
                     {
                         VXSceneInformation information;
 

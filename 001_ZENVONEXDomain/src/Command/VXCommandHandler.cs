@@ -81,10 +81,13 @@ public class VXCommandHandler
     /// </summary>
     public void FailLastHandler()
     {
-
-        if (_handlerList.Count > 0)
+        VXHandlerEntry? handler;
+        lock (_requestLock)
         {
-            var handler = _handlerList.Last();
+            handler = _handlerList.LastOrDefault();
+        }
+        if (handler != null)
+        {
             Execute(handler.Command, VXCommandResult.Error);
         }
     }
@@ -94,7 +97,10 @@ public class VXCommandHandler
     /// </summary>
     public void Clear()
     { 
-        _handlerList.Clear();
+        lock (_requestLock)
+        {
+            _handlerList.Clear();
+        }
     }
 
     private void Service()

@@ -90,8 +90,9 @@ public class VXProduct
     {
         // For an unnamed product the translation key is "product_type_" plus the lowercase enum
         // name. If the trimmed translation is X and the product is second in the domain's list of
-        // that type, the result is "X 2", because one is added to the zero-based IndexOf.
-        return VXLanguage.Translate("product_type_" + Type.ToString().ToLower()).Trim() + " " + ( _domain!.ProductListWithType(Type).IndexOf(this) + 1 ).ToString();
+        // that type, the result is "X 2", because one is added to the zero-based IndexOf; without
+        // a domain it is not in any list and gets "X 0", as a product missing from the list does.
+        return VXLanguage.Translate("product_type_" + Type.ToString().ToLower()).Trim() + " " + ( (_domain?.ProductListWithType(Type).IndexOf(this) ?? -1) + 1 ).ToString();
     }
     else
     {

@@ -24,20 +24,20 @@ public class VXState
   private int MIN_VERSION_BUILD = 2;
   
   /// <summary>
-  /// Returns true as soon as one field is below its minimum; each field is tested on its own
-  /// against the constants above.
+  /// Compares major, minor and then build against the constants above; the first field that
+  /// differs from its minimum decides, so 2.0 is newer than 1.1.
   /// </summary>
   public bool InvalidVersion()
   {
     // check if firmware version used by the io interface is too old
 
-    if (FirmwareMajorVersion < MIN_VERSION_MAJOR)
+    if (FirmwareMajorVersion != MIN_VERSION_MAJOR)
     {
-      return true;
+      return FirmwareMajorVersion < MIN_VERSION_MAJOR;
     }
-    if (FirmwareMinorVersion < MIN_VERSION_MINOR)
+    if (FirmwareMinorVersion != MIN_VERSION_MINOR)
     {
-      return true;
+      return FirmwareMinorVersion < MIN_VERSION_MINOR;
     }
     // Only the high byte of Build is compared: 0x0210 shifts to 2 and passes, while 0x01FF shifts
     // to 1 and is invalid.
