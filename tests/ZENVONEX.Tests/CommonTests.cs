@@ -37,8 +37,8 @@ namespace ZENVONEX.Tests
             string folder = Path.Combine(Path.GetTempPath(), "vx-language-" + Guid.NewGuid().ToString("N"));
             WriteWorkbook(Path.Combine(folder, "Resources", "Language", "KLF_150_language.xlsx"),
                 new[] { "key", "English", "Deutsch" },
-                new[] { "language", "English", "Deutsch" },
                 new[] { "navigation_back", "Back", "Zurück" },
+                new[] { "language", "English", "Deutsch" },
                 new[] { "dialog_text", "  Line 1\\nLine 2", "Zeile" });
             VXFiles.SetStartupPath(folder);
 

@@ -79,7 +79,7 @@ namespace ZENVONEX.Common
             {
                 message = message.Substring(0, TRUNCATE_LENGTH) + ",...";
             }
-            Console.WriteLine(message);
+            Console.Write(message);
         }
 
         public static void WriteLine(string message)

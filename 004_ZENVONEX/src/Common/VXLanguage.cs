@@ -109,20 +109,20 @@ namespace ZENVONEX.Common
             using var stream = File.Open(VXFiles.PathForResource(LANGUAGE_FOLDER, LANGUAGE_FILE), FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
             using var reader = ExcelReaderFactory.CreateReader(stream);
             {
-                // Configure to use the first row as headers.
+                // The header row is read as a row, so Rows[0] holds it.
                 var conf = new ExcelDataSetConfiguration
                 {
                     ConfigureDataTable = _ => new ExcelDataTableConfiguration
                     {
-                        UseHeaderRow = true // Use the first row as headers
+                        UseHeaderRow = false // Keep the header row as the first row
                     }
                 };
 
                 // Read the spreadsheet into a DataSet.
                 DataSet dataset = reader.AsDataSet(conf);
                 DataTable firstTable = dataset.Tables[0];
-                // Reads the cells of Rows[0], trimmed, up to the first blank cell, then drops the
-                // first one, so [English, French, German, "", X] gives [French, German].
+                // Reads the cells of the header row, trimmed, up to the first blank cell, then
+                // drops the key column, so [key, English, German, "", X] gives [English, German].
                 return firstTable.Rows[0].ItemArray.Select(c => c?.ToString()?.Trim() ?? "")
                                                     .TakeWhile(s => !string.IsNullOrWhiteSpace(s))
                                                     .ToArray().Skip(1).ToArray();

@@ -235,6 +235,8 @@ namespace ZENVONEX.Common
 
             // Now pair each start tag with its matching end tag
             _tagList.Clear();
+            // Ends already paired with an earlier start; see the pairing below.
+            List<VXTag> taken = new List<VXTag>();
             // Only start tags go into the result; end tags are used just to measure lengths.
             foreach (VXTag start in starts)
             {
@@ -246,13 +248,15 @@ namespace ZENVONEX.Common
                 foreach (VXTag end in ends)
                 {
                     // The first later end of the same letter wins, so nested same-letter tags
-                    // close at the inner end; in "<b></b>xy" both locations are 0, so the span
-                    // runs to the end instead.
-                    if (end.Tag == start.EndTag && end.Location > start.Location)
+                    // close at the inner end; an end at the start's own location closes it when
+                    // no earlier start took it, so "<b></b>xy" gives length 0, while in
+                    // "<b>x</b><b>y</b>" the second start skips the first end.
+                    if (end.Tag == start.EndTag && (end.Location > start.Location || (end.Location == start.Location && !taken.Contains(end))))
                     {
                         // "a<b>xy</b>z" strips to "axyz" with the start at 1 and the end at 3,
                         // giving length 2, which covers "xy".
                         start.Length = end.Location - start.Location;
+                        taken.Add(end);
                         break;
                     }
                 }
