@@ -241,23 +241,27 @@ namespace ZENVONEX.Presentation.View
         {
             // Counts elapsed seconds. The first callback fires at once and then once a second, so
             // with seconds = 4 the bar reads 25, 50, 75, 100 and the timer disposes itself on the
-            // fourth tick.
+            // fourth tick. A countdown still running is stopped first, and the timer starts only
+            // once it is stored, so a tick always disposes its own timer.
             int tick = 0;
+            System.Threading.Timer? timer = null;
+            _progressTimer?.Dispose();
 
-            _progressTimer = new System.Threading.Timer(_ =>
+            _progressTimer = timer = new System.Threading.Timer(_ =>
             {
                 int current = ++tick;
                 SetProgressBusyDialog((int)(100.0f * tick / seconds));
                 if (tick >= seconds)
                 {
-                    _progressTimer?.Dispose();
-                    _progressTimer = null;
+                    timer?.Dispose();
+                    if (_progressTimer == timer) _progressTimer = null;
                 }
             },
                 state: null,
-                dueTime: TimeSpan.Zero,
+                dueTime: System.Threading.Timeout.InfiniteTimeSpan,
                 period: TimeSpan.FromSeconds(1.0f)
             );
+            timer.Change(TimeSpan.Zero, TimeSpan.FromSeconds(1.0f));
         }
 
 

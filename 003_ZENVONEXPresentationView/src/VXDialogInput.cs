@@ -580,8 +580,8 @@ namespace ZENVONEX.Presentation.View
             }));
         }
         /// <summary>
-        /// In group and product mode the selection picks a product type from FilterList by
-        /// position. In scene mode it picks a scene from SceneList.
+        /// In group and product mode the selection picks a product type from FilterList, less the
+        /// group type, by position. In scene mode it picks a scene from SceneList.
         /// </summary>
         private void ComboBoxAssign_SelectionChangeCommitted(object sender, EventArgs e)
         {
@@ -592,13 +592,14 @@ namespace ZENVONEX.Presentation.View
                     case VXConnectionAssignment.Group:
                     case VXConnectionAssignment.Product:
                         int index = ComboBoxAssign.SelectedIndex;
-                        if (index < 0 || index >= _domain.FilterList.Count)
+                        var types = _domain.FilterList.FindAll(type => type != VXProductType.AllTypes);
+                        if (index < 0 || index >= types.Count)
                         {
                             _productType = VXProductType.AllTypes;
                         }
                         else
                         {
-                            var selected = _domain.FilterList[ComboBoxAssign.SelectedIndex];
+                            var selected = types[ComboBoxAssign.SelectedIndex];
                             _productType = selected;
                         }
                         // The checked products belong to the old type, so the group is emptied

@@ -17,6 +17,13 @@ namespace ZENVONEX.Presentation.View {
             if (disposing && (components != null)) {
                 components.Dispose();
             }
+            // The owner lives on, so its events let go of this overlay.
+            if (disposing && _owner != null) {
+                _owner.LocationChanged -= OwnerChanged;
+                _owner.SizeChanged -= OwnerChanged;
+                _owner.ClientSizeChanged -= OwnerChanged;
+                try { UnsubscribeDpiChanged(); } catch (TypeLoadException) { }
+            }
             base.Dispose(disposing);
         }
 
@@ -92,9 +99,9 @@ namespace ZENVONEX.Presentation.View {
             Owner = _owner;
             Size = _owner.ClientSize;
             Location = owner.PointToScreen(Point.Empty);
-            _owner.LocationChanged += (_, __) => SyncPosition();
-            _owner.SizeChanged += (_, __) => SyncPosition();
-            _owner.ClientSizeChanged += (_, __) => SyncPosition();
+            _owner.LocationChanged += OwnerChanged;
+            _owner.SizeChanged += OwnerChanged;
+            _owner.ClientSizeChanged += OwnerChanged;
             SyncOnDpiChanged();
             this.Shown += (_, __) => SyncPosition();
             // Configuring BusyBar just to have steady animation
@@ -128,10 +135,17 @@ namespace ZENVONEX.Presentation.View {
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void SubscribeDpiChanged() {
-            _owner.DpiChanged += (_, __) => SyncPosition();
+            _owner.DpiChanged += OwnerChanged;
             // Sync for this overlay form
             this.DpiChanged += (_, __) => SyncPosition();
         }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private void UnsubscribeDpiChanged() {
+            _owner.DpiChanged -= OwnerChanged;
+        }
+
+        private void OwnerChanged(object sender, EventArgs e) => SyncPosition();
 
         public void SyncPosition() {
             if (_owner != null) {

@@ -101,7 +101,11 @@ namespace ZENVONEX.Presentation.View
 
     public void ClearInput()
     {
+      // The removed rows are disposed, so their window handles do not pile up with every
+      // activation.
+      var lines = this.PanelList.Controls.Cast<Control>().ToList();
       this.PanelList.Controls.Clear();
+      lines.ForEach(line => line.Dispose());
       this.PanelList.RowStyles.Clear();
       this.PanelList.RowCount = 0;
     }

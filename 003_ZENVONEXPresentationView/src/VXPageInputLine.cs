@@ -576,8 +576,8 @@ public class VXPageInputLine : UserControl
             SilentMode2.Name = "SilentMode2";
             SilentMode2.Size = new Size(120, 30);
             SilentMode2.TabIndex = 27;
-            SilentMode2.TextOff = "Off";
-            SilentMode2.TextOn = "On";
+            SilentMode2.TextOff = VXLanguage.Translate("scene_silent_mode_off");
+            SilentMode2.TextOn = VXLanguage.Translate("scene_silent_mode_on");
             SilentMode2.CheckBoxClicked += SilentMode2_Click;
             // 
             // ComboBoxChannel1
@@ -601,8 +601,8 @@ public class VXPageInputLine : UserControl
             SilentMode1.Name = "SilentMode1";
             SilentMode1.Size = new Size(120, 30);
             SilentMode1.TabIndex = 26;
-            SilentMode1.TextOff = "Off";
-            SilentMode1.TextOn = "On";
+            SilentMode1.TextOff = VXLanguage.Translate("scene_silent_mode_off");
+            SilentMode1.TextOn = VXLanguage.Translate("scene_silent_mode_on");
             SilentMode1.CheckBoxClicked += SilentMode1_Click;
             // 
             // LabelOutput2

@@ -92,8 +92,11 @@ namespace ZENVONEX.Presentation.View
         {
             // Clearing rows, styles and count together keeps RowCount equal to the number of
             // product rows. AddProduct relies on this to place each new row. It also removes the
-            // single 100% row the designer creates.
+            // single 100% row the designer creates. The removed rows are disposed, so their
+            // window handles do not pile up with every rebuild.
+            var lines = PanelProductList.Controls.Cast<Control>().ToList();
             PanelProductList.Controls.Clear();
+            lines.ForEach(line => line.Dispose());
             PanelProductList.RowStyles.Clear();
             PanelProductList.RowCount = 0;
         }

@@ -90,8 +90,11 @@ namespace ZENVONEX.Presentation.View
     public void ClearScenes()
     {
       // Controls, row styles and RowCount are reset together, so the next added row lands at index
-      // 0. Leaving RowCount unchanged would place new rows after empty, stale ones.
+      // 0. Leaving RowCount unchanged would place new rows after empty, stale ones. The removed
+      // rows are disposed, so their window handles do not pile up with every rebuild.
+      var lines = PanelSceneList.Controls.Cast<Control>().ToList();
       PanelSceneList.Controls.Clear();
+      lines.ForEach(line => line.Dispose());
       PanelSceneList.RowStyles.Clear();
       PanelSceneList.RowCount = 0;
     }

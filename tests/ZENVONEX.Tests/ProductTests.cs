@@ -94,9 +94,11 @@ namespace ZENVONEX.Tests
             Assert.Equal(new[] { "Roller shutter kitchen", "Venetian blind office", "Window bathroom", shutter + " 2" }, Names(program));
 
             var page = program.Manager.PageProduct;
+            var rows = Rows(program);
             program.OnUi(() => ((TableLayoutPanel)ProgramHarness.Field(page, "PanelFilterList")!).Controls.OfType<VXPageProductFilterLine>()
                 .First(line => line.Filter == program.Application.Domain.ProductWithIndex(0).Type).Checked = true);
             Assert.Equal(new[] { "Roller shutter kitchen", shutter + " 2" }, Names(program));
+            Assert.All(rows, row => Assert.True(row.IsDisposed, "a replaced row was kept"));
 
             var search = (VXTextInput)ProgramHarness.Field(page, "InputSearch")!;
             program.OnUi(() => typeof(VXPageProduct).GetMethod("ButtonSearchProduct_Click", BindingFlags.NonPublic | BindingFlags.Instance)!.Invoke(page, new object?[] { search, EventArgs.Empty }));
@@ -153,11 +155,17 @@ namespace ZENVONEX.Tests
         {
             using var program = WithProducts();
             program.Raise("PageProductEvent", VXPageEvent.ProductDelete, 1);
-            program.Answer<VXDialogDelete>(DialogResult.OK);
+            VXDialogOverlay? overlay = null;
+            program.Answer<VXDialogDelete>(DialogResult.OK, dialog => overlay = VXDialog.Overlay);
             Assert.True(program.WaitUntil(() => Names(program).Count == 2));
             program.Settle();
             Assert.Equal(new[] { "Roller shutter kitchen", "Window bathroom" }, Names(program));
             Assert.Null(program.Application.Domain.ProductWithIndex(1));
+
+            // The dialog's closed overlay no longer follows the main window.
+            var size = program.OnUi(() => overlay!.Size);
+            program.OnUi(() => program.Form.Size += new System.Drawing.Size(20, 20));
+            Assert.Equal(size, program.OnUi(() => overlay!.Size));
         }
     }
 }

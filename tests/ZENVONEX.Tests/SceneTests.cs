@@ -70,9 +70,11 @@ namespace ZENVONEX.Tests
             using var program = Start();
             Assert.Equal(new[] { "All open", "Evening" }, Names(program));
 
+            var rows = Rows(program);
             program.Click(() => ProgramHarness.Field(program.Manager.PageScene, "InputSearch")!);
             Type(program, () => ProgramHarness.Field(program.Manager.PageScene, "InputSearch")!, "Even");
             Assert.Equal(new[] { "Evening" }, Names(program));
+            Assert.All(rows, row => Assert.True(row.IsDisposed, "a replaced row was kept"));
             program.Click(() => program.Manager.PageScene.ButtonClearSearch);
             Assert.True(program.WaitUntil(() => Names(program).Count == 2));
 

@@ -1,6 +1,6 @@
 /*
  * On/off toggle made of a picture and a label. Clicking the picture flips Checked, which swaps the
- * image and the translated text, and then raises CheckBoxClicked. Setting Checked from code
+ * image and the TextOn or TextOff text, and then raises CheckBoxClicked. Setting Checked from code
  * changes the display but raises no event. After Load, the picture and the label are centred
  * vertically once.
  */
@@ -44,12 +44,12 @@ public class VXCheckBox : UserControl
 		if (_checked)
 		{
 			Image.Image = Resources.check_on;
-			Label.Text = VXLanguage.Translate("scene_silent_mode_on");
+			Label.Text = _textOn;
 		}
 		else
 		{
 			Image.Image = Resources.check_off;
-			Label.Text = VXLanguage.Translate("scene_silent_mode_off");
+			Label.Text = _textOff;
 		}
 	}
 

@@ -57,13 +57,14 @@ public class VXPage : UserControl
 	{
 		Invoke(new Action(() =>
 		{
-			// Keys chain Name values with slashes, for example "/VXPage/panel1/button1"; siblings
-			// that share a Name share a key, and the last one saved wins.
+			// Keys chain Name values with slashes, each child's after its place among its
+			// siblings, for example "/VXPage/0/panel1/2/button1", so siblings that share a Name
+			// keep their own states.
 			var cpath = path + "/" + ctrl.Name;
 			_pageState[cpath] = ctrl.Enabled;
 			foreach (Control child in ctrl.Controls)
 			{
-				SaveRecursive(child, cpath);
+				SaveRecursive(child, cpath + "/" + ctrl.Controls.IndexOf(child));
 			}
 		}));
 	}
@@ -98,14 +99,15 @@ public class VXPage : UserControl
 		Invoke(new Action(() =>
 		{
 			var cpath = path + "/" + ctrl.Name;
-			// Controls added after the snapshot have no key and keep whatever state they have now.
+			// A control whose place and Name the snapshot did not hold has no key and keeps
+			// whatever state it has now.
 			if (_pageState.TryGetValue(cpath, out var enabled))
 			{
 				ctrl.Enabled = enabled;
 			}
 			foreach (Control child in ctrl.Controls)
 			{
-				RestoreRecursive(child, cpath);
+				RestoreRecursive(child, cpath + "/" + ctrl.Controls.IndexOf(child));
 			}
 		}));
 	}

@@ -278,8 +278,8 @@ namespace ZENVONEX.Presentation.View.Page
             SilentMode.Name = "SilentMode";
             SilentMode.Size = new System.Drawing.Size(120, 60);
             SilentMode.TabIndex = 25;
-            SilentMode.TextOff = "Off";
-            SilentMode.TextOn = "On";
+            SilentMode.TextOff = ZENVONEX.Common.VXLanguage.Translate("scene_silent_mode_off");
+            SilentMode.TextOn = ZENVONEX.Common.VXLanguage.Translate("scene_silent_mode_on");
             SilentMode.CheckBoxClicked += SilentMode_Click;
             // 
             // ButtonSetup

@@ -57,9 +57,9 @@ namespace ZENVONEX.Presentation.View.Page
             _baseIndex = index;
             _handler = null;
 
-            LabelInput2.Text = _channelInput[_baseIndex];
+            LabelInput1.Text = _channelInput[_baseIndex];
             LabelAction1.Text = String.Empty;
-            LabelInput1.Text = _channelInput[_baseIndex + 1];
+            LabelInput2.Text = _channelInput[_baseIndex + 1];
             LabelAction2.Text = String.Empty;
             LabelName.Text = String.Empty;
             LabelType.Text = String.Empty;
@@ -100,7 +100,7 @@ namespace ZENVONEX.Presentation.View.Page
 
 
             LabelInput2.Text = _baseIndex < 9 ? _channelInput[_baseIndex+1] : "?";
-            LabelAction2.Text = VXLanguage.Translate(_action + connection1.Assignment.ToString().ToLower()) + " " + connection2.Position.Value.ToString() + " %";
+            LabelAction2.Text = VXLanguage.Translate(_action + connection2.Assignment.ToString().ToLower()) + " " + connection2.Position.Value.ToString() + " %";
             LabelOutput1.Text = labelOutput(_connection1);
             LabelOutput2.Text = labelOutput(_connection2);
 

@@ -904,9 +904,10 @@ namespace ZENVONEX.Presentation
             else
             {
                 // First halve
-                linkedConnection = _domain.ConnectionWithIndex(connection.Index + 1);
-                // Links are set in both directions. Editing index 4 links it to index 5, and links
-                // 5 back to 4. The last input (index 9) has no partner.
+                linkedConnection = connection.Assignment == VXConnectionAssignment.Group ? _domain.ConnectionWithIndex(connection.Index + 1) : null;
+                // Links are set in both directions, and only for a two-byte connection, whose
+                // assignment the edit keeps. Editing group index 4 links it to index 5, and links
+                // 5 back to 4. A single-byte connection has no partner.
                 connection.LinkedConnection = linkedConnection;
                 // Second halve
                 if (linkedConnection != null)
@@ -1581,9 +1582,11 @@ namespace ZENVONEX.Presentation
                                         {
                                             if (result == VXCommandResult.OK)
                                             {
-                                                // A successful recording reloads all data so the new
-                                                // scene appears; the empty handler leaves the page
-                                                // shown as it is.
+                                                // A successful recording restores the page once the
+                                                // device has answered, and reloads all data so the
+                                                // new scene appears; the empty handler leaves the
+                                                // page shown as it is.
+                                                _pageScene.RestorePage(_mainForm);
                                                 Reload(VXReloadMode.Normal, () =>
                                                 {
 
@@ -1609,7 +1612,6 @@ namespace ZENVONEX.Presentation
                                             VXMessage.Add(VXMessage.VXMessageType.Warning, VXLanguage.Translate("message_warning_program_cancel"));
                                         }, 10000);
                                     }
-                                    _pageScene.RestorePage(_mainForm);
                                 });
                             }
                             else
@@ -1761,7 +1763,7 @@ namespace ZENVONEX.Presentation
                     {
                         if (result != VXCommandResult.OK)
                         {
-                            VXMessage.Add(VXMessage.VXMessageType.Error, VXLanguage.Translate("message_error_factory_reset"));
+                            VXMessage.Add(VXMessage.VXMessageType.Error, VXLanguage.Translate("message_error_delete_data"));
                         }
                         Reset();
                     }, 10000);
