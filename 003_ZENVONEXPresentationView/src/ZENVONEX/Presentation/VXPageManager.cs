@@ -819,6 +819,9 @@ namespace ZENVONEX.Presentation
                     };
                     contextMenuStrip.Items.Add(item);
                 }
+                // Once closed the menu and its items are disposed; the dispose is posted so that a
+                // picked item's click runs first.
+                contextMenuStrip.Closed += delegate { _mainForm?.BeginInvoke(() => contextMenuStrip.Dispose()); };
                 // The menu opens directly below the clicked button, offset by the button's height;
                 // here button is the language button.
                 contextMenuStrip.Show((VXNavigationButton)button, new System.Drawing.Point(0, ((VXNavigationButton)button).Height));
