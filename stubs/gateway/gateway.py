@@ -6,7 +6,7 @@ program sends, as PROTOCOL.md beside it lays them out, from state it keeps: gate
 versions, system key, product table, scenes, groups and the ten contact-input links. What a remote
 holds and what a search finds come from the JSON file given with --data. After prepare-for-update
 and reboot (or with --bootloader) it is an XMODEM receiver until the reboot frame arrives.
-Framing is its own code, written from the layouts in 001_ZENVONEXDomain/src/Command.
+Framing is its own code, written from the layouts in ZENVONEX.Domain/src/Command.
 Start: python3 stubs/gateway/gateway.py --data stubs/gateway/sample.json [--port PATH] [--bootloader]
 """
 import argparse, json, os, select, signal, sys, time, tty
