@@ -50,7 +50,7 @@ public class VXDomain : IVXDomain
     }
 
     /// <summary>
-    /// Outputs 0..4 that no link signals on. A link stores an output as OuputOK/OuputError 1..5
+    /// Outputs 0..4 that no link signals on. A link stores an output as OutputOK/OutputError 1..5
     /// (0 = none), so output n is the stored value n + 1.
     /// </summary>
     public List<int> AvailableOutputList
@@ -58,7 +58,7 @@ public class VXDomain : IVXDomain
         get
         {
             return Enumerable.Range(0, VXConnection.CONNECTION_OUTPUT_COUNT)
-                .Where(o => !ConnectionList.Any(c => c.OuputOK == o + 1 || c.OuputError == o + 1))
+                .Where(o => !ConnectionList.Any(c => c.OutputOK == o + 1 || c.OutputError == o + 1))
                 .ToList();
         }
     }
@@ -113,8 +113,8 @@ public class VXDomain : IVXDomain
 
         foreach (VXConnection connection in ConnectionList)
         {
-            bool ok = connection.OuputOK == output + 1;
-            bool error = connection.OuputError == output + 1;
+            bool ok = connection.OutputOK == output + 1;
+            bool error = connection.OutputError == output + 1;
 
             if ((type == VXConnectionOutputType.OK && ok) || (type == VXConnectionOutputType.Error && error) || (type == VXConnectionOutputType.Both && (ok || error)))
             {

@@ -10,7 +10,7 @@ public enum VXDomainError : int
     FrameStructure = 2,
     Busy = 7,
     BadIndex = 8,
-    NotAutenticated = 12,
+    NotAuthenticated = 12,
     Timeout = 254,
     Unknown = 255
 }

@@ -7,7 +7,7 @@ namespace ZENVONEX.Domain;
 public enum VXDomainSubState
 {
     Idle = 0,
-    InServcieHandker = 1,
+    InServiceHandler = 1,
     InSceneConfiguration = 2,
     InServiceConfiguration = 3,
     InContactInputConfiguration = 4,

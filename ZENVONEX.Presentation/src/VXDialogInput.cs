@@ -66,8 +66,8 @@ namespace ZENVONEX.Presentation.View
         /// </summary>
         private int _comboAssignWidth;
         /// <summary>
-        /// Entry 0 is the translated "none" text and entries 1 to 5 are letters. OuputOK and
-        /// OuputError store an index into this array.
+        /// Entry 0 is the translated "none" text and entries 1 to 5 are letters. OutputOK and
+        /// OutputError store an index into this array.
         /// </summary>
         private readonly string[] _channelOutput = new string[] { VXLanguage.Translate("dialog_input_combo_select_none"), "A", "B", "C", "D", "E" };
 
@@ -389,13 +389,13 @@ namespace ZENVONEX.Presentation.View
         {
             ComboBoxOK.Items.Clear();
             ComboBoxOK.Items.AddRange(_channelOutput);
-            _connection.OuputOK = (byte)Math.Min(_connection.OuputOK, _channelOutput.Length - 1);
-            ComboBoxOK.Text = _channelOutput[_connection.OuputOK];
+            _connection.OutputOK = (byte)Math.Min(_connection.OutputOK, _channelOutput.Length - 1);
+            ComboBoxOK.Text = _channelOutput[_connection.OutputOK];
 
             ComboBoxError.Items.Clear();
             ComboBoxError.Items.AddRange(_channelOutput);
-            _connection.OuputError = (byte)Math.Min(_connection.OuputError, _channelOutput.Length - 1);
-            ComboBoxError.Text = _channelOutput[_connection.OuputError];
+            _connection.OutputError = (byte)Math.Min(_connection.OutputError, _channelOutput.Length - 1);
+            ComboBoxError.Text = _channelOutput[_connection.OutputError];
         }
 
         /// <summary>
@@ -705,16 +705,16 @@ namespace ZENVONEX.Presentation.View
                 if (sender == ComboBoxOK)
                 {
                     int index = ComboBoxOK.SelectedIndex;
-                    _connection.OuputOK = index < 0 || index >= _channelOutput.Length ? (byte)0 : (byte)index;
+                    _connection.OutputOK = index < 0 || index >= _channelOutput.Length ? (byte)0 : (byte)index;
                     if (_connection.LinkedConnection != null)
-                        _connection.LinkedConnection.OuputOK = index < 0 || index >= _channelOutput.Length ? (byte)0 : (byte)index;
+                        _connection.LinkedConnection.OutputOK = index < 0 || index >= _channelOutput.Length ? (byte)0 : (byte)index;
                 }
                 else if (sender == ComboBoxError)
                 {
                     int index = ComboBoxError.SelectedIndex;
-                    _connection.OuputError = index < 0 || index >= _channelOutput.Length ? (byte)0 : (byte)index;
+                    _connection.OutputError = index < 0 || index >= _channelOutput.Length ? (byte)0 : (byte)index;
                     if (_connection.LinkedConnection != null)
-                        _connection.LinkedConnection.OuputError = index < 0 || index >= _channelOutput.Length ? (byte)0 : (byte)index;
+                        _connection.LinkedConnection.OutputError = index < 0 || index >= _channelOutput.Length ? (byte)0 : (byte)index;
                 }
                 LoadConnectionMode();
             }));

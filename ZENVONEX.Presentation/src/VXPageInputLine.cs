@@ -167,22 +167,22 @@ public class VXPageInputLine : UserControl
     /// </summary>
     private string labelOutput(VXConnection connection)
     {
-        connection.OuputOK = (byte) Math.Min(connection.OuputOK, _channelOutput.Length - 1);
-        connection.OuputError = (byte) Math.Min(connection.OuputError, _channelOutput.Length - 1);
+        connection.OutputOK = (byte) Math.Min(connection.OutputOK, _channelOutput.Length - 1);
+        connection.OutputError = (byte) Math.Min(connection.OutputError, _channelOutput.Length - 1);
 
-        if (connection.OuputOK > 0 && connection.OuputError > 0)
+        if (connection.OutputOK > 0 && connection.OutputError > 0)
         {
-            return " " + _channelOutput[connection.OuputOK] + " + " + _channelOutput[connection.OuputError];
+            return " " + _channelOutput[connection.OutputOK] + " + " + _channelOutput[connection.OutputError];
         }
 
-        if (connection.OuputOK > 0)
+        if (connection.OutputOK > 0)
         {
-            return " " + _channelOutput[connection.OuputOK] + " - " + VXLanguage.Translate("dialog_output_checkbox_ok");
+            return " " + _channelOutput[connection.OutputOK] + " - " + VXLanguage.Translate("dialog_output_checkbox_ok");
         }
 
-        if (connection.OuputError > 0)
+        if (connection.OutputError > 0)
         {
-            return " " + _channelOutput[connection.OuputError] + " - " +
+            return " " + _channelOutput[connection.OutputError] + " - " +
                    VXLanguage.Translate("dialog_output_checkbox_error");
         }
 

@@ -41,8 +41,8 @@ namespace ZENVONEX.Domain.Command
             PackOneByte(12, connection.PLI_5);
             PackOneByte(13, connection.PLI_6);
             PackOneByte(14, connection.PLI_7);
-            PackOneByte(15, connection.OuputOK);
-            PackOneByte(16, connection.OuputError);
+            PackOneByte(15, connection.OutputOK);
+            PackOneByte(16, connection.OutputError);
         }
 
         public void PackConnectionDelete(int index)
@@ -85,8 +85,8 @@ namespace ZENVONEX.Domain.Command
                     connection.PLI_5 = UnpackOneByte(pointer + 12);
                     connection.PLI_6 = UnpackOneByte(pointer + 13);
                     connection.PLI_7 = UnpackOneByte(pointer + 14);
-                    connection.OuputOK = UnpackOneByte(pointer + 15);
-                    connection.OuputError = UnpackOneByte(pointer + 16);
+                    connection.OutputOK = UnpackOneByte(pointer + 15);
+                    connection.OutputError = UnpackOneByte(pointer + 16);
 
                     pointer += CONNECTION_ENTRY_LENGTH;
                     connectionList.Add(connection);

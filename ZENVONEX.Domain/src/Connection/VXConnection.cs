@@ -54,8 +54,8 @@ public class VXConnection
   public byte                             PLI_5              = 0;
   public byte                             PLI_6              = 0;
   public byte                             PLI_7              = 0;
-  public byte                             OuputOK            = 0;
-  public byte                             OuputError         = 0;
+  public byte                             OutputOK           = 0;
+  public byte                             OutputError        = 0;
   public    VXConnection?                 LinkedConnection   = null;
   public VXPosition                       LinkedPosition     = new VXPosition();
   public int                              ProductCount
@@ -91,8 +91,8 @@ public class VXConnection
   {
     _domain = domain;
     ActionID = connection.ActionID;
-    OuputOK = connection.OuputOK;
-    OuputError = connection.OuputError;
+    OutputOK = connection.OutputOK;
+    OutputError = connection.OutputError;
     Velocity = connection.Velocity;
     LockPriorityLevel = connection.LockPriorityLevel;
     LinkedConnection = connection;
@@ -126,8 +126,8 @@ public class VXConnection
     PLI_5              = connection.PLI_5;
     PLI_6              = connection.PLI_6;
     PLI_7              = connection.PLI_7;
-    OuputOK            = connection.OuputOK;
-    OuputError         = connection.OuputError;
+    OutputOK           = connection.OutputOK;
+    OutputError        = connection.OutputError;
     LinkedConnection   = connection.LinkedConnection;
   }
 

@@ -144,7 +144,7 @@ namespace ZENVONEX.Presentation.View.Page
         /// <summary>
         /// Even-indexed connections show their OK relay and odd ones their error relay; a value of
         /// 0 or a null connection gives an empty string. The clamps write back into the connection,
-        /// so OuputOK 9 becomes 5 and shows " E - " plus the OK text.
+        /// so OutputOK 9 becomes 5 and shows " E - " plus the OK text.
         /// </summary>
         private string labelOutput(VXConnection? connection)
         {
@@ -153,21 +153,21 @@ namespace ZENVONEX.Presentation.View.Page
                 return "";
             }
 
-            connection.OuputOK = (byte)Math.Min(connection.OuputOK, _channelOutput.Length - 1);
-            connection.OuputError = (byte)Math.Min(connection.OuputError, _channelOutput.Length - 1);
+            connection.OutputOK = (byte)Math.Min(connection.OutputOK, _channelOutput.Length - 1);
+            connection.OutputError = (byte)Math.Min(connection.OutputError, _channelOutput.Length - 1);
 
             if ((connection.Index % 2) == 0)
             {
-                if (connection.OuputOK > 0)
+                if (connection.OutputOK > 0)
                 {
-                    return " " + _channelOutput[connection.OuputOK] + " - " + VXLanguage.Translate("dialog_output_checkbox_ok");
+                    return " " + _channelOutput[connection.OutputOK] + " - " + VXLanguage.Translate("dialog_output_checkbox_ok");
                 }
             }
             else
             {
-                if (connection.OuputError > 0)
+                if (connection.OutputError > 0)
                 {
-                    return " " + _channelOutput[connection.OuputError] + " - " + VXLanguage.Translate("dialog_output_checkbox_error");
+                    return " " + _channelOutput[connection.OutputError] + " - " + VXLanguage.Translate("dialog_output_checkbox_error");
                 }
             }
             return "";
