@@ -35,9 +35,10 @@ namespace ZENVONEX.Application
 
         // Frame layout (VXCommand.PackFrame): checksum, whole-frame length (2, little endian),
         // then these three bytes; the shortest frame has no payload, the longest 250 bytes.
-        private static readonly byte[] FRAME_HEADER = { 0x10, 0xF0, 0x15 };
+        private static readonly byte[] FRAME_HEADER =
+            { VXCommand.SERVICE_PROTOCOL, VXCommand.SERVICE_EVENT, VXCommand.GATEWAY_CLIENT_ID };
         private const int FRAME_LENGTH_MIN = 9;
-        private const int FRAME_LENGTH_MAX = 9 + 250;
+        private const int FRAME_LENGTH_MAX = FRAME_LENGTH_MIN + VXCommand.MAX_PAYLOAD_LENGTH;
 
         // XMODEM
         private const byte XMODEM_SOH = 0x01;
@@ -472,8 +473,9 @@ namespace ZENVONEX.Application
 
         public void GroupAdd(VXGroup group, Action<VXCommandResult, byte> handler, int timeout)
         {
-            // Without data (a timeout) the handler gets 255, the index the device gives when full.
-            Send(Domain.GroupAdd(group, (result, data) => handler?.Invoke(result, data is byte index ? index : (byte)255), timeout));
+            // Without data (a timeout) the handler gets INVALID_INDEX, the index the device gives
+            // when full.
+            Send(Domain.GroupAdd(group, (result, data) => handler?.Invoke(result, data is byte index ? index : VXCommand.INVALID_INDEX), timeout));
         }
 
         public void GroupDelete(int index, Action<VXCommandResult> handler, int timeout)

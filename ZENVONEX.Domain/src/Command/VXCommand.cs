@@ -364,9 +364,8 @@ namespace ZENVONEX.Domain.Command
 
             if(length != (data.Length - SERVICE_HEADER_LENGTH) || length > (MAX_PAYLOAD_LENGTH + GATEWAY_HEADER_LENGTH))
             {
-                // A message code equal to SCENE_INFORMATION_MIN_LENGTH (66) is let through even
-                // when the inner length check fails.
-                if(Message != SCENE_INFORMATION_MIN_LENGTH)
+                // GW_PREPARE_FOR_UPDATE_NTF is let through even when the inner length check fails.
+                if(Message != GW_PREPARE_FOR_UPDATE_NTF)
                 {
                     Error = VXCommandError.Length;
                     DebugPrintMessage("Err Length :", this, data);
@@ -396,9 +395,9 @@ namespace ZENVONEX.Domain.Command
 
         /// <summary>
         /// Formats the header and the message code as four hex digits. It then appends the error
-        /// name, or the gateway error decoded from payload byte 0 (255 when there is no payload),
-        /// or the payload bytes as comma-separated hex. When data is given, the raw frame is
-        /// appended in parentheses.
+        /// name, or the gateway error decoded from payload byte 0 (Unknown when there is no
+        /// payload), or the payload bytes as comma-separated hex. When data is given, the raw frame
+        /// is appended in parentheses.
         /// </summary>
         private static void DebugPrintMessage(string header, VXCommand record, byte[]? data = null)
         {
@@ -410,7 +409,7 @@ namespace ZENVONEX.Domain.Command
             }
             else if(record.Message == GW_ERROR_NTF)
             {
-                VXDomainError error = (VXDomainError)(record.Payload == null ? 255 : record.Payload[0]);
+                VXDomainError error = record.Payload == null ? VXDomainError.Unknown : (VXDomainError)record.Payload[0];
                 info += " <" + error.ToString() + ">";
             }
             else if(record.Payload != null)
@@ -450,19 +449,13 @@ namespace ZENVONEX.Domain.Command
         /// </summary>
         private void PackPayload(ushort command, params object[] data)
         {
-            object item;
-
             switch(command)
             {
             case GW_CS_ACTIVATE_CONFIGURATION_MODE_REQ:
                 {
-                    item = data[0];
-
-                    if(item is int index)
+                    if(data[0] is int index)
                     {
-                        item = data[1];
-
-                        if(item is bool set)
+                        if(data[1] is bool set)
                         {
                             PackOneWay(index, set);
                         }
@@ -471,9 +464,7 @@ namespace ZENVONEX.Domain.Command
                 break;
             case GW_CS_DISCOVER_NODES_REQ:
                 {
-                    item = data[0];
-
-                    if(item is ZENVONEX.Domain.Product.VXProductType type)
+                    if(data[0] is VXProductType type)
                     {
                         PackProductDiscoverAll(type);
                     }
@@ -481,9 +472,7 @@ namespace ZENVONEX.Domain.Command
                 break;
             case GW_CS_REMOVE_NODES_REQ:
                 {
-                    item = data[0];
-
-                    if(item is int index)
+                    if(data[0] is int index)
                     {
                         PackProductDelete(index);
                     }
@@ -491,9 +480,7 @@ namespace ZENVONEX.Domain.Command
                 break;
             case GW_CS_CONTROLLER_COPY_REQ:
                 {
-                    item = data[0];
-
-                    if(item is ZENVONEX.Domain.State.VXCopyMode mode)
+                    if(data[0] is VXCopyMode mode)
                     {
                         PackProductCopyAll(mode);
                     }
@@ -522,9 +509,7 @@ namespace ZENVONEX.Domain.Command
                 break;
             case GW_DELETE_GROUP_REQ:
                 {
-                    item = data[0];
-
-                    if(item is int index)
+                    if(data[0] is int index)
                     {
                         PackGroupDelete(index);
                     }
@@ -532,9 +517,7 @@ namespace ZENVONEX.Domain.Command
                 break;
             case GW_WINK_SEND_REQ:
                 {
-                    item = data[0];
-
-                    if(item is int index)
+                    if(data[0] is int index)
                     {
                         PackProductWink(index);
                     }
@@ -542,9 +525,7 @@ namespace ZENVONEX.Domain.Command
                 break;
             case GW_SET_NODE_NAME_REQ:
                 {
-                    item = data[0];
-
-                    if(item is int index)
+                    if(data[0] is int index)
                     {
                         if(data[1] is string name)
                         {
@@ -563,9 +544,7 @@ namespace ZENVONEX.Domain.Command
                 break;
             case GW_RENAME_SCENE_REQ:
                 {
-                    item = data[0];
-
-                    if(item is int index)
+                    if(data[0] is int index)
                     {
                         if(data[1] is string name)
                         {
@@ -576,9 +555,7 @@ namespace ZENVONEX.Domain.Command
                 break;
             case GW_GET_SCENE_INFORMATION_REQ:
                 {
-                    item = data[0];
-
-                    if(item is int index)
+                    if(data[0] is int index)
                     {
                         PackSceneInformation(index);
                     }
@@ -586,14 +563,9 @@ namespace ZENVONEX.Domain.Command
                 break;
             case GW_ACTIVATE_SCENE_REQ:
                 {
-
-                    item = data[0];
-
-                    if(item is int index)
+                    if(data[0] is int index)
                     {
-                        item = data[1];
-
-                        if(item is VXVelocity speed)
+                        if(data[1] is VXVelocity speed)
                         {
                             PackSceneRun(index, speed);
                         }

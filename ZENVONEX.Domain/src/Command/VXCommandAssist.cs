@@ -239,13 +239,13 @@ namespace ZENVONEX.Domain.Command
             PackBitPattern(0, PRODUCT_BIT_PATTERN_LENGTH, indexList);
         }
 
-        private void PackProductDiscoverAll(ZENVONEX.Domain.Product.VXProductType type)
+        private void PackProductDiscoverAll(VXProductType type)
         {
             Payload = new byte[1];
             PackOneByte(0, (int)type);
         }
 
-        private void PackProductCopyAll(ZENVONEX.Domain.State.VXCopyMode mode)
+        private void PackProductCopyAll(VXCopyMode mode)
         {
             Payload = new byte[1];
             PackOneByte(0, (int)mode);
@@ -352,8 +352,7 @@ namespace ZENVONEX.Domain.Command
                     product.Type = (VXProductType)(UnpackTwoBytes(pointer + 4) >> 6);
                     product.SubType = (byte)(UnpackOneByte(pointer + 5) & 0x3f);
 
-                    byte state;
-                    state = UnpackOneByte(pointer + 6);
+                    byte state = UnpackOneByte(pointer + 6);
 
                     // In the state byte, bits 0–1 give the power mode, bit 2 IO membership, bit 3
                     // RF support, and bits 6–7 the turnaround time. For example, 0x4D gives power
@@ -375,7 +374,7 @@ namespace ZENVONEX.Domain.Command
         }
 
         /// <summary>
-        /// Returns 255, the value of INVALID_INDEX, when there is no payload.
+        /// Returns INVALID_INDEX when there is no payload.
         /// </summary>
         public byte UnpackProductIndex()
         {
@@ -384,7 +383,7 @@ namespace ZENVONEX.Domain.Command
                 return UnpackOneByte(0);
             }
 
-            return 255;
+            return INVALID_INDEX;
         }
 
         /// <summary>
@@ -442,7 +441,7 @@ namespace ZENVONEX.Domain.Command
         /// </summary>
         public VXCommandResult UnpackOneWayResult()
         {
-            if(Payload == null || Payload.Length < 26 + 26 + 26 + 1)
+            if(Payload == null || Payload.Length < 3 * PRODUCT_BIT_PATTERN_LENGTH + 1)
             {
                 return VXCommandResult.Payload;
             }
@@ -525,8 +524,7 @@ namespace ZENVONEX.Domain.Command
                 // the payload.
                 for(int index = 0; index < count && index < 5; index++)
                 {
-                    VXProductAlias item;
-                    item = new VXProductAlias();
+                    VXProductAlias item = new VXProductAlias();
                     item.Type = UnpackTwoBytes(104 + 4 * index);
                     item.Value = UnpackTwoBytes(106 + 4 * index);
                     product.AliasList.Add(item);
@@ -595,7 +593,7 @@ namespace ZENVONEX.Domain.Command
         /// </summary>
         private void PackSceneRecord(string name)
         {
-            Payload = new byte[64];
+            Payload = new byte[SCENE_NAME_LENGTH];
             PackString(0, SCENE_NAME_LENGTH, name);
         }
 
@@ -677,9 +675,7 @@ namespace ZENVONEX.Domain.Command
 
                     while(Payload.Length >= pointer + SCENE_INFORMATION_LENGTH)
                     {
-                        VXSceneInformation information;
-
-                        information = new VXSceneInformation();
+                        VXSceneInformation information = new VXSceneInformation();
                         information.Index = UnpackOneByte(pointer);
                         information.ParameterID = UnpackOneByte(pointer + 1);
                         information.ParameterValue = UnpackPosition(pointer + 2);

@@ -18,9 +18,9 @@ internal sealed class VXHandlerEntry
         Handler = handler;
         // Any timeout under 100, including zero or a negative value, becomes 10000; for example 50
         // becomes 10000, while 100 is kept.
-        if (timeout < 100)
+        if (timeout < VXCommand.TIMEOUT_100)
         {
-            timeout = 10000;
+            timeout = VXCommand.TIMEOUT_10000;
         }
         Timeout = timeout;
     }

@@ -42,7 +42,7 @@ public class VXConnection
   /// </summary>
   public byte                             Index              = CONNECTION_INPUT_INVALID; // [0x01] r-
   public VXConnectionAssignment           Assignment         = VXConnectionAssignment.Group;
-  public byte                             ActionID           = 0xff;
+  public byte                             ActionID           = ACTION_INVALID;
   public VXCommandOriginator              CommandOriginator  = VXCommandOriginator.USER;
   public VXPriorityLevel                  PriorityLevel      = VXPriorityLevel.UserLevel2;
   public byte                             ParameterID        = 0;
