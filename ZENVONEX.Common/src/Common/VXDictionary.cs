@@ -55,16 +55,16 @@ namespace ZENVONEX.Common
 
         public object? GetObject(string key)
         {
-            var Container = this;
+            var container = this;
             // For "window/size", moves into the nested instance under "window" and then looks up
             // "size"; a missing or non-dictionary step returns null.
             var components = VXFiles.PathComponentList(key);
             while (components.Count > 1)
             {
                 var head = components[0];
-                if (Container.TryGetValue(head, out var next) && next is VXDictionary subcontainer)
+                if (container.TryGetValue(head, out var next) && next is VXDictionary subcontainer)
                 {
-                    Container = subcontainer;
+                    container = subcontainer;
                     components.RemoveAt(0);
                 }
                 else
@@ -74,7 +74,7 @@ namespace ZENVONEX.Common
             try
             {
                 // The indexer throws for a missing final key, and the catch turns that into null.
-                return Container[components[0]];
+                return container[components[0]];
             }
             catch
             {

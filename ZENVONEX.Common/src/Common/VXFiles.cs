@@ -179,8 +179,7 @@ namespace ZENVONEX.Common
 
         private static string GetResourceFolder()
         {
-            string resFolder = Path.Combine(_StartupPath, APP_RESOURCES);
-            return resFolder;
+            return Path.Combine(_StartupPath, APP_RESOURCES);
         }
 
         #endregion

@@ -57,9 +57,6 @@ namespace ZENVONEX.Common
             if (languageIndex < 0)
                 languageIndex = 0;
 
-            // Create a new dictionary to hold the new language mappings.
-            _language = new VXDictionary();
-
             var file = VXFiles.PathForResource(LANGUAGE_FOLDER, LANGUAGE_FILE);
             // The resolved path contains the data folder only when the lookup found a copy there;
             // if nothing was found, the path is empty and File.Open throws.

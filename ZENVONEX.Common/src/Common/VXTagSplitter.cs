@@ -132,7 +132,7 @@ namespace ZENVONEX.Common
         /// </summary>
         public VXTagSplitter(string text)
         {
-            Decrypt(text);
+            Parse(text);
         }
 
         /// <summary>
@@ -140,7 +140,7 @@ namespace ZENVONEX.Common
         /// recognized tags, removes them from the text, and records their
         /// positions and lengths in a list of VXTag objects.
         /// </summary>
-        private void Decrypt(string text)
+        private void Parse(string text)
         {
             // Search position within the text as it is being stripped, not within the original
             // input.

@@ -74,11 +74,7 @@ namespace ZENVONEX.Common
                     // The out slot starts as a boxed default(T); Invoke writes the parsed value
                     // back into args[1], which is then unboxed to T.
                     object[] args = new object[] { s, default(T) };
-                    object? invokeResult = method.Invoke(null, args);
-                    bool success = false;
-                    if ((invokeResult is bool) == true)
-                        success = (bool)invokeResult;
-                    if (success)
+                    if (method.Invoke(null, args) is true)
                     {
                         result = (T)args[1];
                         return true;
