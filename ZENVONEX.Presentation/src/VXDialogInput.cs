@@ -838,7 +838,7 @@ namespace ZENVONEX.Presentation.View
             ComboBoxOK = new Common.VXMultiComboBox();
             LabelOK = new Label();
             PanelStep5 = new Panel();
-            panel1 = new Panel();
+            PanelInput2 = new Panel();
             RadioButtonPosition2 = new RadioButton();
             RadioButtonStep2 = new RadioButton();
             LabelInput2 = new Label();
@@ -857,7 +857,7 @@ namespace ZENVONEX.Presentation.View
             PanelStep3.SuspendLayout();
             PanelStep4.SuspendLayout();
             PanelStep5.SuspendLayout();
-            panel1.SuspendLayout();
+            PanelInput2.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)SliderPosition2).BeginInit();
             ((System.ComponentModel.ISupportInitialize)SliderPosition1).BeginInit();
             SuspendLayout();
@@ -1154,7 +1154,7 @@ namespace ZENVONEX.Presentation.View
             // 
             // PanelStep5
             // 
-            PanelStep5.Controls.Add(panel1);
+            PanelStep5.Controls.Add(PanelInput2);
             PanelStep5.Controls.Add(RadioButtonPosition1);
             PanelStep5.Controls.Add(LabelStep5);
             PanelStep5.Controls.Add(LabelHeader5);
@@ -1168,19 +1168,19 @@ namespace ZENVONEX.Presentation.View
             PanelStep5.Size = new Size(519, 164);
             PanelStep5.TabIndex = 3;
             // 
-            // panel1
+            // PanelInput2
             // 
-            panel1.Controls.Add(RadioButtonPosition2);
-            panel1.Controls.Add(RadioButtonStep2);
-            panel1.Controls.Add(LabelInput2);
-            panel1.Controls.Add(SliderPosition2);
-            panel1.Controls.Add(TextBoxPosition2);
-            panel1.Dock = DockStyle.Bottom;
-            panel1.Location = new Point(0, 106);
-            panel1.Margin = new Padding(0);
-            panel1.Name = "panel1";
-            panel1.Size = new Size(519, 58);
-            panel1.TabIndex = 8;
+            PanelInput2.Controls.Add(RadioButtonPosition2);
+            PanelInput2.Controls.Add(RadioButtonStep2);
+            PanelInput2.Controls.Add(LabelInput2);
+            PanelInput2.Controls.Add(SliderPosition2);
+            PanelInput2.Controls.Add(TextBoxPosition2);
+            PanelInput2.Dock = DockStyle.Bottom;
+            PanelInput2.Location = new Point(0, 106);
+            PanelInput2.Margin = new Padding(0);
+            PanelInput2.Name = "PanelInput2";
+            PanelInput2.Size = new Size(519, 58);
+            PanelInput2.TabIndex = 8;
             // 
             // RadioButtonPosition2
             // 
@@ -1321,8 +1321,8 @@ namespace ZENVONEX.Presentation.View
             PanelStep4.ResumeLayout(false);
             PanelStep5.ResumeLayout(false);
             PanelStep5.PerformLayout();
-            panel1.ResumeLayout(false);
-            panel1.PerformLayout();
+            PanelInput2.ResumeLayout(false);
+            PanelInput2.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)SliderPosition2).EndInit();
             ((System.ComponentModel.ISupportInitialize)SliderPosition1).EndInit();
             ResumeLayout(false);
@@ -1359,7 +1359,7 @@ namespace ZENVONEX.Presentation.View
         /// <summary>
         /// Holds the second input's row, docked to the bottom of step 5.
         /// </summary>
-        private Panel panel1;
+        private Panel PanelInput2;
         private Label LabelStep1;
         private RadioButton RadioButtonPosition2;
         private RadioButton RadioButtonStep2;

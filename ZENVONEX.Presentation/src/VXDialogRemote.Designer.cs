@@ -26,7 +26,7 @@ namespace ZENVONEX.Presentation.View {
             this.PanelLayout = new System.Windows.Forms.TableLayoutPanel();
             this.Card = new ZENVONEX.Presentation.View.VXProductCard();
             this.Header = new System.Windows.Forms.Label();
-            this.Text = new System.Windows.Forms.Label();
+            this.LabelText = new System.Windows.Forms.Label();
             this.PanelLayout.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -37,7 +37,7 @@ namespace ZENVONEX.Presentation.View {
             this.PanelLayout.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
             this.PanelLayout.Controls.Add(this.Card, 0, 1);
             this.PanelLayout.Controls.Add(this.Header, 0, 0);
-            this.PanelLayout.Controls.Add(this.Text, 0, 2);
+            this.PanelLayout.Controls.Add(this.LabelText, 0, 2);
             this.PanelLayout.Dock = System.Windows.Forms.DockStyle.Fill;
             this.PanelLayout.Location = new System.Drawing.Point(0, 0);
             this.PanelLayout.Margin = new System.Windows.Forms.Padding(0);
@@ -72,15 +72,15 @@ namespace ZENVONEX.Presentation.View {
             this.Header.Text = "TEXT";
             this.Header.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             // 
-            // Text
+            // LabelText
             // 
-            this.Text.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.Text.Location = new System.Drawing.Point(16, 241);
-            this.Text.Margin = new System.Windows.Forms.Padding(16);
-            this.Text.Name = "Text";
-            this.Text.Size = new System.Drawing.Size(493, 193);
-            this.Text.TabIndex = 3;
-            this.Text.Text = "label1";
+            this.LabelText.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.LabelText.Location = new System.Drawing.Point(16, 241);
+            this.LabelText.Margin = new System.Windows.Forms.Padding(16);
+            this.LabelText.Name = "LabelText";
+            this.LabelText.Size = new System.Drawing.Size(493, 193);
+            this.LabelText.TabIndex = 3;
+            this.LabelText.Text = "label1";
             // 
             // VXDialogRemote
             // 
@@ -100,7 +100,7 @@ namespace ZENVONEX.Presentation.View {
 
         private System.Windows.Forms.TableLayoutPanel PanelLayout;
         public System.Windows.Forms.Label Header;
-        public System.Windows.Forms.Label Text;
+        public System.Windows.Forms.Label LabelText;
         private VXProductCard Card;
     }
 }

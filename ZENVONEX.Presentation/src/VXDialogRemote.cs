@@ -11,7 +11,7 @@ namespace ZENVONEX.Presentation.View {
     public partial class VXDialogRemote : VXDialogBase {
         /// <summary>
         /// InitializeComponent has to run before LocalizeDialog, because that method writes to
-        /// Card, Header and Text.
+        /// Card, Header and LabelText.
         /// </summary>
         public VXDialogRemote(VXProductCardMode mode, VXDictionary setup) {
             InitializeComponent();
@@ -38,7 +38,7 @@ namespace ZENVONEX.Presentation.View {
                 // body key differs, ending in _1_1, _1_2 and _1_3.
                 case VXProductCardMode.KLF200:
                     Header.Text = VXLanguage.Translate("dialog_copy_product_header_1");
-                    Text.Text = VXLanguage.Translate("dialog_copy_product_card_text_1_1");
+                    LabelText.Text = VXLanguage.Translate("dialog_copy_product_card_text_1_1");
                     dialog.LabelCaption.Text = VXLanguage.Translate("dialog_copy_product_caption");
                     dialog.ButtonCancel.Text = VXLanguage.Translate("dialog_copy_product_cancel");
                     dialog.ButtonAction.Text = VXLanguage.Translate("dialog_copy_product_action");
@@ -46,7 +46,7 @@ namespace ZENVONEX.Presentation.View {
                     break;
                 case VXProductCardMode.KLF300:
                     Header.Text = VXLanguage.Translate("dialog_copy_product_header_1");
-                    Text.Text = VXLanguage.Translate("dialog_copy_product_card_text_1_2");
+                    LabelText.Text = VXLanguage.Translate("dialog_copy_product_card_text_1_2");
                     dialog.LabelCaption.Text = VXLanguage.Translate("dialog_copy_product_caption");
                     dialog.ButtonCancel.Text = VXLanguage.Translate("dialog_copy_product_cancel");
                     dialog.ButtonAction.Text = VXLanguage.Translate("dialog_copy_product_action");
@@ -54,7 +54,7 @@ namespace ZENVONEX.Presentation.View {
                     break;
                 case VXProductCardMode.KLI310:
                     Header.Text = VXLanguage.Translate("dialog_copy_product_header_1");
-                    Text.Text = VXLanguage.Translate("dialog_copy_product_card_text_1_3");
+                    LabelText.Text = VXLanguage.Translate("dialog_copy_product_card_text_1_3");
                     dialog.LabelCaption.Text = VXLanguage.Translate("dialog_copy_product_caption");
                     dialog.ButtonCancel.Text = VXLanguage.Translate("dialog_copy_product_cancel");
                     dialog.ButtonAction.Text = VXLanguage.Translate("dialog_copy_product_action");
@@ -64,7 +64,7 @@ namespace ZENVONEX.Presentation.View {
                 // _1_4 for the body and the copy label for Cancel.
                 case VXProductCardMode.NoRemote:
                     Header.Text = VXLanguage.Translate("dialog_search_product_header_1");
-                    Text.Text = VXLanguage.Translate("dialog_copy_product_card_text_1_4");
+                    LabelText.Text = VXLanguage.Translate("dialog_copy_product_card_text_1_4");
                     dialog.LabelCaption.Text = VXLanguage.Translate("dialog_search_product_caption");
                     dialog.ButtonCancel.Text = VXLanguage.Translate("dialog_copy_product_cancel");
                     dialog.ButtonAction.Text = VXLanguage.Translate("dialog_search_product_action");
@@ -72,7 +72,7 @@ namespace ZENVONEX.Presentation.View {
                     break;
                 case VXProductCardMode.Search:
                     Header.Text = VXLanguage.Translate("dialog_search_product_header_1");
-                    Text.Text = VXLanguage.Translate("dialog_search_product_header_2");
+                    LabelText.Text = VXLanguage.Translate("dialog_search_product_header_2");
                     dialog.LabelCaption.Text = VXLanguage.Translate("dialog_search_product_caption");
                     dialog.ButtonCancel.Text = VXLanguage.Translate("dialog_search_product_cancel");
                     dialog.ButtonAction.Text = VXLanguage.Translate("dialog_search_product_action");
@@ -82,7 +82,7 @@ namespace ZENVONEX.Presentation.View {
                 // the only choice shown.
                 case VXProductCardMode.OneWay:
                     Header.Text = VXLanguage.Translate("dialog_confirm_one_way_header_1");
-                    Text.Text = VXLanguage.Translate("dialog_confirm_one_way_header_2");
+                    LabelText.Text = VXLanguage.Translate("dialog_confirm_one_way_header_2");
                     dialog.LabelCaption.Text = VXLanguage.Translate("dialog_confirm_one_way_caption");
                     dialog.ButtonCancel.Text = VXLanguage.Translate("dialog_confirm_one_way_cancel");
                     dialog.ButtonCancel.Visible = false;
@@ -91,15 +91,15 @@ namespace ZENVONEX.Presentation.View {
                     break;
                 case VXProductCardMode.Copy:
                     Header.Text = VXLanguage.Translate("dialog_copy_product_header_1");
-                    Text.Text = VXLanguage.Translate("dialog_copy_product_header_2");
+                    LabelText.Text = VXLanguage.Translate("dialog_copy_product_header_2");
                     dialog.LabelCaption.Text = VXLanguage.Translate("dialog_copy_product_caption");
                     dialog.ButtonCancel.Text = VXLanguage.Translate("dialog_copy_product_cancel");
                     dialog.ButtonAction.Text = VXLanguage.Translate("dialog_copy_product_action");
                     dialog.ButtonCancelNormal();
                     break;
             }
-            // Runs for every mode. If a value matches no case, Header and Text keep their earlier
-            // or designer texts ("TEXT", "label1"), yet the action button is still enabled.
+            // Runs for every mode. If a value matches no case, Header and LabelText keep their
+            // earlier or designer texts ("TEXT", "label1"), yet the action button is still enabled.
             dialog.ButtonActionEnable();
         }
     }

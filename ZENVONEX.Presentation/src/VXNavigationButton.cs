@@ -27,7 +27,7 @@ namespace ZENVONEX.Presentation.View
 			{
 				// Trim is called on value directly, so the caption must not be null.
 				Label.Text = value.Trim();
-				ResizeColoumns();
+				ResizeColumns();
 			}
 		}
 		#endregion
@@ -44,15 +44,15 @@ namespace ZENVONEX.Presentation.View
 			set
 			{
 				_separator = value;
-				ResizeColoumns();
+				ResizeColumns();
 			}
 		}
 		#endregion
 
 		#region Private methode
-		private void ResizeColoumns()
+		private void ResizeColumns()
 		{
-			// SEPARATOR_WIDTH serves as both the column index (1, the strip column holding panel1)
+			// SEPARATOR_WIDTH serves as both the column index (1, the strip column holding PanelSeparator)
 			// and the width in pixels, so the strip is either 1 pixel wide or collapsed to 0.
 			PanelButton.ColumnStyles[SEPARATOR_WIDTH].SizeType = SizeType.Absolute;
 			if (_separator)
@@ -70,8 +70,8 @@ namespace ZENVONEX.Presentation.View
 		{
 			InitializeComponent();
 			// This applies the default _separator once PanelButton exists; before
-			// InitializeComponent, ResizeColoumns would hit a null panel.
-			ResizeColoumns();
+			// InitializeComponent, ResizeColumns would hit a null panel.
+			ResizeColumns();
 		}
 		private bool _separator = true;
 		#region Private event procedures
@@ -89,7 +89,7 @@ namespace ZENVONEX.Presentation.View
 		public TableLayoutPanel PanelButton;
 		public ToolTip ToolTip;
 		public Label Label;
-		public Panel panel1;
+		public Panel PanelSeparator;
 
 		protected override void Dispose(bool disposing)
 		{
@@ -104,7 +104,7 @@ namespace ZENVONEX.Presentation.View
 		{
 			components = new Container();
 			PanelButton = new TableLayoutPanel();
-			panel1 = new Panel();
+			PanelSeparator = new Panel();
 			Label = new Label();
 			ToolTip = new ToolTip(components);
 			PanelButton.SuspendLayout();
@@ -116,7 +116,7 @@ namespace ZENVONEX.Presentation.View
 			PanelButton.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 30F));
 			PanelButton.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 20F));
 			PanelButton.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 20F));
-			PanelButton.Controls.Add(panel1, 1, 0);
+			PanelButton.Controls.Add(PanelSeparator, 1, 0);
 			PanelButton.Controls.Add(Label, 0, 0);
 			PanelButton.Dock = DockStyle.Fill;
 			PanelButton.Location = new Point(0, 0);
@@ -126,14 +126,14 @@ namespace ZENVONEX.Presentation.View
 			PanelButton.RowStyles.Add(new RowStyle(SizeType.Percent, 100F));
 			PanelButton.Size = new Size(318, 62);
 			PanelButton.TabIndex = 0;
-			// panel1
-			panel1.BackColor = Color.Gray;
-			panel1.Dock = DockStyle.Fill;
-			panel1.Location = new Point(288, 0);
-			panel1.Margin = new Padding(0);
-			panel1.Name = "panel1";
-			panel1.Size = new Size(30, 62);
-			panel1.TabIndex = 4;
+			// PanelSeparator
+			PanelSeparator.BackColor = Color.Gray;
+			PanelSeparator.Dock = DockStyle.Fill;
+			PanelSeparator.Location = new Point(288, 0);
+			PanelSeparator.Margin = new Padding(0);
+			PanelSeparator.Name = "PanelSeparator";
+			PanelSeparator.Size = new Size(30, 62);
+			PanelSeparator.TabIndex = 4;
 			// Label
 			Label.Dock = DockStyle.Fill;
 			Label.Font = new Font("Segoe UI", 9.75F, FontStyle.Bold, GraphicsUnit.Point, 0);

@@ -45,43 +45,43 @@ namespace ZENVONEX.Presentation.View
 
         public TableLayoutPanel TableActions;
 
-        private Panel panel7;
+        private Panel PanelReboot;
 
         public Label LabelReboot;
 
-        private Panel panel8;
+        private Panel PanelButtonReboot;
 
         public Button ButtonReboot;
 
-        private Panel panel5;
+        private Panel PanelGenerateKey;
 
         public Label LabelGenerateKey;
 
-        private Panel panel6;
+        private Panel PanelButtonGenerateKey;
 
         public Button ButtonGenerateKey;
 
-        private Panel panel1;
+        private Panel PanelRepairKey;
 
         public Label LabelRepairKey;
 
-        private Panel panel2;
+        private Panel PanelButtonRepairKey;
 
         public Button ButtonRepairKey;
 
-        private Panel panel3;
+        private Panel PanelReset;
 
         public Label LabelReset;
 
-        private Panel panel4;
+        private Panel PanelButtonReset;
 
         public Button ButtonReset;
 
-        private Panel panel9;
+        private Panel PanelCopy;
 
         public Label LabelCopy;
 
-        private Panel panel10;
+        private Panel PanelButtonCopy;
 
         public Button ButtonCopy;
 
@@ -193,37 +193,37 @@ namespace ZENVONEX.Presentation.View
             this.Subnavigation = new View.Page.Setup.VXPageSetupSubnavigationBar();
             this.Header = new System.Windows.Forms.Label();
             this.TableActions = new System.Windows.Forms.TableLayoutPanel();
-            this.panel9 = new System.Windows.Forms.Panel();
+            this.PanelCopy = new System.Windows.Forms.Panel();
             this.LabelCopy = new System.Windows.Forms.Label();
-            this.panel10 = new System.Windows.Forms.Panel();
+            this.PanelButtonCopy = new System.Windows.Forms.Panel();
             this.ButtonCopy = new System.Windows.Forms.Button();
-            this.panel3 = new System.Windows.Forms.Panel();
+            this.PanelReset = new System.Windows.Forms.Panel();
             this.LabelReset = new System.Windows.Forms.Label();
-            this.panel4 = new System.Windows.Forms.Panel();
+            this.PanelButtonReset = new System.Windows.Forms.Panel();
             this.ButtonReset = new System.Windows.Forms.Button();
-            this.panel1 = new System.Windows.Forms.Panel();
+            this.PanelRepairKey = new System.Windows.Forms.Panel();
             this.LabelRepairKey = new System.Windows.Forms.Label();
-            this.panel2 = new System.Windows.Forms.Panel();
+            this.PanelButtonRepairKey = new System.Windows.Forms.Panel();
             this.ButtonRepairKey = new System.Windows.Forms.Button();
-            this.panel7 = new System.Windows.Forms.Panel();
+            this.PanelReboot = new System.Windows.Forms.Panel();
             this.LabelReboot = new System.Windows.Forms.Label();
-            this.panel8 = new System.Windows.Forms.Panel();
+            this.PanelButtonReboot = new System.Windows.Forms.Panel();
             this.ButtonReboot = new System.Windows.Forms.Button();
-            this.panel5 = new System.Windows.Forms.Panel();
+            this.PanelGenerateKey = new System.Windows.Forms.Panel();
             this.LabelGenerateKey = new System.Windows.Forms.Label();
-            this.panel6 = new System.Windows.Forms.Panel();
+            this.PanelButtonGenerateKey = new System.Windows.Forms.Panel();
             this.ButtonGenerateKey = new System.Windows.Forms.Button();
             this.TableActions.SuspendLayout();
-            this.panel9.SuspendLayout();
-            this.panel10.SuspendLayout();
-            this.panel3.SuspendLayout();
-            this.panel4.SuspendLayout();
-            this.panel1.SuspendLayout();
-            this.panel2.SuspendLayout();
-            this.panel7.SuspendLayout();
-            this.panel8.SuspendLayout();
-            this.panel5.SuspendLayout();
-            this.panel6.SuspendLayout();
+            this.PanelCopy.SuspendLayout();
+            this.PanelButtonCopy.SuspendLayout();
+            this.PanelReset.SuspendLayout();
+            this.PanelButtonReset.SuspendLayout();
+            this.PanelRepairKey.SuspendLayout();
+            this.PanelButtonRepairKey.SuspendLayout();
+            this.PanelReboot.SuspendLayout();
+            this.PanelButtonReboot.SuspendLayout();
+            this.PanelGenerateKey.SuspendLayout();
+            this.PanelButtonGenerateKey.SuspendLayout();
             this.SuspendLayout();
             // 
             // Subnavigation
@@ -252,11 +252,11 @@ namespace ZENVONEX.Presentation.View
             // 
             this.TableActions.ColumnCount = 1;
             this.TableActions.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
-            this.TableActions.Controls.Add(this.panel9, 0, 0);
-            this.TableActions.Controls.Add(this.panel3, 0, 4);
-            this.TableActions.Controls.Add(this.panel1, 0, 1);
-            this.TableActions.Controls.Add(this.panel7, 0, 3);
-            this.TableActions.Controls.Add(this.panel5, 0, 2);
+            this.TableActions.Controls.Add(this.PanelCopy, 0, 0);
+            this.TableActions.Controls.Add(this.PanelReset, 0, 4);
+            this.TableActions.Controls.Add(this.PanelRepairKey, 0, 1);
+            this.TableActions.Controls.Add(this.PanelReboot, 0, 3);
+            this.TableActions.Controls.Add(this.PanelGenerateKey, 0, 2);
             this.TableActions.Location = new System.Drawing.Point(3, 100);
             this.TableActions.Name = "TableActions";
             this.TableActions.RowCount = 5;
@@ -268,14 +268,14 @@ namespace ZENVONEX.Presentation.View
             this.TableActions.Size = new System.Drawing.Size(1037, 275);
             this.TableActions.TabIndex = 6;
             // 
-            // panel9
+            // PanelCopy
             // 
-            this.panel9.Controls.Add(this.LabelCopy);
-            this.panel9.Controls.Add(this.panel10);
-            this.panel9.Location = new System.Drawing.Point(3, 3);
-            this.panel9.Name = "panel9";
-            this.panel9.Size = new System.Drawing.Size(1029, 49);
-            this.panel9.TabIndex = 14;
+            this.PanelCopy.Controls.Add(this.LabelCopy);
+            this.PanelCopy.Controls.Add(this.PanelButtonCopy);
+            this.PanelCopy.Location = new System.Drawing.Point(3, 3);
+            this.PanelCopy.Name = "PanelCopy";
+            this.PanelCopy.Size = new System.Drawing.Size(1029, 49);
+            this.PanelCopy.TabIndex = 14;
             // 
             // LabelCopy
             // 
@@ -285,13 +285,13 @@ namespace ZENVONEX.Presentation.View
             this.LabelCopy.TabIndex = 1;
             this.LabelCopy.Text = "label4";
             // 
-            // panel10
+            // PanelButtonCopy
             // 
-            this.panel10.Controls.Add(this.ButtonCopy);
-            this.panel10.Location = new System.Drawing.Point(3, 3);
-            this.panel10.Name = "panel10";
-            this.panel10.Size = new System.Drawing.Size(256, 43);
-            this.panel10.TabIndex = 0;
+            this.PanelButtonCopy.Controls.Add(this.ButtonCopy);
+            this.PanelButtonCopy.Location = new System.Drawing.Point(3, 3);
+            this.PanelButtonCopy.Name = "PanelButtonCopy";
+            this.PanelButtonCopy.Size = new System.Drawing.Size(256, 43);
+            this.PanelButtonCopy.TabIndex = 0;
             // 
             // ButtonCopy
             // 
@@ -311,14 +311,14 @@ namespace ZENVONEX.Presentation.View
             this.ButtonCopy.UseVisualStyleBackColor = false;
             this.ButtonCopy.Click += new System.EventHandler(this.ButtonCopy_Click);
             // 
-            // panel3
+            // PanelReset
             // 
-            this.panel3.Controls.Add(this.LabelReset);
-            this.panel3.Controls.Add(this.panel4);
-            this.panel3.Location = new System.Drawing.Point(3, 223);
-            this.panel3.Name = "panel3";
-            this.panel3.Size = new System.Drawing.Size(1029, 49);
-            this.panel3.TabIndex = 13;
+            this.PanelReset.Controls.Add(this.LabelReset);
+            this.PanelReset.Controls.Add(this.PanelButtonReset);
+            this.PanelReset.Location = new System.Drawing.Point(3, 223);
+            this.PanelReset.Name = "PanelReset";
+            this.PanelReset.Size = new System.Drawing.Size(1029, 49);
+            this.PanelReset.TabIndex = 13;
             // 
             // LabelReset
             // 
@@ -328,13 +328,13 @@ namespace ZENVONEX.Presentation.View
             this.LabelReset.TabIndex = 1;
             this.LabelReset.Text = "label2";
             // 
-            // panel4
+            // PanelButtonReset
             // 
-            this.panel4.Controls.Add(this.ButtonReset);
-            this.panel4.Location = new System.Drawing.Point(3, 3);
-            this.panel4.Name = "panel4";
-            this.panel4.Size = new System.Drawing.Size(256, 43);
-            this.panel4.TabIndex = 0;
+            this.PanelButtonReset.Controls.Add(this.ButtonReset);
+            this.PanelButtonReset.Location = new System.Drawing.Point(3, 3);
+            this.PanelButtonReset.Name = "PanelButtonReset";
+            this.PanelButtonReset.Size = new System.Drawing.Size(256, 43);
+            this.PanelButtonReset.TabIndex = 0;
             // 
             // ButtonReset
             // 
@@ -354,14 +354,14 @@ namespace ZENVONEX.Presentation.View
             this.ButtonReset.UseVisualStyleBackColor = false;
             this.ButtonReset.Click += new System.EventHandler(this.ButtonReset_Click);
             // 
-            // panel1
+            // PanelRepairKey
             // 
-            this.panel1.Controls.Add(this.LabelRepairKey);
-            this.panel1.Controls.Add(this.panel2);
-            this.panel1.Location = new System.Drawing.Point(3, 58);
-            this.panel1.Name = "panel1";
-            this.panel1.Size = new System.Drawing.Size(1029, 49);
-            this.panel1.TabIndex = 12;
+            this.PanelRepairKey.Controls.Add(this.LabelRepairKey);
+            this.PanelRepairKey.Controls.Add(this.PanelButtonRepairKey);
+            this.PanelRepairKey.Location = new System.Drawing.Point(3, 58);
+            this.PanelRepairKey.Name = "PanelRepairKey";
+            this.PanelRepairKey.Size = new System.Drawing.Size(1029, 49);
+            this.PanelRepairKey.TabIndex = 12;
             // 
             // LabelRepairKey
             // 
@@ -371,13 +371,13 @@ namespace ZENVONEX.Presentation.View
             this.LabelRepairKey.TabIndex = 1;
             this.LabelRepairKey.Text = "label4";
             // 
-            // panel2
+            // PanelButtonRepairKey
             // 
-            this.panel2.Controls.Add(this.ButtonRepairKey);
-            this.panel2.Location = new System.Drawing.Point(3, 3);
-            this.panel2.Name = "panel2";
-            this.panel2.Size = new System.Drawing.Size(256, 43);
-            this.panel2.TabIndex = 0;
+            this.PanelButtonRepairKey.Controls.Add(this.ButtonRepairKey);
+            this.PanelButtonRepairKey.Location = new System.Drawing.Point(3, 3);
+            this.PanelButtonRepairKey.Name = "PanelButtonRepairKey";
+            this.PanelButtonRepairKey.Size = new System.Drawing.Size(256, 43);
+            this.PanelButtonRepairKey.TabIndex = 0;
             // 
             // ButtonRepairKey
             // 
@@ -397,14 +397,14 @@ namespace ZENVONEX.Presentation.View
             this.ButtonRepairKey.UseVisualStyleBackColor = false;
             this.ButtonRepairKey.Click += new System.EventHandler(this.ButtonRepairKey_Click);
             // 
-            // panel7
+            // PanelReboot
             // 
-            this.panel7.Controls.Add(this.LabelReboot);
-            this.panel7.Controls.Add(this.panel8);
-            this.panel7.Location = new System.Drawing.Point(3, 168);
-            this.panel7.Name = "panel7";
-            this.panel7.Size = new System.Drawing.Size(1029, 49);
-            this.panel7.TabIndex = 10;
+            this.PanelReboot.Controls.Add(this.LabelReboot);
+            this.PanelReboot.Controls.Add(this.PanelButtonReboot);
+            this.PanelReboot.Location = new System.Drawing.Point(3, 168);
+            this.PanelReboot.Name = "PanelReboot";
+            this.PanelReboot.Size = new System.Drawing.Size(1029, 49);
+            this.PanelReboot.TabIndex = 10;
             // 
             // LabelReboot
             // 
@@ -414,13 +414,13 @@ namespace ZENVONEX.Presentation.View
             this.LabelReboot.TabIndex = 1;
             this.LabelReboot.Text = "label4";
             // 
-            // panel8
+            // PanelButtonReboot
             // 
-            this.panel8.Controls.Add(this.ButtonReboot);
-            this.panel8.Location = new System.Drawing.Point(3, 3);
-            this.panel8.Name = "panel8";
-            this.panel8.Size = new System.Drawing.Size(256, 43);
-            this.panel8.TabIndex = 0;
+            this.PanelButtonReboot.Controls.Add(this.ButtonReboot);
+            this.PanelButtonReboot.Location = new System.Drawing.Point(3, 3);
+            this.PanelButtonReboot.Name = "PanelButtonReboot";
+            this.PanelButtonReboot.Size = new System.Drawing.Size(256, 43);
+            this.PanelButtonReboot.TabIndex = 0;
             // 
             // ButtonReboot
             // 
@@ -440,14 +440,14 @@ namespace ZENVONEX.Presentation.View
             this.ButtonReboot.UseVisualStyleBackColor = false;
             this.ButtonReboot.Click += new System.EventHandler(this.ButtonReboot_Click);
             // 
-            // panel5
+            // PanelGenerateKey
             // 
-            this.panel5.Controls.Add(this.LabelGenerateKey);
-            this.panel5.Controls.Add(this.panel6);
-            this.panel5.Location = new System.Drawing.Point(3, 113);
-            this.panel5.Name = "panel5";
-            this.panel5.Size = new System.Drawing.Size(1029, 49);
-            this.panel5.TabIndex = 9;
+            this.PanelGenerateKey.Controls.Add(this.LabelGenerateKey);
+            this.PanelGenerateKey.Controls.Add(this.PanelButtonGenerateKey);
+            this.PanelGenerateKey.Location = new System.Drawing.Point(3, 113);
+            this.PanelGenerateKey.Name = "PanelGenerateKey";
+            this.PanelGenerateKey.Size = new System.Drawing.Size(1029, 49);
+            this.PanelGenerateKey.TabIndex = 9;
             // 
             // LabelGenerateKey
             // 
@@ -457,13 +457,13 @@ namespace ZENVONEX.Presentation.View
             this.LabelGenerateKey.TabIndex = 1;
             this.LabelGenerateKey.Text = "label3";
             // 
-            // panel6
+            // PanelButtonGenerateKey
             // 
-            this.panel6.Controls.Add(this.ButtonGenerateKey);
-            this.panel6.Location = new System.Drawing.Point(3, 3);
-            this.panel6.Name = "panel6";
-            this.panel6.Size = new System.Drawing.Size(256, 43);
-            this.panel6.TabIndex = 0;
+            this.PanelButtonGenerateKey.Controls.Add(this.ButtonGenerateKey);
+            this.PanelButtonGenerateKey.Location = new System.Drawing.Point(3, 3);
+            this.PanelButtonGenerateKey.Name = "PanelButtonGenerateKey";
+            this.PanelButtonGenerateKey.Size = new System.Drawing.Size(256, 43);
+            this.PanelButtonGenerateKey.TabIndex = 0;
             // 
             // ButtonGenerateKey
             // 
@@ -494,21 +494,21 @@ namespace ZENVONEX.Presentation.View
             this.Name = "VXPageSetupDevice";
             this.Size = new System.Drawing.Size(1056, 600);
             this.TableActions.ResumeLayout(false);
-            this.panel9.ResumeLayout(false);
-            this.panel10.ResumeLayout(false);
-            this.panel10.PerformLayout();
-            this.panel3.ResumeLayout(false);
-            this.panel4.ResumeLayout(false);
-            this.panel4.PerformLayout();
-            this.panel1.ResumeLayout(false);
-            this.panel2.ResumeLayout(false);
-            this.panel2.PerformLayout();
-            this.panel7.ResumeLayout(false);
-            this.panel8.ResumeLayout(false);
-            this.panel8.PerformLayout();
-            this.panel5.ResumeLayout(false);
-            this.panel6.ResumeLayout(false);
-            this.panel6.PerformLayout();
+            this.PanelCopy.ResumeLayout(false);
+            this.PanelButtonCopy.ResumeLayout(false);
+            this.PanelButtonCopy.PerformLayout();
+            this.PanelReset.ResumeLayout(false);
+            this.PanelButtonReset.ResumeLayout(false);
+            this.PanelButtonReset.PerformLayout();
+            this.PanelRepairKey.ResumeLayout(false);
+            this.PanelButtonRepairKey.ResumeLayout(false);
+            this.PanelButtonRepairKey.PerformLayout();
+            this.PanelReboot.ResumeLayout(false);
+            this.PanelButtonReboot.ResumeLayout(false);
+            this.PanelButtonReboot.PerformLayout();
+            this.PanelGenerateKey.ResumeLayout(false);
+            this.PanelButtonGenerateKey.ResumeLayout(false);
+            this.PanelButtonGenerateKey.PerformLayout();
             this.ResumeLayout(false);
 
         }

@@ -7,15 +7,15 @@ public partial class VXPageSetupUpdate {
     private IContainer components = null;
     public  ZENVONEX.Presentation.View.Page.Setup.VXPageSetupSubnavigationBar Subnavigation;
     private Label Header;
-    private TableLayoutPanel tableLayoutPanel1;
-    private Panel panel1;
+    private TableLayoutPanel TableUpdate;
+    private Panel PanelCurrentVersion;
     public Label LabelCurrentVersion;
     public Panel PanelDownload;
     public Label LabelNewVersion;
     private Label LabelPCVersion;
     public TableLayoutPanel PanelUpload;
     public Button ButtonUpdate;
-    private TableLayoutPanel tableLayoutPanel2;
+    private TableLayoutPanel PanelSelectFile;
     public Button ButtonSelectFile;
     public Label LabelFileSelected;
 
@@ -27,22 +27,22 @@ public partial class VXPageSetupUpdate {
     private void InitializeComponent() {
         Subnavigation = new VXPageSetupSubnavigationBar();
         Header = new Label();
-        tableLayoutPanel1 = new TableLayoutPanel();
+        TableUpdate = new TableLayoutPanel();
         PanelUpload = new TableLayoutPanel();
         ButtonUpdate = new Button();
-        tableLayoutPanel2 = new TableLayoutPanel();
+        PanelSelectFile = new TableLayoutPanel();
         ButtonSelectFile = new Button();
         LabelFileSelected = new Label();
         PanelDownload = new Panel();
         LabelNewVersion = new Label();
-        panel1 = new Panel();
+        PanelCurrentVersion = new Panel();
         LabelCurrentVersion = new Label();
         LabelPCVersion = new Label();
-        tableLayoutPanel1.SuspendLayout();
+        TableUpdate.SuspendLayout();
         PanelUpload.SuspendLayout();
-        tableLayoutPanel2.SuspendLayout();
+        PanelSelectFile.SuspendLayout();
         PanelDownload.SuspendLayout();
-        panel1.SuspendLayout();
+        PanelCurrentVersion.SuspendLayout();
         SuspendLayout();
         // 
         // Subnavigation
@@ -66,25 +66,25 @@ public partial class VXPageSetupUpdate {
         Header.Text = "Software Update";
         Header.UseCompatibleTextRendering = true;
         // 
-        // tableLayoutPanel1
+        // TableUpdate
         // 
-        tableLayoutPanel1.ColumnCount = 1;
-        tableLayoutPanel1.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100F));
-        tableLayoutPanel1.Controls.Add(PanelUpload, 0, 4);
-        tableLayoutPanel1.Controls.Add(tableLayoutPanel2, 0, 2);
-        tableLayoutPanel1.Controls.Add(PanelDownload, 0, 3);
-        tableLayoutPanel1.Controls.Add(panel1, 0, 1);
-        tableLayoutPanel1.Controls.Add(LabelPCVersion, 0, 0);
-        tableLayoutPanel1.Location = new Point(3, 100);
-        tableLayoutPanel1.Name = "tableLayoutPanel1";
-        tableLayoutPanel1.RowCount = 5;
-        tableLayoutPanel1.RowStyles.Add(new RowStyle(SizeType.Percent, 20F));
-        tableLayoutPanel1.RowStyles.Add(new RowStyle(SizeType.Percent, 20F));
-        tableLayoutPanel1.RowStyles.Add(new RowStyle(SizeType.Percent, 20F));
-        tableLayoutPanel1.RowStyles.Add(new RowStyle(SizeType.Percent, 20F));
-        tableLayoutPanel1.RowStyles.Add(new RowStyle(SizeType.Percent, 20F));
-        tableLayoutPanel1.Size = new Size(568, 229);
-        tableLayoutPanel1.TabIndex = 2;
+        TableUpdate.ColumnCount = 1;
+        TableUpdate.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100F));
+        TableUpdate.Controls.Add(PanelUpload, 0, 4);
+        TableUpdate.Controls.Add(PanelSelectFile, 0, 2);
+        TableUpdate.Controls.Add(PanelDownload, 0, 3);
+        TableUpdate.Controls.Add(PanelCurrentVersion, 0, 1);
+        TableUpdate.Controls.Add(LabelPCVersion, 0, 0);
+        TableUpdate.Location = new Point(3, 100);
+        TableUpdate.Name = "TableUpdate";
+        TableUpdate.RowCount = 5;
+        TableUpdate.RowStyles.Add(new RowStyle(SizeType.Percent, 20F));
+        TableUpdate.RowStyles.Add(new RowStyle(SizeType.Percent, 20F));
+        TableUpdate.RowStyles.Add(new RowStyle(SizeType.Percent, 20F));
+        TableUpdate.RowStyles.Add(new RowStyle(SizeType.Percent, 20F));
+        TableUpdate.RowStyles.Add(new RowStyle(SizeType.Percent, 20F));
+        TableUpdate.Size = new Size(568, 229);
+        TableUpdate.TabIndex = 2;
         // 
         // PanelUpload
         // 
@@ -117,20 +117,20 @@ public partial class VXPageSetupUpdate {
         ButtonUpdate.UseVisualStyleBackColor = false;
         ButtonUpdate.Click += ButtonUpdate_Click;
         // 
-        // tableLayoutPanel2
+        // PanelSelectFile
         // 
-        tableLayoutPanel2.ColumnCount = 2;
-        tableLayoutPanel2.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 60F));
-        tableLayoutPanel2.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 40F));
-        tableLayoutPanel2.Controls.Add(ButtonSelectFile, 1, 0);
-        tableLayoutPanel2.Controls.Add(LabelFileSelected, 0, 0);
-        tableLayoutPanel2.Dock = DockStyle.Fill;
-        tableLayoutPanel2.Location = new Point(3, 93);
-        tableLayoutPanel2.Name = "tableLayoutPanel2";
-        tableLayoutPanel2.RowCount = 1;
-        tableLayoutPanel2.RowStyles.Add(new RowStyle(SizeType.Percent, 100F));
-        tableLayoutPanel2.Size = new Size(562, 39);
-        tableLayoutPanel2.TabIndex = 5;
+        PanelSelectFile.ColumnCount = 2;
+        PanelSelectFile.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 60F));
+        PanelSelectFile.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 40F));
+        PanelSelectFile.Controls.Add(ButtonSelectFile, 1, 0);
+        PanelSelectFile.Controls.Add(LabelFileSelected, 0, 0);
+        PanelSelectFile.Dock = DockStyle.Fill;
+        PanelSelectFile.Location = new Point(3, 93);
+        PanelSelectFile.Name = "PanelSelectFile";
+        PanelSelectFile.RowCount = 1;
+        PanelSelectFile.RowStyles.Add(new RowStyle(SizeType.Percent, 100F));
+        PanelSelectFile.Size = new Size(562, 39);
+        PanelSelectFile.TabIndex = 5;
         // 
         // ButtonSelectFile
         // 
@@ -178,13 +178,13 @@ public partial class VXPageSetupUpdate {
         LabelNewVersion.Text = "label1";
         LabelNewVersion.TextAlign = ContentAlignment.MiddleLeft;
         // 
-        // panel1
+        // PanelCurrentVersion
         // 
-        panel1.Controls.Add(LabelCurrentVersion);
-        panel1.Location = new Point(3, 48);
-        panel1.Name = "panel1";
-        panel1.Size = new Size(562, 39);
-        panel1.TabIndex = 0;
+        PanelCurrentVersion.Controls.Add(LabelCurrentVersion);
+        PanelCurrentVersion.Location = new Point(3, 48);
+        PanelCurrentVersion.Name = "PanelCurrentVersion";
+        PanelCurrentVersion.Size = new Size(562, 39);
+        PanelCurrentVersion.TabIndex = 0;
         // 
         // LabelCurrentVersion
         // 
@@ -211,17 +211,17 @@ public partial class VXPageSetupUpdate {
         // 
         AutoScaleDimensions = new SizeF(96F, 96F);
         AutoScaleMode = AutoScaleMode.Dpi;
-        Controls.Add(tableLayoutPanel1);
+        Controls.Add(TableUpdate);
         Controls.Add(Header);
         Controls.Add(Subnavigation);
         Font = new Font("Segoe UI", 9F, FontStyle.Regular, GraphicsUnit.Point, 0);
         Name = "VXPageSetupUpdate";
         Size = new Size(1056, 600);
-        tableLayoutPanel1.ResumeLayout(false);
+        TableUpdate.ResumeLayout(false);
         PanelUpload.ResumeLayout(false);
-        tableLayoutPanel2.ResumeLayout(false);
+        PanelSelectFile.ResumeLayout(false);
         PanelDownload.ResumeLayout(false);
-        panel1.ResumeLayout(false);
+        PanelCurrentVersion.ResumeLayout(false);
         ResumeLayout(false);
     }
 }

@@ -17,13 +17,13 @@ namespace ZENVONEX.Presentation.View
         {
             PanelMain = new System.Windows.Forms.TableLayoutPanel();
             Caption = new System.Windows.Forms.Label();
-            tableLayoutPanel1 = new System.Windows.Forms.TableLayoutPanel();
+            PanelCards = new System.Windows.Forms.TableLayoutPanel();
             Card4 = new VXProductCard();
             Card3 = new VXProductCard();
             Card2 = new VXProductCard();
             Card1 = new VXProductCard();
             PanelMain.SuspendLayout();
-            tableLayoutPanel1.SuspendLayout();
+            PanelCards.SuspendLayout();
             SuspendLayout();
             // 
             // PanelMain
@@ -31,7 +31,7 @@ namespace ZENVONEX.Presentation.View
             PanelMain.ColumnCount = 1;
             PanelMain.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
             PanelMain.Controls.Add(Caption, 0, 1);
-            PanelMain.Controls.Add(tableLayoutPanel1, 0, 2);
+            PanelMain.Controls.Add(PanelCards, 0, 2);
             PanelMain.Dock = System.Windows.Forms.DockStyle.Fill;
             PanelMain.Location = new System.Drawing.Point(0, 0);
             PanelMain.Margin = new System.Windows.Forms.Padding(3, 2, 3, 2);
@@ -57,24 +57,24 @@ namespace ZENVONEX.Presentation.View
             Caption.Text = "label2";
             Caption.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             // 
-            // tableLayoutPanel1
+            // PanelCards
             // 
-            tableLayoutPanel1.ColumnCount = 4;
-            tableLayoutPanel1.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 25F));
-            tableLayoutPanel1.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 25F));
-            tableLayoutPanel1.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 25F));
-            tableLayoutPanel1.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 25F));
-            tableLayoutPanel1.Controls.Add(Card4, 3, 0);
-            tableLayoutPanel1.Controls.Add(Card3, 2, 0);
-            tableLayoutPanel1.Controls.Add(Card2, 1, 0);
-            tableLayoutPanel1.Controls.Add(Card1, 0, 0);
-            tableLayoutPanel1.Dock = System.Windows.Forms.DockStyle.Fill;
-            tableLayoutPanel1.Location = new System.Drawing.Point(3, 192);
-            tableLayoutPanel1.Name = "tableLayoutPanel1";
-            tableLayoutPanel1.RowCount = 1;
-            tableLayoutPanel1.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
-            tableLayoutPanel1.Size = new System.Drawing.Size(1044, 309);
-            tableLayoutPanel1.TabIndex = 3;
+            PanelCards.ColumnCount = 4;
+            PanelCards.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 25F));
+            PanelCards.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 25F));
+            PanelCards.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 25F));
+            PanelCards.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 25F));
+            PanelCards.Controls.Add(Card4, 3, 0);
+            PanelCards.Controls.Add(Card3, 2, 0);
+            PanelCards.Controls.Add(Card2, 1, 0);
+            PanelCards.Controls.Add(Card1, 0, 0);
+            PanelCards.Dock = System.Windows.Forms.DockStyle.Fill;
+            PanelCards.Location = new System.Drawing.Point(3, 192);
+            PanelCards.Name = "PanelCards";
+            PanelCards.RowCount = 1;
+            PanelCards.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
+            PanelCards.Size = new System.Drawing.Size(1044, 309);
+            PanelCards.TabIndex = 3;
             // 
             // Card4
             // 
@@ -135,13 +135,13 @@ namespace ZENVONEX.Presentation.View
             Size = new System.Drawing.Size(1050, 630);
             PanelMain.ResumeLayout(false);
             PanelMain.PerformLayout();
-            tableLayoutPanel1.ResumeLayout(false);
+            PanelCards.ResumeLayout(false);
             ResumeLayout(false);
         }
 
         public System.Windows.Forms.TableLayoutPanel PanelMain;
         public System.Windows.Forms.Label Caption;
-        private System.Windows.Forms.TableLayoutPanel tableLayoutPanel1;
+        private System.Windows.Forms.TableLayoutPanel PanelCards;
         private VXProductCard Card1;
         private VXProductCard Card4;
         private VXProductCard Card3;

@@ -30,7 +30,7 @@ namespace ZENVONEX.Presentation.View.Page
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(VXPageInputLineLinked));
             PanelLayout = new System.Windows.Forms.TableLayoutPanel();
-            tableLayoutPanel1 = new System.Windows.Forms.TableLayoutPanel();
+            PanelLayoutOutput = new System.Windows.Forms.TableLayoutPanel();
             LabelOutput1 = new System.Windows.Forms.Label();
             LabelOutput2 = new System.Windows.Forms.Label();
             ImageLInk = new System.Windows.Forms.PictureBox();
@@ -47,7 +47,7 @@ namespace ZENVONEX.Presentation.View.Page
             ButtonSetup = new System.Windows.Forms.PictureBox();
             ButtonDelete = new System.Windows.Forms.PictureBox();
             PanelLayout.SuspendLayout();
-            tableLayoutPanel1.SuspendLayout();
+            PanelLayoutOutput.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)ImageLInk).BeginInit();
             PanelLayoutInput.SuspendLayout();
             PanelLayoutAction.SuspendLayout();
@@ -68,7 +68,7 @@ namespace ZENVONEX.Presentation.View.Page
             PanelLayout.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 120F));
             PanelLayout.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 80F));
             PanelLayout.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 30F));
-            PanelLayout.Controls.Add(tableLayoutPanel1, 2, 0);
+            PanelLayout.Controls.Add(PanelLayoutOutput, 2, 0);
             PanelLayout.Controls.Add(ImageLInk, 0, 0);
             PanelLayout.Controls.Add(PanelLayoutInput, 1, 0);
             PanelLayout.Controls.Add(PanelLayoutAction, 3, 0);
@@ -88,22 +88,22 @@ namespace ZENVONEX.Presentation.View.Page
             PanelLayout.TabIndex = 0;
             PanelLayout.Paint += PanelLayout_Paint;
             // 
-            // tableLayoutPanel1
+            // PanelLayoutOutput
             // 
-            tableLayoutPanel1.ColumnCount = 1;
-            tableLayoutPanel1.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 50F));
-            tableLayoutPanel1.Controls.Add(LabelOutput1, 0, 0);
-            tableLayoutPanel1.Controls.Add(LabelOutput2, 0, 1);
-            tableLayoutPanel1.Dock = System.Windows.Forms.DockStyle.Fill;
-            tableLayoutPanel1.Location = new System.Drawing.Point(60, 0);
-            tableLayoutPanel1.Margin = new System.Windows.Forms.Padding(0);
-            tableLayoutPanel1.Name = "tableLayoutPanel1";
-            tableLayoutPanel1.RowCount = 2;
-            tableLayoutPanel1.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 50F));
-            tableLayoutPanel1.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 50F));
-            tableLayoutPanel1.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 20F));
-            tableLayoutPanel1.Size = new System.Drawing.Size(70, 60);
-            tableLayoutPanel1.TabIndex = 28;
+            PanelLayoutOutput.ColumnCount = 1;
+            PanelLayoutOutput.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 50F));
+            PanelLayoutOutput.Controls.Add(LabelOutput1, 0, 0);
+            PanelLayoutOutput.Controls.Add(LabelOutput2, 0, 1);
+            PanelLayoutOutput.Dock = System.Windows.Forms.DockStyle.Fill;
+            PanelLayoutOutput.Location = new System.Drawing.Point(60, 0);
+            PanelLayoutOutput.Margin = new System.Windows.Forms.Padding(0);
+            PanelLayoutOutput.Name = "PanelLayoutOutput";
+            PanelLayoutOutput.RowCount = 2;
+            PanelLayoutOutput.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 50F));
+            PanelLayoutOutput.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 50F));
+            PanelLayoutOutput.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Absolute, 20F));
+            PanelLayoutOutput.Size = new System.Drawing.Size(70, 60);
+            PanelLayoutOutput.TabIndex = 28;
             // 
             // LabelOutput1
             // 
@@ -321,7 +321,7 @@ namespace ZENVONEX.Presentation.View.Page
             Name = "VXPageInputLineLinked";
             Size = new System.Drawing.Size(1050, 60);
             PanelLayout.ResumeLayout(false);
-            tableLayoutPanel1.ResumeLayout(false);
+            PanelLayoutOutput.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)ImageLInk).EndInit();
             PanelLayoutInput.ResumeLayout(false);
             PanelLayoutInput.PerformLayout();
@@ -346,7 +346,7 @@ namespace ZENVONEX.Presentation.View.Page
         private System.Windows.Forms.TableLayoutPanel PanelLayoutAction;
         private System.Windows.Forms.Label LabelAction1;
         private System.Windows.Forms.Label LabelAction2;
-        private System.Windows.Forms.TableLayoutPanel tableLayoutPanel1;
+        private System.Windows.Forms.TableLayoutPanel PanelLayoutOutput;
         private System.Windows.Forms.Label LabelOutput1;
         private System.Windows.Forms.Label LabelOutput2;
 

@@ -19,7 +19,7 @@ public class VXPageSetupSubnavigationBar : UserControl
 	public VXNavigationButton ButtonSoftwareUpdate;
 	public VXNavigationButton ButtonSerialSetup;
 	public VXNavigationButton ButtonSystemLogs;
-	private TableLayoutPanel tableLayoutPanel1;
+	private TableLayoutPanel PanelNavigation;
 
 	// Constructor
 	public VXPageSetupSubnavigationBar()
@@ -77,8 +77,8 @@ public class VXPageSetupSubnavigationBar : UserControl
 		ButtonSoftwareUpdate = new VXNavigationButton();
 		ButtonSerialSetup = new VXNavigationButton();
 		ButtonSystemLogs = new VXNavigationButton();
-		tableLayoutPanel1 = new TableLayoutPanel();
-		tableLayoutPanel1.SuspendLayout();
+		PanelNavigation = new TableLayoutPanel();
+		PanelNavigation.SuspendLayout();
 		SuspendLayout();
 		// 
 		// ButtonDeviceManagement
@@ -133,36 +133,36 @@ public class VXPageSetupSubnavigationBar : UserControl
 		ButtonSystemLogs.TabIndex = 3;
 		ButtonSystemLogs.Click += ButtonNavigation_Click;
 		// 
-		// tableLayoutPanel1
+		// PanelNavigation
 		// 
-		tableLayoutPanel1.ColumnCount = 5;
-		tableLayoutPanel1.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 250F));
-		tableLayoutPanel1.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 250F));
-		tableLayoutPanel1.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 33.333332F));
-		tableLayoutPanel1.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 33.333332F));
-		tableLayoutPanel1.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 33.333332F));
-		tableLayoutPanel1.Controls.Add(ButtonDeviceManagement, 0, 0);
-		tableLayoutPanel1.Controls.Add(ButtonSystemLogs, 3, 0);
-		tableLayoutPanel1.Controls.Add(ButtonSoftwareUpdate, 1, 0);
-		tableLayoutPanel1.Controls.Add(ButtonSerialSetup, 2, 0);
-		tableLayoutPanel1.Dock = DockStyle.Fill;
-		tableLayoutPanel1.Location = new Point(0, 0);
-		tableLayoutPanel1.Name = "tableLayoutPanel1";
-		tableLayoutPanel1.RowCount = 1;
-		tableLayoutPanel1.RowStyles.Add(new RowStyle(SizeType.Percent, 100F));
-		tableLayoutPanel1.Size = new Size(1056, 54);
-		tableLayoutPanel1.TabIndex = 4;
+		PanelNavigation.ColumnCount = 5;
+		PanelNavigation.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 250F));
+		PanelNavigation.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 250F));
+		PanelNavigation.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 33.333332F));
+		PanelNavigation.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 33.333332F));
+		PanelNavigation.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 33.333332F));
+		PanelNavigation.Controls.Add(ButtonDeviceManagement, 0, 0);
+		PanelNavigation.Controls.Add(ButtonSystemLogs, 3, 0);
+		PanelNavigation.Controls.Add(ButtonSoftwareUpdate, 1, 0);
+		PanelNavigation.Controls.Add(ButtonSerialSetup, 2, 0);
+		PanelNavigation.Dock = DockStyle.Fill;
+		PanelNavigation.Location = new Point(0, 0);
+		PanelNavigation.Name = "PanelNavigation";
+		PanelNavigation.RowCount = 1;
+		PanelNavigation.RowStyles.Add(new RowStyle(SizeType.Percent, 100F));
+		PanelNavigation.Size = new Size(1056, 54);
+		PanelNavigation.TabIndex = 4;
 		// 
 		// VXPageSetupSubnavigationBar
 		// 
 		AutoScaleDimensions = new SizeF(96F, 96F);
 		AutoScaleMode = AutoScaleMode.Dpi;
 		BackColor = SystemColors.Control;
-		Controls.Add(tableLayoutPanel1);
+		Controls.Add(PanelNavigation);
 		Font = new Font("Segoe UI", 9F, FontStyle.Regular, GraphicsUnit.Point, 0);
 		Name = "VXPageSetupSubnavigationBar";
 		Size = new Size(1056, 54);
-		tableLayoutPanel1.ResumeLayout(false);
+		PanelNavigation.ResumeLayout(false);
 		ResumeLayout(false);
 	}
 }
