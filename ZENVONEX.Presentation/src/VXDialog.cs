@@ -174,9 +174,9 @@ namespace ZENVONEX.Presentation.View
                 _dialog.ContentPanel.ClientSize = new Size(_dialog.ClientSize.Width, totalHeight);
 
                 // move into window center
-                var center = _owner.Location;
-                int x = center.X + _owner.Width / 2 - _dialog.Width / 2;
-                int y = center.Y + DIALOG_OFFSET;
+                var ownerLocation = _owner.Location;
+                int x = ownerLocation.X + _owner.Width / 2 - _dialog.Width / 2;
+                int y = ownerLocation.Y + DIALOG_OFFSET;
                 _dialog.Location = new Point(x, y);
             }
         }
@@ -249,7 +249,7 @@ namespace ZENVONEX.Presentation.View
 
             _progressTimer = timer = new System.Threading.Timer(_ =>
             {
-                int current = ++tick;
+                ++tick;
                 SetProgressBusyDialog((int)(100.0f * tick / seconds));
                 if (tick >= seconds)
                 {

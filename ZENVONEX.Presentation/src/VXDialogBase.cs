@@ -7,7 +7,8 @@ namespace ZENVONEX.Presentation.View
 {
     /// <summary>
     /// Base class for dialog content user controls. Works with VXDialog.
-    /// On Cancel → result = closed (X). Caller compares result to Ok to detect confirm.
+    /// Cancel and the close (X) give DialogResult.Cancel. Caller compares result to OK to detect
+    /// confirm.
     /// </summary>
     public partial class VXDialogBase : UserControl
     {

@@ -97,7 +97,7 @@ namespace ZENVONEX.Presentation.View
             _comboAssignWidth = ComboBoxAssign.Width;
 
             // if a group is active then clone it so it will not changed byt the dialog
-            var item = _domain.GroupWithIndex((int)_connection.ActionID);
+            var item = _domain.GroupWithIndex(_connection.ActionID);
             // ActionID is used as a group index here. If no group matches, a fresh group is named
             // from the current count, e.g. 3 existing groups give "Group 3".
             if (item != null)
@@ -106,8 +106,7 @@ namespace ZENVONEX.Presentation.View
             }
             else
             {
-                int i = _domain.GroupList.Count;
-                _group = new VXGroup("Group " + i.ToString());
+                _group = new VXGroup("Group " + _domain.GroupList.Count.ToString());
             }
 
             LabelStep1.Text = VXLanguage.Translate("dialog_input_step_1");
@@ -189,9 +188,9 @@ namespace ZENVONEX.Presentation.View
         {
             _dialog = dialog;
 
-            // Index 10 or higher is what the handlers store when no input is selected, so a lower
-            // index means the connection already owns an input.
-            _editMode = _connection.Index < 10;
+            // CONNECTION_INPUT_INVALID or higher is what the handlers store when no input is
+            // selected, so a lower index means the connection already owns an input.
+            _editMode = _connection.Index < VXConnection.CONNECTION_INPUT_INVALID;
 
             // Set caption based on new input or input edit
             if (_editMode)
@@ -231,7 +230,7 @@ namespace ZENVONEX.Presentation.View
                     // The group's type is taken from its last product, e.g. ProductList [3, 7]
                     // gives product 7's type. An empty or unknown group leaves _productType
                     // unchanged.
-                    var item = _domain.GroupWithIndex((int)_connection.ActionID);
+                    var item = _domain.GroupWithIndex(_connection.ActionID);
                     if (item != null)
                     {
                         if (item.ProductList.Count > 0)
@@ -244,13 +243,13 @@ namespace ZENVONEX.Presentation.View
                     break;
                 // take product type from product
                 case VXConnectionAssignment.Product:
-                    var product2 = _domain.ProductWithIndex((int)_connection.ActionID);
+                    var product2 = _domain.ProductWithIndex(_connection.ActionID);
                     if (product2 != null)
                         _productType = product2.Type;
                     break;
                 // set scene
                 case VXConnectionAssignment.Scene:
-                    _scene = _domain.SceneWithIndex((int)_connection.ActionID);
+                    _scene = _domain.SceneWithIndex(_connection.ActionID);
                     break;
             }
 
@@ -320,15 +319,15 @@ namespace ZENVONEX.Presentation.View
             switch (_connection.Assignment)
             {
                 case VXConnectionAssignment.Group:
-                    var groupList = _domain.ProductListWithType(_productType);
+                    var productList = _domain.ProductListWithType(_productType);
                     ComboBoxAssignList.Visible = true;
                     ComboBoxAssignList.Enabled = _productType != VXProductType.AllTypes;
                     ComboBoxAssignList.AllowMultiple = true;
-                    ComboBoxAssignList.Items.AddRange(ProductNameList(groupList.ToList()));
-                    // Item i of the combo and element i of groupList come from the same list, so
+                    ComboBoxAssignList.Items.AddRange(ProductNameList(productList.ToList()));
+                    // Item i of the combo and element i of productList come from the same list, so
                     // products already in the group are checked again after every rebuild.
-                    for (int i = 0; i < groupList.Count; i++)
-                        if (_group.ProductList.Contains((int)groupList.ElementAt(i).Index))
+                    for (int i = 0; i < productList.Count; i++)
+                        if (_group.ProductList.Contains(productList.ElementAt(i).Index))
                             ComboBoxAssignList.SetItemChecked(i, true);
                     string countMessage = VXLanguage.Translate("dialog_input_combo_select_" + _connection.Assignment.ToString().ToLower());
                     // The translated text carries a {{count}} placeholder, e.g. 3 grouped products
@@ -341,7 +340,7 @@ namespace ZENVONEX.Presentation.View
                     ComboBoxAssignList.Enabled = _productType != VXProductType.AllTypes;
                     ComboBoxAssignList.AllowMultiple = false;
                     ComboBoxAssignList.Items.AddRange(ProductNameList(_domain.ProductListWithType(_productType).ToList()));
-                    VXProduct product = _domain.ProductWithIndex((int)_connection.ActionID);
+                    VXProduct product = _domain.ProductWithIndex(_connection.ActionID);
                     // Shows the product stored in ActionID, or a prompt when no product matches.
                     ComboBoxAssignList.Text = product != null ? product.ProductName : VXLanguage.Translate("dialog_input_combo_select_" + _connection.Assignment.ToString().ToLower());
                     break;
@@ -367,15 +366,14 @@ namespace ZENVONEX.Presentation.View
                     // Clearing bit 0 gives the even first port of a pair, e.g. Index 5 gives 4 and
                     // the text "…5, 6", since port numbers are shown counted from 1.
                     int portIndex = (_connection.Index & 254);
-                    string c;
-                    ComboBoxAvailableInputs.Text = _connection.Index >= 10 ? VXLanguage.Translate("dialog_input_combo_select_input") : ComboBoxAvailableInputs.Text = c = VXLanguage.Translate("dialog_input_combo_input") + (portIndex + 1).ToString() + ", " + (portIndex + 2).ToString();
+                    ComboBoxAvailableInputs.Text = _connection.Index >= VXConnection.CONNECTION_INPUT_INVALID ? VXLanguage.Translate("dialog_input_combo_select_input") : VXLanguage.Translate("dialog_input_combo_input") + (portIndex + 1).ToString() + ", " + (portIndex + 2).ToString();
                     EnableAvailableInputs(portIndex);
                     break;
                 case VXConnectionAssignment.Product:
                 case VXConnectionAssignment.Scene:
                     LabelHeader3.Text = VXLanguage.Translate("dialog_input_text_3_single");
                     // Single inputs are also shown counted from 1, e.g. Index 3 shows as "…4".
-                    ComboBoxAvailableInputs.Text = _connection.Index >= 10 ? VXLanguage.Translate("dialog_input_combo_select_input") : ComboBoxAvailableInputs.Text = c = VXLanguage.Translate("dialog_input_combo_input") + (_connection.Index + 1).ToString();
+                    ComboBoxAvailableInputs.Text = _connection.Index >= VXConnection.CONNECTION_INPUT_INVALID ? VXLanguage.Translate("dialog_input_combo_select_input") : VXLanguage.Translate("dialog_input_combo_input") + (_connection.Index + 1).ToString();
                     EnableAvailableInputs(_connection.Index);
                     break;
             }
@@ -407,7 +405,7 @@ namespace ZENVONEX.Presentation.View
             if (ComboBoxAvailableInputs.Items.Count == 0 || _editMode == true)
             {
                 ComboBoxAvailableInputs.Enabled = false;
-                if (_connection.Index >= 10)
+                if (_connection.Index >= VXConnection.CONNECTION_INPUT_INVALID)
                     ComboBoxAvailableInputs.Text = VXLanguage.Translate("dialog_input_combo_select_none");
             }
             else
@@ -430,16 +428,16 @@ namespace ZENVONEX.Presentation.View
                 case VXConnectionAssignment.Group:
                     if (_productType == VXProductType.AllTypes) enable = false;
                     if (_group.ProductList.Count == 0) enable = false;
-                    if (_connection.Index >= 10) enable = false;
+                    if (_connection.Index >= VXConnection.CONNECTION_INPUT_INVALID) enable = false;
                     break;
                 case VXConnectionAssignment.Product:
                     if (_productType == VXProductType.AllTypes) enable = false;
-                    if (_domain.ProductWithIndex((int)_connection.ActionID) == null) enable = false;
-                    if (_connection.Index >= 10) enable = false;
+                    if (_domain.ProductWithIndex(_connection.ActionID) == null) enable = false;
+                    if (_connection.Index >= VXConnection.CONNECTION_INPUT_INVALID) enable = false;
                     break;
                 case VXConnectionAssignment.Scene:
                     if (_scene == null) enable = false;
-                    if (_connection.Index >= 10) enable = false;
+                    if (_connection.Index >= VXConnection.CONNECTION_INPUT_INVALID) enable = false;
                     break;
                 default:
                     enable = false;
@@ -458,7 +456,7 @@ namespace ZENVONEX.Presentation.View
         /// </summary>
         private void EnableSliderPanel()
         {
-            if (_connection.Assignment == VXConnectionAssignment.Group && _connection.Index < 10)
+            if (_connection.Assignment == VXConnectionAssignment.Group && _connection.Index < VXConnection.CONNECTION_INPUT_INVALID)
             {
                 PanelStep5.Visible = true;
                 LabelInput1.Text = VXLanguage.Translate("dialog_input_input_1").Replace("{{input}}", (_connection.Index + 1).ToString());
@@ -599,8 +597,7 @@ namespace ZENVONEX.Presentation.View
                         }
                         else
                         {
-                            var selected = types[ComboBoxAssign.SelectedIndex];
-                            _productType = selected;
+                            _productType = types[ComboBoxAssign.SelectedIndex];
                         }
                         // The checked products belong to the old type, so the group is emptied
                         // whenever the type changes.
@@ -608,8 +605,8 @@ namespace ZENVONEX.Presentation.View
                         LoadConnectionMode();
                         break;
                     case VXConnectionAssignment.Scene:
-                        int scene = ComboBoxAssign.SelectedIndex;
-                        if (scene < 0 || scene >= _domain.SceneList.Count)
+                        int sceneIndex = ComboBoxAssign.SelectedIndex;
+                        if (sceneIndex < 0 || sceneIndex >= _domain.SceneList.Count)
                         {
                             // With no valid scene, _scene is cleared, which keeps Save disabled.
                             _connection.ActionID = 10;
@@ -652,7 +649,7 @@ namespace ZENVONEX.Presentation.View
                         _group.ProductList.Clear();
                         foreach (var item in ComboBoxAssignList.CheckedIndices)
                         {
-                            var selection = _domain.ProductListWithType(_productType).ToList()[(int)item];
+                            var selection = _domain.ProductListWithType(_productType).ToList()[item];
                             _group.ProductList.Add(selection.Index);
                         }
                         LoadConnectionMode();
@@ -672,7 +669,7 @@ namespace ZENVONEX.Presentation.View
 
         /// <summary>
         /// Turns the chosen item into a port number through _portList. Anything out of range stores
-        /// 10, which every check treats as "no input".
+        /// CONNECTION_INPUT_INVALID, which every check treats as "no input".
         /// </summary>
         private void ComboBoxAvailableInputs_SelectionChangeCommitted(object sender, EventArgs e)
         {
@@ -681,7 +678,7 @@ namespace ZENVONEX.Presentation.View
                 int index = ComboBoxAvailableInputs.SelectedIndex;
                 if (index < 0 || index >= _portList.Count)
                 {
-                    _connection.Index = 10;
+                    _connection.Index = VXConnection.CONNECTION_INPUT_INVALID;
                 }
                 else
                 {

@@ -148,7 +148,7 @@ namespace ZENVONEX.Presentation.View
 
     private void InputLine_Click(VXPageEvent button, int index)
     {
-      // Row button events map to connection-input events carrying the row index; expand and run
+      // Row button events map to connection-input events carrying the input index; expand and run
       // end here without notifying the host.
       switch (button)
       {

@@ -40,7 +40,7 @@ public class VXPageInputLine : UserControl
 
     private readonly string[] _channelInput = ["1", "2", "3", "4", "5", "6", "7", "8", "9", "10"];
     /// <summary>
-    /// Slot 0 holds the translated "none" text and slots 1 to 5 hold letters, so labelOutput clamps
+    /// Slot 0 holds the translated "none" text and slots 1 to 5 hold letters, so OutputText clamps
     /// output numbers to 0..5 before indexing.
     /// </summary>
     private readonly string[] _channelOutput =
@@ -103,8 +103,8 @@ public class VXPageInputLine : UserControl
         LabelAction1.Text = VXLanguage.Translate("input_action_" + connection1.Assignment.ToString().ToLower());
         LabelName1.Text = connection1.Assignment != VXConnectionAssignment.NotAssigned ? connection1.Name() : "";
         LabelType1.Text = VXLanguage.Translate("input_type_" + connection1.Assignment.ToString().ToLower());
-        // labelOutput may clamp and write back the connection's output fields as a side effect.
-        LabelOutput1.Text = labelOutput(connection1);
+        // OutputText may clamp and write back the connection's output fields as a side effect.
+        LabelOutput1.Text = OutputText(connection1);
         ComboBoxChannel1.Visible = connection1.Assignment != VXConnectionAssignment.NotAssigned;
         LoadChannels(ComboBoxChannel1);
         // Marking wheel events as handled stops the mouse wheel from changing the priority while
@@ -128,7 +128,7 @@ public class VXPageInputLine : UserControl
         LabelAction2.Text = VXLanguage.Translate("input_action_" + connection2.Assignment.ToString().ToLower());
         LabelName2.Text = connection2.Assignment != VXConnectionAssignment.NotAssigned ? connection2.Name() : "";
         LabelType2.Text = VXLanguage.Translate("input_type_" + connection2.Assignment.ToString().ToLower());
-        LabelOutput2.Text = labelOutput(connection2);
+        LabelOutput2.Text = OutputText(connection2);
         ComboBoxChannel2.Visible = connection2.Assignment != VXConnectionAssignment.NotAssigned;
         LoadChannels(ComboBoxChannel2);
         ComboBoxChannel2.MouseWheel += (s, e) =>
@@ -165,7 +165,7 @@ public class VXPageInputLine : UserControl
     /// becomes 5 ("E"). Then it builds the text. OK=1 and Error=3 gives " A + C". OK=2 and Error=0
     /// gives " B - " followed by the translated ok text. Both zero gives an empty string.
     /// </summary>
-    private string labelOutput(VXConnection connection)
+    private string OutputText(VXConnection connection)
     {
         connection.OutputOK = (byte) Math.Min(connection.OutputOK, _channelOutput.Length - 1);
         connection.OutputError = (byte) Math.Min(connection.OutputError, _channelOutput.Length - 1);
@@ -216,7 +216,7 @@ public class VXPageInputLine : UserControl
     }
 
     /// <summary>
-    /// Checked maps to Silent and unchecked maps to Normal. The change is stored on the connection
+    /// Checked maps to Silent and unchecked maps to Default. The change is stored on the connection
     /// before the handler is told.
     /// </summary>
     private void SilentMode1_Click(object sender, EventArgs e)

@@ -130,7 +130,7 @@ namespace ZENVONEX.Presentation.View
             ButtonProductSearch.TabIndex = 5;
             ButtonProductSearch.Text = "Button";
             ButtonProductSearch.UseVisualStyleBackColor = false;
-            ButtonProductSearch.Click += ButtonSearch_Click;
+            ButtonProductSearch.Click += ButtonProductSearch_Click;
             // 
             // PanelList
             // 
@@ -348,7 +348,7 @@ namespace ZENVONEX.Presentation.View
             PanelSearch.RowStyles.Add(new RowStyle(SizeType.Percent, 100F));
             PanelSearch.Size = new Size(241, 26);
             PanelSearch.TabIndex = 0;
-            PanelSearch.Click += ButtonSearchProduct_Click;
+            PanelSearch.Click += InputSearch_Click;
             // 
             // ButtonClearSearch
             // 
@@ -373,7 +373,7 @@ namespace ZENVONEX.Presentation.View
             InputSearch.ReadOnly = true;
             InputSearch.Size = new Size(186, 16);
             InputSearch.TabIndex = 0;
-            InputSearch.Click += ButtonSearchProduct_Click;
+            InputSearch.Click += InputSearch_Click;
             // 
             // VXPageProduct
             // 

@@ -202,21 +202,19 @@ namespace ZENVONEX.Presentation.View
         /// </summary>
         private VXPageProductLine? ProductLineWithIndex(int productIndex) 
         {
-            VXPageProductLine? productLine = null;
-
             for (int i = 0; i < PanelProductList.RowCount; i++)
             {
                 var productLineCell = PanelProductList.GetControlFromPosition(0, i);
-                if (productLineCell != null && productLineCell is VXPageProductLine)
+                if (productLineCell is VXPageProductLine productLine)
                 {
-                    if (((VXPageProductLine)productLineCell).Index == productIndex)
+                    if (productLine.Index == productIndex)
                     {
-                        return (VXPageProductLine)productLineCell;
+                        return productLine;
                     }
                 }
             }
 
-            return productLine;
+            return null;
         }
 
         /// <summary>
@@ -257,7 +255,7 @@ namespace ZENVONEX.Presentation.View
             }
         }
 
-        private void ButtonSearchProduct_Click(object sender, EventArgs e)
+        private void InputSearch_Click(object sender, EventArgs e)
         {
             // The list is refiltered only when the callback reports a change, with the new text as
             // the search.
@@ -278,7 +276,7 @@ namespace ZENVONEX.Presentation.View
             FilterProductList("");
         }
 
-        private void ButtonSearch_Click(object sender, EventArgs e)
+        private void ButtonProductSearch_Click(object sender, EventArgs e)
         {
             // Filters nothing locally; it only asks the handler for a product card in Search mode.
             _handler?.Invoke(VXPageEvent.ProductSearch, VXProductCardMode.Search);

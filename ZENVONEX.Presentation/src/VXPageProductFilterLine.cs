@@ -31,7 +31,6 @@ namespace ZENVONEX.Presentation.View
 
       _filter = filter;
       CheckBoxFilter.Text = text;
-      // Set after the caption, so only the user's changes reach the handler.
       _handler = handler;
     }
 

@@ -143,7 +143,7 @@ namespace ZENVONEX.Presentation.View
       this.PanelSearch.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 100F));
       this.PanelSearch.Size = new System.Drawing.Size(240, 26);
       this.PanelSearch.TabIndex = 0;
-      this.PanelSearch.Click += new System.EventHandler(this.ButtonSearch_Click);
+      this.PanelSearch.Click += new System.EventHandler(this.InputSearch_Click);
       // 
       // ButtonClearSearch
       // 
@@ -168,7 +168,7 @@ namespace ZENVONEX.Presentation.View
       this.InputSearch.ReadOnly = true;
       this.InputSearch.Size = new System.Drawing.Size(186, 16);
       this.InputSearch.TabIndex = 0;
-      this.InputSearch.Click += new System.EventHandler(this.ButtonSearch_Click);
+      this.InputSearch.Click += new System.EventHandler(this.InputSearch_Click);
       // 
       // LabelCaption
       // 

@@ -190,7 +190,7 @@ namespace ZENVONEX.Presentation.View
           {
             // Products not found are skipped. If none is found, the header still appears with no
             // rows beneath it.
-            VXProduct p = _application.Domain.ProductWithIndex((int)i.Index);
+            VXProduct p = _application.Domain.ProductWithIndex(i.Index);
 
             if (p != null)
             {
@@ -207,7 +207,7 @@ namespace ZENVONEX.Presentation.View
     {
       _currentSearch = search;
 
-      // Check if domain was already sent
+      // The scenes come from the application's domain
       if (_application != null)
       {
         ClearScenes();
@@ -276,7 +276,7 @@ namespace ZENVONEX.Presentation.View
       }
     }
 
-    private void ButtonSearch_Click(object sender, EventArgs e)
+    private void InputSearch_Click(object sender, EventArgs e)
     {
       // The list is filtered again only when the callback reports that the text changed.
       InputSearch.EditInput((changed, text) =>

@@ -26,7 +26,7 @@ namespace ZENVONEX.Presentation.View
 
       _header = true;
 
-      // Set the main panel to occupy the whole window
+      // The row fills its container unless the page docks it otherwise
       Dock = DockStyle.Fill;
       DoubleBuffered = true;
 

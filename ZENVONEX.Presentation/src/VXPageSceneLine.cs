@@ -2,7 +2,7 @@
  * Builds one fixed-height row for a saved scene and turns every user action on it into a single
  * callback carrying the scene's index and an event kind. The constructor copies the index and name
  * from the scene, paints the row and its nested controls white, and wires the silent-mode switch.
- * The click methods, attached to the picture boxes at component initialisation, each forward to
+ * The click methods, attached to the row's controls at component initialisation, each forward to
  * the same stored handler. A null handler makes every click a no-op.
  */
 using System;
@@ -45,7 +45,7 @@ namespace ZENVONEX.Presentation.View
       _index = scene.Index;
 
 
-      // Set the main panel to occupy the whole window
+      // The row fills its container unless the page docks it otherwise
       Dock = DockStyle.Fill;
 
       // Reduce flickering during window redraw

@@ -56,13 +56,10 @@ public partial class VXPageSetupUpdate : VXPage {
             ? VXLanguage.Translate("management_software_header")
             : VXLanguage.Translate("management_software_header_forced");
         
-        string current = VXLanguage.Translate("management_software_version");
         // If _application is null, Replace gets a null value and just removes the placeholder.
-        LabelCurrentVersion.Text = current.Replace("{{version_firmware}}", _application?.Domain.FirmwareVersionString);
-        string pc = VXLanguage.Translate("management_software_version_pc");
-        LabelPCVersion.Text = pc.Replace("{{version_pc}}", _application?.PCVersionString());
-        string version = VXLanguage.Translate("management_software_text_update");
-        LabelNewVersion.Text = version.Replace("{{version_firmware_new}}", "");
+        LabelCurrentVersion.Text = VXLanguage.Translate("management_software_version").Replace("{{version_firmware}}", _application?.Domain.FirmwareVersionString);
+        LabelPCVersion.Text = VXLanguage.Translate("management_software_version_pc").Replace("{{version_pc}}", _application?.PCVersionString());
+        LabelNewVersion.Text = VXLanguage.Translate("management_software_text_update").Replace("{{version_firmware_new}}", "");
         // Device management stays clickable only while a device is connected.
         Subnavigation.ButtonDeviceManagement.Enabled = _application?.Mode == VXApplicationMode.Connected;
         Subnavigation.Activate();

@@ -1,7 +1,7 @@
 /*
  * Start page that shows four product cards and turns a click on one into a page event for the
  * handler given by the owner. Initialize sets the caption and each card's fixed mode, and Activate
- * reapplies those modes whenever the page is presented. EnableGateway, Enablebeacon and Disable
+ * reapplies those modes whenever the page is presented. EnableGateway, EnableBeacon and Disable
  * may be called from any thread: they close an open dialog where needed, then change the caption
  * and card visibility on the given form's thread.
  */
@@ -87,7 +87,7 @@ namespace ZENVONEX.Presentation.View
             });
         }
 
-        public void Enablebeacon(Form? form)
+        public void EnableBeacon(Form? form)
         {
             if (VXDialog.IsOpen)
             {

@@ -31,10 +31,10 @@ namespace ZENVONEX.Presentation.View
 
         private static readonly string[] _textList = new[]
         {
-            $"main_card_name_1",
-            $"main_card_name_2",
-            $"main_card_name_3",
-            $"main_card_name_4",
+            "main_card_name_1",
+            "main_card_name_2",
+            "main_card_name_3",
+            "main_card_name_4",
             "",
             "",
             "",
@@ -70,5 +70,5 @@ namespace ZENVONEX.Presentation.View
             // The mode value must lie within both arrays' seven entries, or the indexing throws.
             Label.Text = VXLanguage.Translate(_textList[(int)mode]);
         }
-    };
+    }
 }

@@ -101,7 +101,7 @@ namespace ZENVONEX.Tests
             Assert.All(rows, row => Assert.True(row.IsDisposed, "a replaced row was kept"));
 
             var search = (VXTextInput)ProgramHarness.Field(page, "InputSearch")!;
-            program.OnUi(() => typeof(VXPageProduct).GetMethod("ButtonSearchProduct_Click", BindingFlags.NonPublic | BindingFlags.Instance)!.Invoke(page, new object?[] { search, EventArgs.Empty }));
+            program.OnUi(() => typeof(VXPageProduct).GetMethod("InputSearch_Click", BindingFlags.NonPublic | BindingFlags.Instance)!.Invoke(page, new object?[] { search, EventArgs.Empty }));
             EndEdit(program, search, "KITCHEN");
             Assert.Equal(new[] { "Roller shutter kitchen" }, Names(program));
 

@@ -32,7 +32,7 @@ public class VXPage : UserControl
 		// Disable the navigation bar
 		if (form is { NavigationBar: not null }) form.NavigationBar.Invoke(new Action(() => form.NavigationBar.Enabled = false));
 		
-		// Disable all controls on the page except ones that should always be enabled
+		// Disable all controls on the page
 		if (_pageState.Count == 0)
 		{
 			// The save must run before the disable, or every saved value would be false.

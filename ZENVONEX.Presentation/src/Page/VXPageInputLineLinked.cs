@@ -81,36 +81,36 @@ namespace ZENVONEX.Presentation.View.Page
 
             // The translation key is input_action_, plus step_ for step positions, plus the
             // lowercased assignment; the position value and a percent sign follow.
-            string _action = "input_action_";
+            string actionKey = "input_action_";
             if (connection1.Position.Type == PositionType.Relative)
             {
-                _action += "step_";
+                actionKey += "step_";
             }
 
             // Out-of-range indices show "?" instead of throwing; index 9 shows input 10 on the
             // first line and "?" on the second.
             LabelInput1.Text = _baseIndex < 10 ? _channelInput[_baseIndex] : "?";
-            LabelAction1.Text = VXLanguage.Translate(_action + connection1.Assignment.ToString().ToLower()) + " " + connection1.Position.Value.ToString() + " %";
+            LabelAction1.Text = VXLanguage.Translate(actionKey + connection1.Assignment.ToString().ToLower()) + " " + connection1.Position.Value.ToString() + " %";
 
-            _action = "input_action_";
+            actionKey = "input_action_";
             if (connection2.Position.Type == PositionType.Relative)
             {
-                _action += "step_";
+                actionKey += "step_";
             }
 
 
             LabelInput2.Text = _baseIndex < 9 ? _channelInput[_baseIndex+1] : "?";
-            LabelAction2.Text = VXLanguage.Translate(_action + connection2.Assignment.ToString().ToLower()) + " " + connection2.Position.Value.ToString() + " %";
-            LabelOutput1.Text = labelOutput(_connection1);
-            LabelOutput2.Text = labelOutput(_connection2);
+            LabelAction2.Text = VXLanguage.Translate(actionKey + connection2.Assignment.ToString().ToLower()) + " " + connection2.Position.Value.ToString() + " %";
+            LabelOutput1.Text = OutputText(_connection1);
+            LabelOutput2.Text = OutputText(_connection2);
 
             // A group assignment with only one product is shown as the product type.
-            VXConnectionAssignment _assignment = connection1.Assignment;
-            if (_assignment == VXConnectionAssignment.Group && connection1.ProductCount == 1)
+            VXConnectionAssignment assignment = connection1.Assignment;
+            if (assignment == VXConnectionAssignment.Group && connection1.ProductCount == 1)
             {
-                _assignment = VXConnectionAssignment.Product;
+                assignment = VXConnectionAssignment.Product;
             }
-            LabelType.Text = VXLanguage.Translate("input_type_" + _assignment.ToString().ToLower());
+            LabelType.Text = VXLanguage.Translate("input_type_" + assignment.ToString().ToLower());
             LabelName.Text = connection1.Name();
 
             LoadChannels(ComboBoxChannel);
@@ -146,7 +146,7 @@ namespace ZENVONEX.Presentation.View.Page
         /// 0 or a null connection gives an empty string. The clamps write back into the connection,
         /// so OutputOK 9 becomes 5 and shows " E - " plus the OK text.
         /// </summary>
-        private string labelOutput(VXConnection? connection)
+        private string OutputText(VXConnection? connection)
         {
             if (connection == null)
             {
@@ -206,12 +206,12 @@ namespace ZENVONEX.Presentation.View.Page
         {
             if (_connection1 != null)
             {
-                if (sender is Common.VXCheckBox CheckBox)
+                if (sender is Common.VXCheckBox checkBox)
                 {
-                    _connection1.Velocity = CheckBox.Checked ? Domain.Product.VXProductVelocity.Silent : Domain.Product.VXProductVelocity.Default;
+                    _connection1.Velocity = checkBox.Checked ? Domain.Product.VXProductVelocity.Silent : Domain.Product.VXProductVelocity.Default;
                     if (_connection2 != null)
                     {
-                        _connection2.Velocity = CheckBox.Checked ? Domain.Product.VXProductVelocity.Silent : Domain.Product.VXProductVelocity.Default;
+                        _connection2.Velocity = checkBox.Checked ? Domain.Product.VXProductVelocity.Silent : Domain.Product.VXProductVelocity.Default;
                     }
 
                     _handler?.Invoke(VXPageEvent.ButtonSilentMode, _baseIndex);

@@ -16,22 +16,22 @@ namespace ZENVONEX.Presentation.View.Pages
         private readonly IVXApplication _application;
         private readonly IVXPageManager _pageManager;
 
-        public VXMainForm(IVXApplication application, IVXPageManager containerManager, IVXJsonSerializer serializer)
+        public VXMainForm(IVXApplication application, IVXPageManager pageManager, IVXJsonSerializer serializer)
         {
             Font = SystemFonts.IconTitleFont;
 
             InitializeComponent();
 
             _application = application;
-            _pageManager = containerManager;
+            _pageManager = pageManager;
 
             this.AutoScaleMode = AutoScaleMode.Dpi;
 
             this.PerformAutoScale();
             this.Text += $" v{_application.PCVersionString()} - commissioning tool";
 
-            Resize += new EventHandler(Form1_Resize);
-            Load += new EventHandler(Form1_Load);
+            Resize += new EventHandler(VXMainForm_Resize);
+            Load += new EventHandler(VXMainForm_Load);
 
             // Docking is switched off so that CenterTableLayoutPanel can place and size the panel
             // itself.
@@ -62,12 +62,12 @@ namespace ZENVONEX.Presentation.View.Pages
             base.OnFormClosing(e);
         }
 
-        private void Form1_Load(object? sender, EventArgs e)
+        private void VXMainForm_Load(object? sender, EventArgs e)
         {
             CenterTableLayoutPanel();
         }
 
-        private void Form1_Resize(object? sender, EventArgs e)
+        private void VXMainForm_Resize(object? sender, EventArgs e)
         {
             CenterTableLayoutPanel();
         }

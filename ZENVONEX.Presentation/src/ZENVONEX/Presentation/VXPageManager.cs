@@ -309,7 +309,7 @@ namespace ZENVONEX.Presentation
                                             PresentPage(_pageStart);
                                             if (_domain.State.State == VXDomainState.Beacon)
                                             {
-                                                _pageStart.Enablebeacon(_mainForm);
+                                                _pageStart.EnableBeacon(_mainForm);
                                             }
                                             else
                                             {
@@ -366,7 +366,7 @@ namespace ZENVONEX.Presentation
                 {
                     if (_domain.State.State == VXDomainState.Beacon)
                     {
-                        _pageStart.Enablebeacon(_mainForm);
+                        _pageStart.EnableBeacon(_mainForm);
                     }
                     else
                     {
@@ -444,7 +444,7 @@ namespace ZENVONEX.Presentation
                     case VXDomainState.Beacon:
                         _domain.Clear();
                         PresentPage(_pageStart);
-                        _pageStart.Enablebeacon(_mainForm);
+                        _pageStart.EnableBeacon(_mainForm);
                         break;
                     default:
                         Reset();
