@@ -319,16 +319,17 @@ namespace ZENVONEX.Presentation
                                     }
                                     else if (_application?.Mode == VXApplicationMode.Unsupported)
                                     {
-                                        // A locked device only gets the firmware update page.
+                                        // A device with unsupported firmware only gets the
+                                        // firmware update page.
                                         PresentPage(_pageSoftwareUpdate);
                                     }
-                                }, 10000);
-                            }, 10000);
+                                }, VXCommand.TIMEOUT_10000);
+                            }, VXCommand.TIMEOUT_10000);
                         }
                     }
                 });
             };
-            // The timer is restarted only by the Normal branch above, so retries end as soon as a
+            // The timer is restarted only by the NotConnected branch above, so retries end as soon as a
             // port leaves the application in any other mode.
             timer.Start();
         }
@@ -373,7 +374,7 @@ namespace ZENVONEX.Presentation
                         _pageStart.EnableGateway(_mainForm);
                     }
                 }
-            }, 1000);
+            }, VXCommand.TIMEOUT_1000);
         }
 
         /// <summary>
@@ -450,7 +451,7 @@ namespace ZENVONEX.Presentation
                         Reset();
                         break;
                 }
-            }, 10000);
+            }, VXCommand.TIMEOUT_10000);
         }
 
         /// <summary>
@@ -560,14 +561,14 @@ namespace ZENVONEX.Presentation
                             // therefore closed only after handler has returned, which in a Reload
                             // means after the scene step has been started.
                             VXDialog.CloseDialog();
-                        }, 600000);
+                        }, VXCommand.TIMEOUT_LOAD_PRODUCTS);
                     }
                     else
                     {
                         VXMessage.Add(VXMessage.VXMessageType.Error, VXLanguage.Translate("message_error_load_product"));
                         VXDialog.CloseDialog();
                     }
-                }, 600000);
+                }, VXCommand.TIMEOUT_LOAD_PRODUCTS);
             });
         }
 
@@ -607,7 +608,7 @@ namespace ZENVONEX.Presentation
                     {
                         VXMessage.Add(VXMessage.VXMessageType.Error, VXLanguage.Translate("message_error_load_scene"));
                     }
-                }, 10000);
+                }, VXCommand.TIMEOUT_10000);
             });
         }
 
@@ -633,7 +634,7 @@ namespace ZENVONEX.Presentation
                     {
                         VXMessage.Add(VXMessage.VXMessageType.Error, VXLanguage.Translate("message_error_load_group"));
                     }
-                }, 10000);
+                }, VXCommand.TIMEOUT_10000);
             });
         }
 
@@ -659,7 +660,7 @@ namespace ZENVONEX.Presentation
                     {
                         VXMessage.Add(VXMessage.VXMessageType.Error, VXLanguage.Translate("message_error_load_connection"));
                     }
-                }, 10000);
+                }, VXCommand.TIMEOUT_10000);
             });
         }
 
@@ -797,13 +798,8 @@ namespace ZENVONEX.Presentation
             }
             else if (button == _navigation.ButtonLanguage)
             {
-                List<string> list = new List<string>();
-                foreach (string language in VXLanguage.LanguageList)
-                {
-                    list.Add(language);
-                }
                 ContextMenuStrip contextMenuStrip = new ContextMenuStrip();
-                foreach (string language in list)
+                foreach (string language in VXLanguage.LanguageList)
                 {
                     ToolStripMenuItem item = new ToolStripMenuItem(language);
                     // Picking a language applies it and stores it in the user setup. Navigation
@@ -939,10 +935,10 @@ namespace ZENVONEX.Presentation
                                 WaitForIdle();
                                 _application?.GroupAdd(group, delegate (VXCommandResult result, byte index)
                                 {
-                                    // A returned index of 255 is handled as a failed create: an
+                                    // A returned INVALID_INDEX is handled as a failed create: an
                                     // error is posted, the page is restored and ActionID stays
                                     // unchanged.
-                                    if (index != 255)
+                                    if (index != VXCommand.INVALID_INDEX)
                                     {
                                         inputChannel.ActionID = index;
                                         linkedConnection.ActionID = index;
@@ -952,7 +948,7 @@ namespace ZENVONEX.Presentation
                                         VXMessage.Add(VXMessage.VXMessageType.Error, VXLanguage.Translate("message_error_group_create"));
                                         _pageInput.RestorePage(_mainForm); 
                                     }
-                                }, 10000);
+                                }, VXCommand.TIMEOUT_10000);
                             }
                             else
                             {
@@ -964,7 +960,7 @@ namespace ZENVONEX.Presentation
                                         VXMessage.Add(VXMessage.VXMessageType.Error, VXLanguage.Translate("message_error_group_update"));
                                         _pageInput.RestorePage(_mainForm);
                                     }
-                                }, 10000);
+                                }, VXCommand.TIMEOUT_10000);
                             }
                             // Each command waits for an empty command handler first. The partner
                             // update is sent only once the group command has left the handler, and
@@ -977,7 +973,7 @@ namespace ZENVONEX.Presentation
                                     VXMessage.Add(VXMessage.VXMessageType.Error, VXLanguage.Translate("message_error_connection_create"));
                                     _pageInput.RestorePage(_mainForm);
                                 }
-                            }, 10000);
+                            }, VXCommand.TIMEOUT_10000);
                         }
                         // The main connection is written for every assignment. Its callback then
                         // reloads groups and connections and reactivates the input page whatever
@@ -997,7 +993,7 @@ namespace ZENVONEX.Presentation
                                 });
                             });
                             _pageInput.RestorePage(_mainForm);
-                        }, 10000);
+                        }, VXCommand.TIMEOUT_10000);
                     }
                 }
             });
@@ -1054,7 +1050,7 @@ namespace ZENVONEX.Presentation
                                         VXMessage.Add(VXMessage.VXMessageType.Error, VXLanguage.Translate("message_error_connection_update"));
                                     }
                                     _pageInput.RestorePage(_mainForm);
-                                }, 10000);
+                                }, VXCommand.TIMEOUT_10000);
                             }
                         }
                         else
@@ -1065,7 +1061,7 @@ namespace ZENVONEX.Presentation
                         {
                             _pageInput.RestorePage(_mainForm);
                         }
-                    }, 10000);
+                    }, VXCommand.TIMEOUT_10000);
                     return;
                 }
             }
@@ -1109,8 +1105,8 @@ namespace ZENVONEX.Presentation
                                         _application?.ConnectionDelete(index, delegate (VXCommandResult result)
                                         {
                                             _application?.GroupDelete(connection.ActionID, delegate (VXCommandResult result)
-                                            { }, 1000);
-                                        }, 1000);
+                                            { }, VXCommand.TIMEOUT_1000);
+                                        }, VXCommand.TIMEOUT_1000);
                                     }
                                 }
                                 else
@@ -1124,7 +1120,7 @@ namespace ZENVONEX.Presentation
                                     _pageInput.Activate();
                                 });
                                 _pageInput.RestorePage(_mainForm);
-                            }, 10000);
+                            }, VXCommand.TIMEOUT_10000);
                         }
                     });
                     return;
@@ -1208,7 +1204,7 @@ namespace ZENVONEX.Presentation
                                 VXMessage.Add(VXMessage.VXMessageType.Error, VXLanguage.Translate("message_error_product_update"));
                             }
                             _pageProduct.RestorePage(_mainForm);
-                        }, 10000);
+                        }, VXCommand.TIMEOUT_10000);
                     }
                     else
                     {
@@ -1259,7 +1255,7 @@ namespace ZENVONEX.Presentation
                                 }
                                 VXDialog.CloseDialog();
                             });
-                        }, 600000);
+                        }, VXCommand.TIMEOUT_LOAD_PRODUCTS);
                     }
                 });
             }
@@ -1321,7 +1317,7 @@ namespace ZENVONEX.Presentation
                                 }
                                 VXDialog.CloseDialog();
                             });
-                        }, 120000);
+                        }, VXCommand.TIMEOUT_SEARCH);
                     }
                 });
             }
@@ -1347,7 +1343,7 @@ namespace ZENVONEX.Presentation
                             VXMessage.Add(VXMessage.VXMessageType.Normal, VXLanguage.Translate("message_notice_wink"));
                         }
                         _pageProduct.RestorePage(_mainForm);
-                    }, 10000);
+                    }, VXCommand.TIMEOUT_10000);
                 }
             }
 
@@ -1426,7 +1422,7 @@ namespace ZENVONEX.Presentation
                                     VXMessage.Add(VXMessage.VXMessageType.Error, VXLanguage.Translate("message_error_product_delete"));
                                 }
                                 _pageProduct.RestorePage(_mainForm);
-                            }, 10000);
+                            }, VXCommand.TIMEOUT_10000);
                         }
                     });
                 }
@@ -1498,7 +1494,7 @@ namespace ZENVONEX.Presentation
                                 VXMessage.Add(VXMessage.VXMessageType.Error, VXLanguage.Translate("message_error_scene_update"));
                             }
                             _pageScene.RestorePage(_mainForm);
-                        }, 10000);
+                        }, VXCommand.TIMEOUT_10000);
                     }
                     _editSceneDisable = false;
                 });
@@ -1521,7 +1517,7 @@ namespace ZENVONEX.Presentation
                         _pageScene.DisablePage(_mainForm);
                         // The page is redrawn even if the read failed, showing whatever the list
                         // then holds.
-                        _application?.SceneReadInformation((int)scene.Index, delegate (VXCommandResult result)
+                        _application?.SceneReadInformation(scene.Index, delegate (VXCommandResult result)
                         {
                             if (result != VXCommandResult.OK)
                             {
@@ -1529,7 +1525,7 @@ namespace ZENVONEX.Presentation
                             }
                             _pageScene.UpdateScenePage();
                             _pageScene.RestorePage(_mainForm);
-                        }, 10000);
+                        }, VXCommand.TIMEOUT_10000);
                     }
                     else
                     {
@@ -1603,7 +1599,7 @@ namespace ZENVONEX.Presentation
                                                 {
                                                 });
                                             }
-                                        }, 10000);
+                                        }, VXCommand.TIMEOUT_10000);
                                     }
                                     else
                                     {
@@ -1613,7 +1609,7 @@ namespace ZENVONEX.Presentation
                                         {
                                             _pageScene.RestorePage(_mainForm);
                                             VXMessage.Add(VXMessage.VXMessageType.Warning, VXLanguage.Translate("message_warning_program_cancel"));
-                                        }, 10000);
+                                        }, VXCommand.TIMEOUT_10000);
                                     }
                                 });
                             }
@@ -1632,7 +1628,7 @@ namespace ZENVONEX.Presentation
                                 });
                             }
                         });
-                    }, 999999);
+                    }, VXCommand.TIMEOUT_INFINITE);
                 }
                 else
                 {
@@ -1642,7 +1638,7 @@ namespace ZENVONEX.Presentation
                     {
                     });
                 }
-            }, 10000);
+            }, VXCommand.TIMEOUT_10000);
         }
 
         private void SceneRun(object? data)
@@ -1662,7 +1658,7 @@ namespace ZENVONEX.Presentation
                         VXMessage.Add(VXMessage.VXMessageType.Error, VXLanguage.Translate("message_error_scene_run"));
                     }
                     VXDebug.WriteLine("Run status received");
-                }, 1000);
+                }, VXCommand.TIMEOUT_1000);
             }
         }
 
@@ -1692,7 +1688,7 @@ namespace ZENVONEX.Presentation
                                 {
                                 });
                                 _pageScene.RestorePage(_mainForm);
-                            }, 10000);
+                            }, VXCommand.TIMEOUT_10000);
                         }
                     });
                 }
@@ -1769,7 +1765,7 @@ namespace ZENVONEX.Presentation
                             VXMessage.Add(VXMessage.VXMessageType.Error, VXLanguage.Translate("message_error_delete_data"));
                         }
                         Reset();
-                    }, 10000);
+                    }, VXCommand.TIMEOUT_10000);
                 }
             });
         }
@@ -1815,7 +1811,7 @@ namespace ZENVONEX.Presentation
                             VXMessage.Add(VXMessage.VXMessageType.Error, VXLanguage.Translate("message_error_factory_reset"));
                         }
                         Reset();
-                    }, 10000);
+                    }, VXCommand.TIMEOUT_10000);
                 }
             });
         }
@@ -1882,7 +1878,7 @@ namespace ZENVONEX.Presentation
                             VXMessage.Add(VXMessage.VXMessageType.Error, VXLanguage.Translate("message_error_reboot"));
                         }
                         Reset();
-                    }, 10000);
+                    }, VXCommand.TIMEOUT_10000);
                 }
             });
         }
@@ -1936,8 +1932,8 @@ namespace ZENVONEX.Presentation
         /// File.ReadAllBytes throws if it cannot be read. In boot-loader mode the image is sent
         /// directly; otherwise the device is prepared, rebooted and checked for the boot loader
         /// first. Both paths run the device calls on a thread-pool task and show progress in the
-        /// busy dialog. Except when preparing fails, both end with a serial restart, a boot-loader
-        /// reboot and Reset.
+        /// busy dialog. Unless preparing fails or the boot loader is not found, both end with a
+        /// serial restart, a boot-loader reboot and Reset.
         /// </summary>
         public void SetupUploadSelectedFile(string filePath, VXApplicationMode mode)
         {
@@ -2044,8 +2040,8 @@ namespace ZENVONEX.Presentation
                                         VXMessage.Add(VXMessage.VXMessageType.Error, VXLanguage.Translate("message_error_firmware_update"));
                                         Reset();
                                     }
-                                }, 10000);
-                            }, 10000);
+                                }, VXCommand.TIMEOUT_10000);
+                            }, VXCommand.TIMEOUT_10000);
                         }
                         else
                         {
