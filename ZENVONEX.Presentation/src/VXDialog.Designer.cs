@@ -89,7 +89,7 @@ namespace ZENVONEX.Presentation.View
             LabelCaption.TabIndex = 1;
             LabelCaption.Text = "label1";
             LabelCaption.TextAlign = ContentAlignment.MiddleLeft;
-            LabelCaption.MouseDown += LabelHeader_MouseDown;
+            LabelCaption.MouseDown += LabelCaption_MouseDown;
             // 
             // PanelFooter
             // 

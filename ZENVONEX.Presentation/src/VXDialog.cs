@@ -414,7 +414,7 @@ namespace ZENVONEX.Presentation.View
         [System.Runtime.InteropServices.DllImport("user32.dll")]
         static extern IntPtr SendMessage(IntPtr hWnd, int Msg, int wParam, int lParam);
 
-        private void LabelHeader_MouseDown(object sender, MouseEventArgs argument)
+        private void LabelCaption_MouseDown(object sender, MouseEventArgs argument)
         {
             if (argument.Button == MouseButtons.Left)
             {

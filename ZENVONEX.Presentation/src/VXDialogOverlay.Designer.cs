@@ -149,10 +149,7 @@ namespace ZENVONEX.Presentation.View {
 
         public void SyncPosition() {
             if (_owner != null) {
-                float scale = 1f;
-                this.Size = new System.Drawing.Size(
-                    (int)(_owner.ClientSize.Width / scale),
-                    (int)(_owner.ClientSize.Height / scale));
+                this.Size = _owner.ClientSize;
                 Location = _owner.PointToScreen(Point.Empty);
             }
         }
